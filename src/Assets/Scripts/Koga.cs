@@ -1,0 +1,780 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+
+public class Koga : MonoBehaviour {
+	
+	public Transform Limite;
+	public Transform Analogico;
+	public Transform Botao;
+	public Transform Botao2;
+	public Transform Botao3;
+	public Transform Botao4;
+	
+	public int weaponSelecionado;
+	public GameObject Kiblast;
+	public GameObject[]Weapon = new GameObject[5];
+	public GameObject targetkiblast;
+	public float kiblastvelocity;
+	public Vector2 PosClique;
+	public Vector2 PosLimite;
+	public Touch Toque;
+	
+	public float distancia;
+	public float raio; 
+	
+	public bool tocouAnalogico;
+	public float MaxAcel;
+	public float AcelAtual;
+	public float MaxRot;
+	public float RotAtual;
+	public float rotspeed;
+	
+	public float a;
+	public float b;
+	public float distance;
+	public GUITexture anlgc;
+	
+	public float radius = 5;
+	public float maxDistance;
+	public float dist;
+	public Vector2 dirVector;
+	
+	public Rect pixelInset; 
+    public float normalMultiplier;
+	public Vector3 destinationposition;
+	public Transform ad;
+	
+	public Vector3 movement;
+	public Vector3 aceeel;
+	public bool investida = false;
+	public bool kame = false;
+	
+	public float investidavelocity;
+	
+	public GameObject investidaat;
+	public GameObject investieffect;
+	
+	public float energia;
+	
+	public bool soco = false;
+	public GameObject socoatk;
+	
+	public float vida;
+	public float targetMode;
+	
+	//Chackra
+	public bool control;
+	public Color col;
+	public bool transforme = false;
+	public float transformcolldown = 0;
+	public float tcTime;
+	public GameObject aura;
+	public bool kiexp;
+	public GameObject kiexpansionatk;
+	
+	//Shadowstep
+	public bool shadowstep;
+	public GameObject Shadowstepobj;
+	
+	//Moedas e itens
+	public int coin;
+	public int coinSilver;
+	public AudioSource coinsound;
+	
+	//Levelup
+	public int inimigosmortos;
+	public int inimigosmortos1;
+	public float levelExp;
+	public float Level;
+	
+	//Inicio
+	public bool AtivarMove = false;
+	public int touchcount;
+	public GUITexture area;
+	public bool Mouse;
+	public Vector3 vel;
+	public Vector3 velocidadeVec;
+	public float Velocidade;
+	public bool inv = false;
+	public float combotime;
+	public float combocooldown;
+	public float comboanimtime;
+	public float comboanimcooldown;
+	public int combocont;
+	public int combocontlimit;
+	
+	public GameObject socoatkFinal;
+	public GameObject socoatkeffect;
+	public GameObject socoatkFinaleffect;
+	public bool Stun;
+	
+	public virtual void Start (){
+		control = true;
+		PlayerPrefs.SetInt("VIDA",(int)vida);
+		coin = PlayerPrefs.GetInt("Dinheiro");
+		coinSilver = PlayerPrefs.GetInt("DinheiroSilver");
+		Limite = GameObject.Find("LimiteAnalogico").transform;
+		Analogico = GameObject.Find("analogico").transform;
+		
+		Botao = GameObject.Find("Botao1(Shuriken)").transform;
+		Botao2 = GameObject.Find("Botao2(Chackra)").transform;
+		Botao3 = GameObject.Find("Botao3(Attack)").transform;
+		Botao4 = GameObject.Find("Botao4(ShadowStep)").transform;
+		
+		area = GameObject.Find("AreaDeToque").guiTexture;
+		
+		weaponSelecionado = PlayerPrefs.GetInt("WeaponSelecionado");
+	}
+	
+	public virtual void Awake (){
+		float l = 1.0f;
+		float d = 2.8f;
+		float h = 2.9f;
+		float i = 2.7f;
+		animation["RunNinja"].layer = (int)l;
+		animation["CombatPose"].layer = 0;
+		animation["Atk"].layer = 2;
+		animation["SusaSlash"].layer = (int)d;
+		animation["SusaPower"].layer = (int)h;
+		animation["StunHit"].layer = (int)i;
+		animation["ShurikenTrow"].layer = 3;
+	}
+	
+	public virtual void FixedUpdate (){
+		
+		//=-= Level-up =-=============
+		if(!(levelExp <= 30)){
+			LevelUp();
+		}
+		
+		if(!(Level <= 100)){
+			Level = 100;
+			PlayerPrefs.SetInt("LevelTrey",(int)Level);
+		}
+		//=-=-=-=-=-=-=-=-=-=-=-=-=-=-
+	}
+	
+	public virtual void Update (){
+		bool bpv = true;
+		PlayerPrefs.SetInt("VIDA",(int)vida);
+		if(!(vida >= 0)){
+			vida = 0;
+		}
+		
+		if(!(vida <= 3)){
+			vida = 3;
+		}
+		
+		if(vida == 0){
+			GameObject.Destroy(gameObject);
+		}
+		
+		energia = energia + Time.deltaTime*4;
+		
+		if(!(energia >= 0)){
+			energia = 0;
+		}
+		
+		if(!(energia <= 100)){
+			energia = 100;
+		}
+		
+		if(transforme == true){
+			if (!(transformcolldown <= 0)) {
+				transformcolldown = transformcolldown - Time.deltaTime;
+			}
+			if(!(transformcolldown > 0)){
+				transformcolldown = 0;
+				transforme = false;
+				GameObject ah = null;
+				if(ah == null) { ah = GameObject.Find("Chackra(Clone)"); }
+				if(ah){
+					GameObject.Destroy(ah);
+				}
+			}
+		}
+		
+		if (!(combotime <= 0)) {
+			combotime = combotime - Time.deltaTime;
+		}
+		if(!(combotime >= 0)){
+			combotime = 0;
+			combocont = 0;
+		}
+		if (!(comboanimtime <= 0)) {
+			comboanimtime = comboanimtime - Time.deltaTime;
+		}
+		if(!(comboanimtime >= 0)){
+			comboanimtime = 0;
+		}
+		if(combocont > combocontlimit){
+			combocont = 0;
+		}
+		
+		
+		
+		if(rigidbody.velocity == Vector3.zero){
+			animation.CrossFade("CombatPose");
+		}else{
+			animation.Stop("CombatPose");
+		}
+		
+		if(Stun == true){
+			Physics.IgnoreLayerCollision(8,11,true);
+		}else{
+			Physics.IgnoreLayerCollision(8,11,false);
+		}
+		
+		if(kame == true){
+			animation.CrossFade("ShurikenTrow");
+		}
+		
+		if(investida == true){
+			animation.CrossFade("SusaSlash");
+		}
+		
+		if(kiexp == true){
+			animation.CrossFade("SusaPower");
+		}
+		
+		if(shadowstep == true){
+			rigidbody.velocity = transform.forward * investidavelocity;
+		}
+		
+		if(!control && !soco){
+			rigidbody.velocity = Vector3.zero;
+		}
+		
+		if(soco == true){
+			if(combocont == 1){
+			animation.CrossFade("Atk");
+				rigidbody.velocity = transform.forward * 15;
+			}
+			if(combocont == 2){
+			animation.CrossFade("ComboSasuke_003");
+				rigidbody.velocity = transform.forward * 20;
+			}
+			if(combocont == 3){
+			animation.CrossFade("ComboK_003");	
+			}
+		}
+		//MouseInput==============================================================================================
+		if(Mouse == true){
+		
+		if(Input.GetMouseButtonUp(0)){
+			transform.rigidbody.velocity = Vector3.zero;
+		}
+
+		
+		if(Input.GetButtonDown("Attack") && soco == false && shadowstep == false){
+			if(!(comboanimtime > 0) && transforme == false){
+				combocont++;	
+				if(combocont <= combocontlimit){
+					soco = true;
+					if(combocont == 1){
+						StartCoroutine (Socoatk());
+					}
+					if(combocont == 2){
+						StartCoroutine (SocoatkFinal());
+					}	
+				}
+				}
+			
+			if(transforme == bpv) {
+				kiexp = true;
+				StartCoroutine (kiexpansion());
+		
+			}
+		}
+		
+		if(Input.GetButtonDown("Chackra") && !(energia <= 60) && shadowstep == false && transforme == false){
+			Transformation();
+			transforme = true;
+		}
+		
+		if(Input.GetButtonDown("Shuriken") && !(energia <= 20) && shadowstep == false){
+			if(transforme == false){
+				kame = true;
+				StartCoroutine (KiBlast ());
+			}
+		
+			if(transforme == true){
+				investida = true;
+				StartCoroutine (Cannon());
+			}
+		}
+		
+		if(Input.GetButtonDown("ShadowStep") && !(energia <= 20)){
+			shadowstep = true;
+			StartCoroutine(ShadowStep());
+		}
+		
+		
+			Vector2 dir = Vector2.zero;
+			Vector2 moveVec = Vector2.zero;
+		
+			ad = (Transform) GetComponent(typeof(Transform));
+			pixelInset = Analogico.guiTexture.pixelInset; 
+			tocouAnalogico = false;
+			
+		    PosLimite.x = (Screen.width/2) + Limite.guiTexture.pixelInset.position.x + (Limite.guiTexture.pixelInset.width/2);
+			PosLimite.y = (Screen.height/2) + Limite.guiTexture.pixelInset.position.y + (Limite.guiTexture.pixelInset.height/2);
+			
+			raio = Limite.guiTexture.pixelInset.width/2;
+			
+			if(Input.GetMouseButton(0)){
+				animation["RunNinja"].speed = 3;
+				animation.Play("RunNinja");
+					Vector2 mouse = Input.mousePosition;
+			
+
+					tocouAnalogico = true;
+									
+					PosClique = Input.mousePosition;
+			
+					distancia = Vector2.Distance(PosClique, PosLimite);
+			
+					a = Limite.guiTexture.pixelInset.width/2;
+					b = Limite.guiTexture.pixelInset.height/2;
+			
+					Rect inset = Analogico.guiTexture.pixelInset;
+					inset.x = PosClique.x  - Screen.width/2  - Limite.guiTexture.pixelInset.width/2;
+					Analogico.guiTexture.pixelInset = inset;
+					inset = Analogico.guiTexture.pixelInset;
+					inset.y = PosClique.y  - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
+					Analogico.guiTexture.pixelInset = inset;
+					
+					dir = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					
+					dir = Vector2.ClampMagnitude(dir, (raio));
+					moveVec = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					moveVec = Vector2.ClampMagnitude(moveVec, raio / Screen.width);
+					
+					inset = Analogico.guiTexture.pixelInset;
+					inset.position = dir + Limite.guiTexture.pixelInset.position;
+					Analogico.guiTexture.pixelInset = inset;
+					
+					AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y,
+					Limite.guiTexture.pixelInset.height/2) , Time.deltaTime);
+					
+					RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2) , Time.deltaTime);
+			
+				
+				
+			}
+				
+				
+				if(!tocouAnalogico){
+					
+					Rect inset = Analogico.guiTexture.pixelInset;
+					inset.x = Limite.guiTexture.pixelInset.position.x;
+					Analogico.guiTexture.pixelInset = inset;
+					inset = Analogico.guiTexture.pixelInset;
+					inset.y = Limite.guiTexture.pixelInset.position.y;
+					Analogico.guiTexture.pixelInset = inset;
+					
+					AcelAtual = Mathf.Lerp(AcelAtual, 0 , Time.deltaTime);
+					RotAtual = Mathf.Lerp(RotAtual, 0 , Time.deltaTime);
+				}
+			
+			else if(control){
+				
+				
+				if(!(dir.x <= 0)){
+					velocidadeVec.x = Velocidade*1;
+				}
+				if(!(dir.x >= 0)){
+					velocidadeVec.x = Velocidade*-1;
+				}
+				
+				if(!(dir.y <= 0)){
+					velocidadeVec.y = Velocidade*1;
+				}
+				if(!(dir.y >= 0)){
+					velocidadeVec.y = Velocidade*-1;
+				}
+					if(control){
+						transform.rigidbody.velocity = new Vector3(moveVec.x * Velocidade, 0, moveVec.y * Velocidade);
+						
+						vel = new Vector3(dir.x, 0, dir.y);
+						
+						Vector3 pos = new Vector3(transform.position.x, 0, transform.position.z);
+						
+						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
+					
+					}
+			}
+		}else{
+			foreach(Touch t in Input.touches )
+			{
+				for(int i = 0; i < Input.touchCount; i++)
+				{
+					if(Botao.guiTexture.HitTest(Input.GetTouch(i).position)){
+						if(Input.GetTouch(i).phase == TouchPhase.Began && Botao.guiTexture.HitTest(t.position)){
+							if(shadowstep == false && !(energia <= 20) && control == true){
+								if(transforme == false){
+									kame = true;
+									StartCoroutine (KiBlast ());
+								}
+			
+								if(transforme == true){
+									investida = true;
+									StartCoroutine (Cannon());
+								}
+							}
+						}
+					}
+					if(Botao3.guiTexture.HitTest(Input.GetTouch(i).position)){
+					if(Input.GetTouch(i).phase == TouchPhase.Began &&  Botao3.guiTexture.HitTest(t.position) && shadowstep == false && soco == false && !(comboanimtime > 0)){
+						if(transforme == false){
+						combocont++;
+						
+						if(combocont <= combocontlimit){
+								soco = true;
+								if(combocont == 1){
+									StartCoroutine (Socoatk());
+								}
+								if(combocont == 2){
+									StartCoroutine (SocoatkFinal());
+								}
+						}
+						
+						}
+					
+						if(transforme == bpv) {
+							kiexp = true;
+							StartCoroutine (kiexpansion());
+					}
+				}
+					}
+					
+					if(Botao2.guiTexture.HitTest(Input.GetTouch(i).position)){
+						if(Input.GetTouch(i).phase == TouchPhase.Began && Botao2.guiTexture.HitTest(t.position) && shadowstep == false && !(energia <= 60) && control == true && transforme == false){
+							Transformation();
+							transforme = true;
+						}
+					}
+					
+					if(Botao4.guiTexture.HitTest(Input.GetTouch(i).position)){
+						if(Input.GetTouch(i).phase == TouchPhase.Began &&  Botao4.guiTexture.HitTest(t.position) && shadowstep == false && !(energia <= 20) && control == true){
+							shadowstep = true;
+							StartCoroutine(ShadowStep());
+						}
+					}
+				}
+			}
+			
+			ad = (Transform) GetComponent(typeof(Transform));
+			pixelInset = Analogico.guiTexture.pixelInset; 
+			tocouAnalogico = false;
+			
+		    PosLimite.x = (Screen.width/2) + Limite.guiTexture.pixelInset.position.x + (Limite.guiTexture.pixelInset.width/2);
+			PosLimite.y = (Screen.height/2) + Limite.guiTexture.pixelInset.position.y + (Limite.guiTexture.pixelInset.height/2);
+			
+			raio = Limite.guiTexture.pixelInset.width/2;
+			
+			Vector2 dir = Vector2.zero;
+			Vector2 moveVec = Vector2.zero;
+		
+		foreach(Touch t in Input.touches)
+		{
+			for(int i = 0; i < Input.touchCount; i++)
+			{
+			if(Input.GetMouseButton(0)){
+				if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){
+					animation["RunNinja"].speed = 3;
+				animation.Play("RunNinja");
+					Vector2 mouse = Input.GetTouch(touchcount).position;
+			
+
+					tocouAnalogico = true;
+									
+					PosClique = Input.GetTouch(touchcount).position;
+			
+					distancia = Vector2.Distance(PosClique, PosLimite);
+			
+					a = Limite.guiTexture.pixelInset.width/2;
+					b = Limite.guiTexture.pixelInset.height/2;
+			
+					Rect inset = Analogico.guiTexture.pixelInset;
+					inset.x = PosClique.x  - Screen.width/2  - Limite.guiTexture.pixelInset.width/2;
+					Analogico.guiTexture.pixelInset = inset;
+					inset = Analogico.guiTexture.pixelInset;
+					inset.y = PosClique.y  - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
+					Analogico.guiTexture.pixelInset = inset;
+					
+					dir = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					
+					dir = Vector2.ClampMagnitude(dir, (raio));
+					moveVec = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					moveVec = Vector2.ClampMagnitude(moveVec, raio / Screen.width);
+					
+					inset = Analogico.guiTexture.pixelInset;
+					inset.position = dir + Limite.guiTexture.pixelInset.position;
+					Analogico.guiTexture.pixelInset = inset;
+					
+					Debug.Log(PosLimite);
+					Debug.Log(PosClique);
+					
+					AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y,
+					Limite.guiTexture.pixelInset.height/2) , Time.deltaTime);
+					
+					RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2) , Time.deltaTime);
+			
+				}
+			}
+			}
+				
+				
+				if(!tocouAnalogico){
+					
+					Rect inset = Analogico.guiTexture.pixelInset;
+					inset.x = Limite.guiTexture.pixelInset.position.x;
+					Analogico.guiTexture.pixelInset = inset;
+					inset = Analogico.guiTexture.pixelInset;
+					inset.y = Limite.guiTexture.pixelInset.position.y;
+					Analogico.guiTexture.pixelInset = inset;
+					
+					AcelAtual = Mathf.Lerp(AcelAtual, 0 , Time.deltaTime);
+					RotAtual = Mathf.Lerp(RotAtual, 0 , Time.deltaTime);
+				}
+			
+				else if(control){
+					if(!(dir.x <= 0)){
+						velocidadeVec.x = Velocidade*1;
+					}
+					if(!(dir.x >= 0)){
+						velocidadeVec.x = Velocidade*-1;
+					}
+				
+					if(!(dir.y <= 0)){
+						velocidadeVec.y = Velocidade*1;
+					}
+					if(!(dir.y >= 0)){
+						velocidadeVec.y = Velocidade*-1;
+					}
+					
+						transform.rigidbody.velocity = new Vector3(moveVec.x * Velocidade, 0, moveVec.y * Velocidade);
+						
+						vel = new Vector3(dir.x, 0, dir.y);
+						
+						Vector3 pos = new Vector3(transform.position.x, 0, transform.position.z);
+						
+						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
+						
+				}
+		}
+			if(Input.GetMouseButtonUp(0)){
+						if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){
+							transform.rigidbody.velocity = Vector3.zero;
+						}
+					}
+				
+		}
+	}
+	
+	public virtual float Move(float PosMy, float PosAy, float TamA){
+		float val = 0;
+		
+		val = ((PosMy - PosAy)/TamA)*MaxAcel;
+		
+		return val;
+	}
+	
+	public virtual float Rot(float PosMx, float PosAx, float TamA){
+		
+		float val = 0;
+		
+		val = ((PosMx - PosAx)/TamA)*MaxRot;
+		
+		return val;
+	}
+	
+	public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint){
+		dist = Vector2.Distance(midPoint,endPoint);
+		
+		if(!(Vector2.Distance(midPoint, endPoint) <= maxDistance)){
+			dirVector = endPoint - midPoint;
+			dirVector.Normalize();
+			return dirVector * maxDistance+midPoint;
+		}else{
+			return Vector2.zero;
+		}
+	}
+	
+	public virtual void OnCollisionEnter (Collision collision){
+		rigidbody.velocity = Vector3.zero;
+		gameObject.rigidbody.constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+		
+		if(collision.gameObject.tag == "EnemyAtaqueColisor"){
+			animation.CrossFade("StunHit");
+			StartCoroutine(StunHit ());
+			vida -= 1;
+		}
+		if(collision.gameObject.name == "HeartObj(Clone)"){
+			vida += 1;
+			GameObject.Destroy(collision.gameObject);
+		}
+		if(collision.gameObject.name == "PowerUp(Clone)"){
+			if(transforme == false){
+			Transformation();
+			transforme = true;
+			}
+			GameObject.Destroy(collision.gameObject);
+		}
+		//Só é executado quando colide na moeda dourada
+		if(collision.gameObject.name == "Coin(Clone)"){
+			
+			coin += 1;
+			
+			PlayerPrefs.SetInt("Dinheiro",coin);
+			
+			GameObject.Destroy(collision.gameObject);
+		}
+		//Só é executado quando colide na moeda prata
+		if(collision.gameObject.name == "CoinSilver(Clone)"){
+			
+			coinSilver += 1;
+			
+			PlayerPrefs.SetInt("DinheiroSilver",coinSilver);
+			
+			GameObject.Destroy(collision.gameObject);
+		}
+	}
+	
+	
+	
+	public virtual IEnumerator Investidaatk (){
+		
+		yield return new WaitForSeconds (targetMode);
+		energia -= 60;	
+		Object.Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+		inv = true;
+		Velocidade = 300;
+		rigidbody.velocity = transform.forward * investidavelocity;
+		investida = false;
+		yield return new WaitForSeconds (1);
+		inv = false;
+		Velocidade = 200;
+	}
+	
+	public virtual IEnumerator Cannon (){
+		transformcolldown = 0;
+		yield return new WaitForSeconds (targetMode);
+		control = false;
+		energia -= 60;
+		int i = 0;
+		while(i<1){
+			yield return new WaitForSeconds (0.5f);
+		GameObject kb;	
+		kb = (GameObject)Object.Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+			i++;
+		}
+		
+		investida = false;
+		yield return new WaitForSeconds (0.3f);
+		control = true;
+	}
+	
+	public virtual IEnumerator KiBlast (){
+		
+		control = false;
+		yield return new WaitForSeconds (targetMode);
+		energia -= 20;
+		GameObject kb;	
+		kb = (GameObject)Object.Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+		yield return new WaitForSeconds (0.7f);
+		kame = false;
+		control = true;
+	}
+	
+	
+	public virtual IEnumerator kiexpansion (){
+		transformcolldown = 0;
+		yield return new WaitForSeconds (targetMode);
+		energia -= 60;
+		GameObject kb;	
+		kb = (GameObject)Object.Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+		Velocidade = 300;
+		yield return new WaitForSeconds (1);
+		kiexp = false;
+		Velocidade = 200;
+		rigidbody.velocity = Vector3.zero;
+		yield return new WaitForSeconds (0.3f);
+	}
+	
+	public virtual IEnumerator Socoatk (){
+		combotime = combocooldown;
+		comboanimtime = comboanimcooldown;
+		Instantiate (socoatkeffect, targetkiblast.transform.position, transform.rotation);
+		yield return new WaitForSeconds (0.5f);
+		GameObject sc;	
+		sc = (GameObject)Object.Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
+		rigidbody.velocity = Vector3.zero;
+		soco = false;
+		yield return new WaitForSeconds (0.5f);
+		control = true;
+		
+	}
+	public virtual IEnumerator SocoatkFinal (){
+		rotspeed = 7;
+		combotime = combocooldown;
+		comboanimtime = comboanimcooldown;
+		Instantiate (socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
+		yield return new WaitForSeconds (0.5f);
+		GameObject sc;	
+		sc = (GameObject)Object.Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);	 
+		rotspeed = 5;
+		rigidbody.velocity = Vector3.zero;
+		soco = false;
+	}
+	public virtual IEnumerator StunHit (){
+		control = false;
+		Stun = true;
+		yield return new WaitForSeconds (0.3f);
+		control = true;
+		yield return new WaitForSeconds (0.7f);
+		Stun = false;
+		
+	}
+	public virtual IEnumerator ShadowStep (){
+		yield return new WaitForSeconds(targetMode);
+		Physics.IgnoreLayerCollision(8,9,true);
+		energia -= 20;
+		
+		GameObject kb;	
+		kb = (GameObject)Object.Instantiate (Shadowstepobj, transform.position, transform.rotation);
+		Velocidade = 300;
+		yield return new WaitForSeconds (2);
+		Velocidade = 200;
+		shadowstep = false;
+		rigidbody.velocity = Vector3.zero;
+		Physics.IgnoreLayerCollision(8,9,false);
+	}
+	
+	public virtual void Transformation (){
+		transformcolldown = tcTime;
+		GameObject kb;
+		kb = (GameObject)Object.Instantiate (aura, transform.position, transform.rotation);
+		transforme = true;
+	}
+	public virtual void LevelExpUp(){
+		levelExp = levelExp + 1;
+		
+		PlayerPrefs.SetInt("levelExpTrey",(int)levelExp);
+		
+		inimigosmortos1 = inimigosmortos;
+	}
+	
+	public virtual void LevelUp(){
+		levelExp = 0;
+		
+		PlayerPrefs.SetInt("levelExpTrey",(int)levelExp);
+		
+		Level = Level + 1;
+		
+		PlayerPrefs.SetInt("LevelTrey",(int)Level);
+	}
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SpawnGetObj1 : MonoBehaviour{
+	
+
+public GameObject GetObj;
+public GameObject getO;
+public GameObject target;
+
+
+
+public void  Update (){
+		
+if (target.GetComponent<BikeAnim>().andando == true) {
+			
+			Destroy (getO);
+			
+		}
+	
+	}
+
+public void  OnTriggerEnter ( Collider coli )  {
+
+if (!target.GetComponent<BikeAnim>().andando) {
+	
+			if (coli.gameObject.tag == "Player") {
+GameObject Objgeting = null;
+				if (getO == null)
+					Objgeting = (GameObject)Instantiate(GetObj, target.transform.position, GetObj.transform.rotation);
+				getO = Objgeting;
+			}
+
+		}
+
+
+	}
+	
+public void  OnTriggerExit ( Collider coli ){
+
+		if (coli.gameObject.tag == "Player") {
+			
+			Destroy (getO,1);
+			
+		
+		
+		}
+	}
+	
+
+
+
+}

@@ -1,0 +1,35 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+using Array = System.Array;
+using Object = UnityEngine.Object;
+using Void = System.Void;
+
+[Serializable]
+public class silueta : MonoBehaviour
+{
+	public int cor;
+
+	public silueta()
+	{
+	}
+
+	public virtual void Start()
+	{
+		Material[] materials;
+		materials = (this.GetComponent<SkinnedMeshRenderer>()).materials;
+		for (int i = 0; i < materials.Length; i++)
+		{
+			this.gameObject.renderer.materials[i].renderQueue = cor;
+		}
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

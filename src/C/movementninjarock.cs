@@ -1,0 +1,214 @@
+[System.Serializable]
+public class movementninjarock : UnityEngine.MonoBehaviour {
+    public bool podeatacar;
+    public int enemiesmortos;
+    public UnityEngine.GameObject explosaoninja;
+    public UnityEngine.GameObject doton;
+    public bool kunfuma;
+    public UnityEngine.GameObject AttackZetsu;
+    public UnityEngine.GameObject target;
+    public bool atacando;
+    public bool leghtchangeposition;
+    public UnityEngine.Vector3 ab;
+    public int inimigovida;
+    public UnityEngine.Transform Player;
+    public UnityEngine.GameObject Playerr;
+    public UnityEngine.Transform myTransform;
+    public float destinationDistance;
+    public UnityEngine.Vector3 destinationPosition;
+    public float moveSpeed;
+    public float speed;
+    public float x;
+    public float xx;
+    public float z;
+    public UnityEngine.Vector3 loc;
+    public bool ataque;
+    public bool ball;
+    public bool andardirAtena;
+    public UnityEngine.GameObject[] EspCoinPrefabs;
+    public UnityEngine.Vector3 velo;
+    public bool confusion;
+    public float confusiontime;
+    public float confusiontimecooldown;
+    public UnityEngine.GameObject ConfusionObj;
+    public int t;
+    public virtual void Awake() {
+        Playerr = UnityEngine.GameObject.FindGameObjectWithTag("Player");
+                Player = UnityEngine.GameObject.FindGameObjectWithTag("Player").transform;
+        this.GetComponent<UnityEngine.Animation>()["andar_001"].layer = 0;
+        this.GetComponent<UnityEngine.Animation>()["CombatPose_004"].layer = 1;
+        this.GetComponent<UnityEngine.Animation>()["Jutsu"].layer = 3;
+        this.GetComponent<UnityEngine.Animation>()["StunHit"].layer = 4;
+        this.GetComponent<UnityEngine.Animation>()["Jutsu"].speed = 1;
+    }
+    public virtual void Start() => this.GetComponent<UnityEngine.Rigidbody>().velocity = (destinationPosition - this.transform.position).normalized * moveSpeed;
+    public virtual void Update() {
+        bool by = true;
+        velo = this.GetComponent<UnityEngine.Rigidbody>().velocity;
+        enemiesmortos = UnityEngine.PlayerPrefs.GetInt("inimigosmortos");
+        if (kunfuma == by) {
+            this.GetComponent<UnityEngine.Animation>().CrossFade("Jutsu");
+            moveSpeed = 0.100000001f;
+        }
+        if (leghtchangeposition == by) {
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = (destinationPosition - this.transform.position).normalized * moveSpeed * 1.5f;
+            ball = false;
+        }
+        if (atacando == by)
+            this.GetComponent<UnityEngine.Animation>().Play("ComboK_001");
+        if (confusion) {
+            confusiontime -= UnityEngine.Time.deltaTime;
+            moveSpeed = 0.100000001f;
+        }
+        if (!(confusiontime >= 0)) {
+            finalconfusion();
+            confusiontime = 0;
+        }
+        UnityEngine.GameObject as1;
+        if (inimigovida <= 0) {
+            as1 = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
+            UnityEngine.Object.Instantiate(as1, this.transform.position, this.transform.rotation);
+            UnityEngine.Object.Instantiate(explosaoninja, this.transform.position, this.transform.rotation);
+            enemiesmortos++;
+            UnityEngine.PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);
+            UnityEngine.Object.Destroy(this.gameObject);
+        }
+        if (!(moveSpeed >= 0.100000001)) this.GetComponent<UnityEngine.Animation>().Play("CombatPose_004");
+        z = this.GetComponent<UnityEngine.Rigidbody>().velocity.z;
+        UnityEngine.Vector3 velocity;
+        if (ball) {
+            velocity = this.GetComponent<UnityEngine.Rigidbody>().velocity.normalized * moveSpeed * 3;
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = velocity;
+        }
+        if (this.GetComponent<UnityEngine.Rigidbody>().velocity == UnityEngine.Vector3.zero)
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = (destinationPosition - this.transform.position).normalized * moveSpeed * 1.5f;
+        if (!(moveSpeed <= speed)) moveSpeed = speed;
+        if (ataque && !(destinationDistance >= 50)) this.GetComponent<UnityEngine.Animation>().Play("andar_001");
+        if (!(moveSpeed             <= 1)) {
+            this.GetComponent<UnityEngine.Animation>().Play("andar_001");
+            this.GetComponent<UnityEngine.Animation>()["andar_001"].speed = 3;
+        }
+        if (Player)
+            loc = Player.transform.position;
+        destinationDistance = UnityEngine.Vector3.Distance(destinationPosition, myTransform.position);
+        if (!(destinationDistance >= 20)) StartCoroutine(atacar());
+        if (!(destinationDistance <= 30)) this.GetComponent<UnityEngine.Animation>().Stop();
+        destinationPosition = loc;
+        UnityEngine.Quaternion a;
+        if (!object.Equals(Player, myTransform.position)) {
+                        a = new UnityEngine.Quaternion();
+                        a = UnityEngine.Quaternion.LookRotation(Player.position - myTransform.position);
+            this.transform.rotation = UnityEngine.Quaternion.LookRotation(this.GetComponent<UnityEngine.Rigidbody>().velocity.normalized);
+        }
+    }
+    public virtual System.Collections.IEnumerator atacar() {
+        ataque = true;
+        yield return new UnityEngine.WaitForSeconds(1);
+        ataque = false;
+    }
+    public virtual void OnTriggerEnter(UnityEngine.Collider hit) {
+        if (hit.gameObject.tag == "PlayersAtaqueColisor")
+            inimigovida = 0;
+        if (hit.gameObject.tag == "NormalAtk") {
+            this.GetComponent<UnityEngine.Animation>().CrossFade("StunHit");
+            inimigovida--;
+            confusiontime = confusiontimecooldown;
+            if (inimigovida > 0)
+                UnityEngine.Object.Instantiate(ConfusionObj, this.transform.position, this.transform.rotation);
+        }
+        StartCoroutine(andardirecaoatena());
+        if (hit.name == "AreaNinjasMoverProPlayer")
+            StartCoroutine(LGpos());
+        if (hit.name == "AreaNinjasJutsus" && !podeatacar && !confusion)
+            StartCoroutine(kunay());
+    }
+    public virtual void OnCollisionEnter(UnityEngine.Collision collision) {
+        if (collision.gameObject.tag == "PlayersAtaqueColisor") {
+            UnityEngine.Debug.Log("ADADADADAD");
+            inimigovida = 0;
+        }
+        if (collision.gameObject.tag == "NormalAtk") {
+            this.GetComponent<UnityEngine.Animation>().CrossFade("StunHit");
+            inimigovida--;
+            confusiontime = confusiontimecooldown;
+            if (inimigovida > 0)
+                UnityEngine.Object.Instantiate(ConfusionObj, this.transform.position, this.transform.rotation);
+        }
+        ball = true;
+        if (collision.gameObject.tag == "Atena")
+            UnityEngine.Debug.Log("MMMMMMMMMMMMMMMMMMMMMMMMMMAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAATTTTTTTTTTTTTTTTTTTTTTTTOOOOOOOOOOOOOOOOOOUuuuuuuuuuuuuuuu");
+        if (collision.gameObject.tag == "Player") {
+            ball = true;
+            Hit();
+        }
+        if (collision.gameObject.name == "Ground" && t == 0) {
+            float with = Player.transform.position.y;
+            UnityEngine.Vector3 position = this.transform.position;
+            position.y = with;
+            this.transform.position = position;
+            this.GetComponent<UnityEngine.Rigidbody>().constraints = UnityEngine.RigidbodyConstraints.FreezeRotationX | UnityEngine.RigidbodyConstraints.FreezeRotationY | UnityEngine.RigidbodyConstraints.FreezePositionY | UnityEngine.RigidbodyConstraints.FreezeRotationZ;
+            t = 1;
+        }
+        if (collision.gameObject.name == "GroundedUp")
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(this.GetComponent<UnityEngine.Rigidbody>().velocity.x, 0, -30);
+        if (collision.gameObject.name == "GroundedRight")
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(x, 0, this.GetComponent<UnityEngine.Rigidbody>().velocity.z + 10);
+        if (collision.gameObject.name == "GroundedLeft")
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(xx, 0, this.GetComponent<UnityEngine.Rigidbody>().velocity.z + 10);
+        if (collision.gameObject.name == "GroundedDown")
+            this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(this.GetComponent<UnityEngine.Rigidbody>().velocity.x, 0, 30);
+    }
+    public virtual void Ignore() {
+    }
+    public virtual System.Collections.IEnumerator active() {
+        yield return new UnityEngine.WaitForSeconds(1);
+        this.GetComponent<UnityEngine.Collider>().enabled = true;
+    }
+    public virtual void Hit() {
+    }
+    public virtual System.Collections.IEnumerator andardirecaoatena() {
+        andardirAtena = true;
+        yield return new UnityEngine.WaitForSeconds(0.5f);
+        andardirAtena = false;
+    }
+    public virtual void OnDestroy() {
+    }
+    public virtual System.Collections.IEnumerator LGpos() {
+        moveSpeed = 0.100000001f;
+        leghtchangeposition = true;
+        podeatacar = true;
+        yield return new UnityEngine.WaitForSeconds(0.5f);
+        moveSpeed = speed;
+        yield return new UnityEngine.WaitForSeconds(0);
+        leghtchangeposition = false;
+        podeatacar = false;
+    }
+    public virtual System.Collections.IEnumerator kunay() {
+        if (!confusion) {
+            kunfuma = true;
+            leghtchangeposition = true;
+            yield return new UnityEngine.WaitForSeconds(0.7f);
+            if (!confusion) {
+                UnityEngine.GameObject obj = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(doton, target.transform.position, target.transform.rotation);
+            }
+            leghtchangeposition = false;
+            yield return new UnityEngine.WaitForSeconds(0.3f);
+            kunfuma = false;
+            moveSpeed = speed;
+            ball = true;
+        }
+    }
+    public virtual void finalconfusion() {
+        confusion = false;
+        inimigovida = 2;
+        moveSpeed = speed;
+    }
+    public virtual void MenosVida() {
+        UnityEngine.GameObject as1 = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
+        UnityEngine.Object.Instantiate(as1, new UnityEngine.Vector3(this.transform.position.x, 7, this.transform.position.z), UnityEngine.Quaternion.Euler(0, 0, 0));
+        enemiesmortos++;
+        UnityEngine.PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);
+    }
+    public virtual void Main() {
+    }
+}

@@ -1,0 +1,749 @@
+using UnityEngine;
+using System.Collections;
+[System.Serializable]
+public class Sawai : MonoBehaviour {
+	public Transform Limite;
+	public Transform Analogico;
+	public Transform Botao;
+	public Transform Botao2;
+	public Transform Botao3;
+	public Transform Botao4;
+	public int weaponSelecionado;
+	public GameObject Kiblast;
+	public GameObject[] Weapon = new GameObject[5];
+	public GameObject targetkiblast;
+	public float kiblastvelocity;
+	public Vector2 PosClique;
+	public Vector2 PosLimite;
+	public Touch Toque;
+	public float distancia;
+	public float raio;
+	public bool tocouAnalogico;
+	public float MaxAcel;
+	public float AcelAtual;
+	public float MaxRot;
+	public float RotAtual;
+	public float rotspeed;
+	public float a;
+	public float b;
+	public float distance;
+	public GUITexture anlgc;
+	public float radius= 5;
+	public float maxDistance;
+	public float dist;
+	public Vector2 dirVector;
+	public Rect pixelInset;
+	public float normalMultiplier;
+	public Vector3 destinationposition;
+	public Transform ad;
+	public Vector3 movement;
+	public Vector3 aceeel;
+	public bool investida;
+	public bool kame;
+	public float investidavelocity;
+	public GameObject investidaat;
+	public GameObject investieffect;
+	public float energia;
+	public bool soco;
+	public GameObject socoatk;
+	public float vida;
+	public float targetMode;
+	public bool control;
+	public Color col;
+	public bool transforme;
+	public float transformcolldown;
+	public float tcTime;
+	public GameObject aura;
+	public bool kiexp;
+	public GameObject kiexpansionatk;
+	public bool shadowstep;
+	public GameObject Shadowstepobj;
+	public int coin;
+	public int coinSilver;
+	public AudioSource coinsound;
+	public int inimigosmortos;
+	public int inimigosmortos1;
+	public float levelExp;
+	public float Level;
+	public bool AtivarMove;
+	public int touchcount;
+	public GUITexture area;
+	public bool Mouse;
+	public Vector3 vel;
+	public Vector3 velocidadeVec;
+	public float Velocidade;
+	public bool inv;
+	public float combotime;
+	public float combocooldown;
+	public float comboanimtime;
+	public float comboanimcooldown;
+	public int combocont;
+	public int combocontlimit;
+	public GameObject socoatkFinal;
+	public GameObject socoatkFinaleffect;
+	public bool Stun;
+	public virtual void Start ()
+	{
+		control = true;
+		PlayerPrefs.SetInt("VIDA", (int)vida);
+		coin = PlayerPrefs.GetInt("Dinheiro");
+		coinSilver = PlayerPrefs.GetInt("DinheiroSilver");
+		Limite = GameObject.Find("LimiteAnalogico").transform;
+		Analogico = GameObject.Find("analogico").transform;
+		Botao = GameObject.Find("Botao1(Shuriken)").transform;
+		Botao2 = GameObject.Find("Botao2(Chackra)").transform;
+		Botao3 = GameObject.Find("Botao3(Attack)").transform;
+		Botao4 = GameObject.Find("Botao4(ShadowStep)").transform;
+		area = GameObject.Find("AreaDeToque").guiTexture;
+		weaponSelecionado = PlayerPrefs.GetInt("WeaponSelecionado");
+	}
+	public virtual void Awake ()
+	{
+		var layer = 2.7f;
+		animation["RunNinja"].layer = 1;
+		animation["CombatPose"].layer = 0;
+		animation["Atk"].layer = 2;
+		animation["StunHit"].layer = (int)layer;
+		animation["ShurikenTrow"].layer = 3;
+	}
+	public virtual void FixedUpdate ()
+	{
+		if (levelExp >= 30)
+		{
+			LevelUp();
+		}
+		if (Level >= 100)
+		{
+			Level = 100;
+			PlayerPrefs.SetInt("LevelTrey", (int)Level);
+		}
+	}
+	public virtual void Update ()
+	{
+		bool bpv = true;
+		PlayerPrefs.SetInt("VIDA", (int)vida);
+		if (vida <= 0)
+		{
+			vida = 0;
+		}
+		if (vida >= 3)
+		{
+			vida = 3;
+		}
+		if (vida == 0)
+		{
+			Destroy(gameObject);
+		}
+		energia += (Time.deltaTime * 4);
+		if (energia <= 0)
+		{
+			energia = 0;
+		}
+		if (energia >= 100)
+		{
+			energia = 100;
+		}
+		if (transforme == true)
+		{
+			if (transformcolldown >= 0)
+			{
+				transformcolldown -= (Time.deltaTime * 1);
+			}
+			if (transformcolldown <= 0)
+			{
+				transformcolldown = 0;
+				transforme = false;
+				GameObject aura;
+				aura = null;
+				if (aura == null)
+				{
+					aura = GameObject.Find("Chackra(Clone)");
+				}
+				if (aura)
+				{
+					Destroy(aura);
+				}
+			}
+		}
+		if (combotime >= 0)
+		{
+			combotime -= (Time.deltaTime * 1);
+		}
+		if (combotime <= 0)
+		{
+			combotime = 0;
+			combocont = 0;
+		}
+		if (comboanimtime >= 0)
+		{
+			comboanimtime -= (Time.deltaTime * 1);
+		}
+		if (comboanimtime <= 0)
+		{
+			comboanimtime = 0;
+		}
+		if (combocont > combocontlimit)
+		{
+			combocont = 0;
+		}
+		if (rigidbody.velocity == Vector3.zero)
+		{
+			animation.CrossFade("CombatPose");
+		}
+		else
+		{
+			animation.Stop("CombatPose");
+		}
+		if (Stun)
+		{
+			Physics.IgnoreLayerCollision(8,11,true);
+		}
+		else
+		{
+			Physics.IgnoreLayerCollision(8,11,false);
+		}
+		if (kame)
+		{
+			animation.CrossFade("ShurikenTrow");
+		}
+		if (investida)
+		{
+			animation.CrossFade("HakuIceSlide");
+		}
+		if (kiexp)
+		{
+			animation.CrossFade("HakuIceZone");
+		}
+		if (shadowstep)
+		{
+			rigidbody.velocity = (transform.forward * investidavelocity);
+		}
+		if (!control && !soco)
+		{
+			rigidbody.velocity = Vector3.zero;
+		}
+		if (soco)
+		{
+			if (combocont == 1)
+			{
+				animation.CrossFade("Atk");
+				rigidbody.velocity = (transform.forward * 10);
+			}
+			if (combocont == 2)
+			{
+				animation.CrossFade("ComboHaku_001");
+				animation["ComboHaku_001"].speed = 1.5f;
+			}
+			if (combocont == 3)
+			{
+				animation.CrossFade("ComboK_003");
+			}
+		}
+		var constrainedJoystickPosition = new Vector2();
+		Vector2 direction = default(Vector2);
+		int i;
+		var constrainedMousePosition = new Vector2();
+		Vector2 direction2 = default(Vector2);
+		if (Mouse)
+		{
+			if (Input.GetMouseButtonUp(0))
+			{
+				transform.rigidbody.velocity = Vector3.zero;
+			}
+			if (Input.GetButtonDown("Attack") == true && soco == false && shadowstep == false)
+			{
+				if (comboanimtime <= 0 && transforme == false)
+				{
+					combocont++;
+					if (combocont <= combocontlimit)
+					{
+						soco = true;
+						if (combocont == 1)
+						{
+							StartCoroutine(Socoatk());
+						}
+						if (combocont == 2)
+						{
+							StartCoroutine(SocoatkFinal());
+						}
+					}
+				}
+				if (transforme == bpv)
+				{
+					kiexp = true;
+					StartCoroutine(kiexpansion());
+				}
+			}
+			if (Input.GetButtonDown("Chackra") == true && energia > 60 && shadowstep == false && transforme == false)
+			{
+				Transformation();
+				transforme = true;
+			}
+			if (Input.GetButtonDown("Shuriken") == true && energia > 20 && shadowstep == false)
+			{
+				if (transforme == false)
+				{
+					kame = true;
+					StartCoroutine(KiBlast());
+				}
+				if (transforme == true)
+				{
+					investida = true;
+					StartCoroutine(Cannon());
+				}
+			}
+			if (Input.GetButtonDown("ShadowStep") == true && energia > 20 && shadowstep == false)
+			{
+				shadowstep = true;
+				StartCoroutine(ShadowStep());
+			}
+			ad = (Transform) GetComponent(typeof(Transform));
+			pixelInset = Analogico.guiTexture.pixelInset;
+			tocouAnalogico = false;
+			PosLimite.x = (Screen.width / 2) + Limite.guiTexture.pixelInset.position.x + (Limite.guiTexture.pixelInset.width / 2);
+			PosLimite.y = (Screen.height / 2) + Limite.guiTexture.pixelInset.position.y + (Limite.guiTexture.pixelInset.height / 2);
+			raio = Limite.guiTexture.pixelInset.width / 2;
+			if (Input.GetMouseButton(0))
+			{
+				animation["RunNinja"].speed = 3;
+				animation.Play("RunNinja");
+				Vector2 original;
+				original = Input.mousePosition;
+				tocouAnalogico = true;
+				PosClique = Input.mousePosition;
+				distancia = Vector2.Distance(PosClique, PosLimite);
+				a = Limite.guiTexture.pixelInset.width / 2;
+				b = Limite.guiTexture.pixelInset.height / 2;
+				var xAnalogico = PosClique.x - ((Screen.width / 2) + (Limite.guiTexture.pixelInset.width / 2));
+				var p1 = Analogico.guiTexture.pixelInset;
+				float tmp;
+				tmp = xAnalogico;
+				p1.x = tmp;
+				Analogico.guiTexture.pixelInset = p1;
+				var yAnalogico = PosClique.y - ((Screen.height / 2) + (Limite.guiTexture.pixelInset.height / 2));
+				var p2 = Analogico.guiTexture.pixelInset;
+				float tmp2;
+				tmp2 = yAnalogico;
+				p2.y = tmp2;
+				Analogico.guiTexture.pixelInset = p2;
+				direction = new Vector2();
+				direction = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
+				direction = Vector2.ClampMagnitude(direction, raio);
+				constrainedJoystickPosition = new Vector2();
+				constrainedJoystickPosition = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
+				constrainedJoystickPosition = Vector2.ClampMagnitude(constrainedJoystickPosition, raio / Screen.width);
+				var apos = direction + Limite.guiTexture.pixelInset.position;
+				var p3 = Analogico.guiTexture.pixelInset;
+				Vector2 tmp3;
+				tmp3 = apos;
+				p3.position = tmp3;
+				Analogico.guiTexture.pixelInset = p3;
+				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+			}
+			if (tocouAnalogico == false)
+			{
+				var xCentroAnalogico = Limite.guiTexture.pixelInset.position.x;
+				var p4 = Analogico.guiTexture.pixelInset;
+				float tmp4;
+				tmp4 = xCentroAnalogico;
+				p4.x = tmp4;
+				Analogico.guiTexture.pixelInset = p4;
+				var yCentroAnalogico = Limite.guiTexture.pixelInset.position.y;
+				var p5 = Analogico.guiTexture.pixelInset;
+				float tmp5;
+				tmp5 = yCentroAnalogico;
+				p5.y = tmp5;
+				Analogico.guiTexture.pixelInset = p5;
+				AcelAtual = Mathf.Lerp(AcelAtual, 0, Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual, 0, Time.deltaTime);
+			}
+			else
+			{
+				if (control)
+				{
+					if (direction.x > 0)
+					{
+						velocidadeVec.x = Velocidade * 1;
+					}
+					if (direction.x < 0)
+					{
+						velocidadeVec.x = Velocidade * -1;
+					}
+					if (direction.y > 0)
+					{
+						velocidadeVec.y = Velocidade * 1;
+					}
+					if (direction.y < 0)
+					{
+						velocidadeVec.y = Velocidade * -1;
+					}
+					if (control)
+					{
+						transform.rigidbody.velocity = new Vector3(constrainedJoystickPosition.x * Velocidade, 0, constrainedJoystickPosition.y * Velocidade);
+						vel = new Vector3(direction.x, 0, direction.y);
+						transform.position = new Vector3(transform.position.x, 0, transform.position.z);
+						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
+					}
+				}
+			}
+		}
+		else
+		{
+			foreach (var touch1 in Input.touches)
+			{
+				i = 0;
+				while (i < Input.touchCount)
+				{
+					if(Botao.guiTexture.HitTest(Input.GetTouch(i).position))
+					{
+					if((Input.GetTouch(i).phase == TouchPhase.Began)&& Botao.guiTexture.HitTest(touch1.position) && shadowstep == false && energia > 20 && control == true)
+					{
+						if (transforme == false)
+						{
+							kame = true;
+							StartCoroutine(KiBlast());
+						}
+						if (transforme == true)
+						{
+							investida = true;
+							StartCoroutine(Cannon());
+						}
+					}
+					}
+					if(Botao3.guiTexture.HitTest(Input.GetTouch(i).position))
+					{
+					if((Input.GetTouch(i).phase == TouchPhase.Began)&& Botao3.guiTexture.HitTest(touch1.position) && shadowstep == false && soco == false && comboanimtime <= 0)
+					{
+						if (transforme == false)
+						{
+							combocont++;
+							if (combocont <= combocontlimit)
+							{
+								soco = true;
+								if (combocont == 1)
+								{
+									StartCoroutine(Socoatk());
+								}
+								if (combocont == 2)
+								{
+									StartCoroutine(SocoatkFinal());
+								}
+							}
+						}
+						if (transforme == bpv)
+						{
+							kiexp = true;
+							StartCoroutine(kiexpansion());
+						}
+					}
+					}
+					if(Botao2.guiTexture.HitTest(Input.GetTouch(i).position))
+					{
+					if((Input.GetTouch(i).phase == TouchPhase.Began)&& Botao2.guiTexture.HitTest(touch1.position) && shadowstep == false && energia > 60 && control == true && transforme == false)
+					{
+						Transformation();
+						transforme = true;
+					}
+					}
+					if(Botao4.guiTexture.HitTest(Input.GetTouch(i).position))
+					{
+					if((Input.GetTouch(i).phase == TouchPhase.Began) && Botao4.guiTexture.HitTest(touch1.position) && shadowstep == false && energia > 20 && control == true)
+					{
+						shadowstep = true;
+						StartCoroutine(ShadowStep());
+					}
+					}
+					i++;
+				}
+			}
+			ad = (Transform) GetComponent(typeof(Transform));
+			pixelInset = Analogico.guiTexture.pixelInset;
+			tocouAnalogico = false;
+			PosLimite.x = (Screen.width / 2) + Limite.guiTexture.pixelInset.position.x + (Limite.guiTexture.pixelInset.width / 2);
+			PosLimite.y = (Screen.height / 2) + Limite.guiTexture.pixelInset.position.y + (Limite.guiTexture.pixelInset.height / 2);
+			raio = Limite.guiTexture.pixelInset.width / 2;
+			foreach (var touch2 in Input.touches)
+			{
+				i = 0;
+				while (i < Input.touchCount)
+				{
+					if (Input.GetMouseButton(0))
+					{
+						if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position)) 
+						{
+							animation["RunNinja"].speed = 3;
+							animation.Play("RunNinja");
+							Vector2 original;
+							original = Input.GetTouch(touchcount).position;
+							tocouAnalogico = true;
+							PosClique = Input.GetTouch(touchcount).position;
+							distancia = Vector2.Distance(PosClique, PosLimite);
+							a = Limite.guiTexture.pixelInset.width / 2;
+							b = Limite.guiTexture.pixelInset.height / 2;
+							var xAnalogico2 = PosClique.x - ((Screen.width / 2) + (Limite.guiTexture.pixelInset.width / 2));
+							var p6 = Analogico.guiTexture.pixelInset;
+							float tmp6;
+							tmp6 = xAnalogico2;
+							p6.x = tmp6;
+							Analogico.guiTexture.pixelInset = p6;
+							var yAnalogico2 = PosClique.y - ((Screen.height / 2) + (Limite.guiTexture.pixelInset.height / 2));
+							var p7 = Analogico.guiTexture.pixelInset;
+							float tmp7;
+							tmp7 = yAnalogico2;
+							p7.y = tmp7;
+							Analogico.guiTexture.pixelInset = p7;
+							direction2 = new Vector2();
+							direction2 = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
+							direction2 = Vector2.ClampMagnitude(direction2, raio);
+							constrainedMousePosition = new Vector2();
+							constrainedMousePosition = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
+							constrainedMousePosition = Vector2.ClampMagnitude(constrainedMousePosition, raio / Screen.width);
+							var apos2 = direction2 + Limite.guiTexture.pixelInset.position;
+							var p8 = Analogico.guiTexture.pixelInset;
+							Vector2 tmp8;
+							tmp8 = apos2;
+							p8.position = tmp8;
+							Analogico.guiTexture.pixelInset = p8;
+							Debug.Log(PosLimite);
+							Debug.Log(PosClique);
+							AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
+							RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+						}
+					}
+					i++;
+				}
+				if (tocouAnalogico == false)
+				{
+					var xCentroAnalogico2 = Limite.guiTexture.pixelInset.position.x;
+					var p9 = Analogico.guiTexture.pixelInset;
+					float tmp9;
+					tmp9 = xCentroAnalogico2;
+					p9.x = tmp9;
+					Analogico.guiTexture.pixelInset = p9;
+					var yCentroAnalogico2 = Limite.guiTexture.pixelInset.position.y;
+					var p10 = Analogico.guiTexture.pixelInset;
+					float tmp10;
+					tmp10 = yCentroAnalogico2;
+					p10.y = tmp10;
+					Analogico.guiTexture.pixelInset = p10;
+					AcelAtual = Mathf.Lerp(AcelAtual, 0, Time.deltaTime);
+					RotAtual = Mathf.Lerp(RotAtual, 0, Time.deltaTime);
+				}
+				else
+				{
+					if (control)
+					{
+						if (direction2.x > 0)
+						{
+							velocidadeVec.x = Velocidade * 1;
+						}
+						if (direction2.x < 0)
+						{
+							velocidadeVec.x = Velocidade * -1;
+						}
+						if (direction2.y > 0)
+						{
+							velocidadeVec.y = Velocidade * 1;
+						}
+						if (direction2.y < 0)
+						{
+							velocidadeVec.y = Velocidade * -1;
+						}
+						transform.rigidbody.velocity = new Vector3(constrainedMousePosition.x * Velocidade, 0, constrainedMousePosition.y * Velocidade);
+						vel = new Vector3(direction2.x, 0, direction2.y);
+						transform.position = new Vector3(transform.position.x, 0, transform.position.z);
+						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
+					}
+				}
+			}
+			if (Input.GetMouseButtonUp(0))
+			{
+				if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position)) 
+				{
+					transform.rigidbody.velocity = Vector3.zero;
+				}
+			}
+		}
+	}
+	public virtual float Move(float PosMy, float PosAy, float TamA)
+	{
+		var c = default(float);
+		c = ((PosMy - PosAy) / TamA) * MaxAcel;
+		return c;
+	}
+	public virtual float Rot(float PosMx, float PosAx, float TamA)
+	{
+		var a = default(float);
+		a = ((PosMx - PosAx) / TamA) * MaxRot;
+		return a;
+	}
+	public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
+	{
+		var d = default(Vector2);
+		dist = Vector2.Distance(midPoint, endPoint);
+		if (Vector2.Distance(midPoint, endPoint) > maxDistance)
+		{
+			dirVector = endPoint - midPoint;
+			dirVector.Normalize();
+			var b = dirVector * maxDistance + midPoint;
+			return b;
+		}
+		else
+		{
+			return d;
+		}
+	}
+	public virtual void OnCollisionEnter (Collision collision)
+	{
+		rigidbody.velocity = Vector3.zero;
+		gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotationX |RigidbodyConstraints.FreezeRotationY |RigidbodyConstraints.FreezeRotationZ |RigidbodyConstraints.FreezePositionY;
+		if (collision.gameObject.tag == "EnemyAtaqueColisor")
+		{
+			animation.CrossFade("StunHit");
+			StartCoroutine(StunHit());
+			vida -= 1;
+		}
+		if (collision.gameObject.name == "HeartObj(Clone)")
+		{
+			vida += 1;
+			Destroy(collision.gameObject);
+		}
+		if (collision.gameObject.name == "PowerUp(Clone)")
+		{
+			if (transforme == false)
+			{
+				Transformation();
+				transforme = true;
+			}
+			Destroy(collision.gameObject);
+		}
+		if (collision.gameObject.name == "Coin(Clone)")
+		{
+			coin += 1;
+			PlayerPrefs.SetInt("Dinheiro", coin);
+			Destroy(collision.gameObject);
+		}
+		if (collision.gameObject.name == "CoinSilver(Clone)")
+		{
+			coinSilver += 1;
+			PlayerPrefs.SetInt("DinheiroSilver", coinSilver);
+			Destroy(collision.gameObject);
+		}
+	}
+	public virtual IEnumerator Investidaatk ()
+	{
+		yield return new WaitForSeconds(targetMode);
+		energia -= 60;
+		Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
+		inv = true;
+		Velocidade = 300;
+		rigidbody.velocity = (transform.forward * investidavelocity);
+		investida = false;
+		yield return new WaitForSeconds(1);
+		inv = false;
+		Velocidade = 200;
+	}
+	public virtual IEnumerator Cannon ()
+	{
+		transformcolldown = 0;
+		yield return new WaitForSeconds(targetMode);
+		control = false;
+		energia -= 60;
+		yield return new WaitForSeconds(0.5f);
+		GameObject kb  = Instantiate(investieffect, targetkiblast.transform.position, transform.rotation) as GameObject;
+		investida = false;
+		yield return new WaitForSeconds(0.3f);
+		control = true;
+	}
+	public virtual IEnumerator KiBlast ()
+	{
+		control = false;
+		yield return new WaitForSeconds(targetMode);
+		energia -= 20;
+		yield return new WaitForSeconds(0.3f);
+		GameObject kb  = Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation) as GameObject;
+		yield return new WaitForSeconds(0.7f);
+		kame = false;
+		control = true;	
+	}
+	public virtual IEnumerator kiexpansion ()
+	{
+		transformcolldown = 0;
+		yield return new WaitForSeconds(targetMode);
+		energia -= 60;
+		yield return new WaitForSeconds(1);
+		GameObject kb  = Instantiate(kiexpansionatk, transform.position, transform.rotation) as GameObject;
+		kiexp = false;
+		rigidbody.velocity = Vector3.zero;
+		yield return new WaitForSeconds(0.3f);		
+	}
+	public virtual IEnumerator Socoatk ()
+	{
+		combotime = combocooldown;
+		comboanimtime = comboanimcooldown;
+		Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
+		yield return new WaitForSeconds(0.5f);
+		GameObject sc = Instantiate(socoatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+		rigidbody.velocity = Vector3.zero;
+		soco = false;
+		yield return new WaitForSeconds(0.5f);
+		control = true;		
+	}
+	public virtual IEnumerator SocoatkFinal ()
+	{
+		rotspeed = 7;
+		combotime = combocooldown;
+		comboanimtime = comboanimcooldown;
+		yield return new WaitForSeconds(1);
+		Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
+		yield return new WaitForSeconds(0.5f);
+		GameObject sc = Instantiate(socoatkFinal, transform.position, transform.rotation) as GameObject;
+		rotspeed = 5;
+		soco = false;				
+	}
+	public virtual IEnumerator StunHit ()
+	{
+		control = false;
+		Stun = true;
+		yield return new WaitForSeconds(0.3f);
+		control = true;
+		yield return new WaitForSeconds(0.7f);
+		Stun = false;			
+	}
+	public virtual IEnumerator ShadowStep ()
+	{
+		yield return new WaitForSeconds(targetMode);
+		Physics.IgnoreLayerCollision(8,9,true);
+		energia -= 20;
+		GameObject kb  = Instantiate(Shadowstepobj, transform.position, transform.rotation) as GameObject;
+		Velocidade = 300;
+		yield return new WaitForSeconds(2);
+		Velocidade = 200;
+		shadowstep = false;
+		rigidbody.velocity = Vector3.zero;
+		Physics.IgnoreLayerCollision(8,9,false);		
+	}
+	public virtual void Transformation ()
+	{
+		transformcolldown = tcTime;
+		GameObject kb  = Instantiate(aura, transform.position, transform.rotation) as GameObject;
+		transforme = true;	
+	}
+	public virtual void LevelExpUp ()
+	{
+		levelExp += 1;
+		PlayerPrefs.SetInt("levelExpTrey", (int)levelExp);
+		inimigosmortos1 = inimigosmortos;
+	}
+	public virtual void LevelUp ()
+	{
+		levelExp = 0;
+		PlayerPrefs.SetInt("levelExpTrey", (int)levelExp);
+		Level += 1;
+		PlayerPrefs.SetInt("LevelTrey", (int)Level);
+	}
+	public virtual void Main ()
+	{
+	}
+}

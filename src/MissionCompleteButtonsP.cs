@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MissionCompleteButtonsP : MonoBehaviour
+{
+	public GUITexture menu;
+	public GUITexture play;
+	public GUITexture next;
+	public int SaveAllMissionNumber;
+
+	public virtual void Start()
+	{
+		SaveAllMissionNumber = PlayerPrefs.GetInt("SaveAllMissionNumber");
+	}
+
+	public virtual void Update()
+	{
+		Time.timeScale = 0;
+		if (Input.GetMouseButtonDown(0) && menu.HitTest(Input.mousePosition))
+		{
+			Application.LoadLevel("menu");
+			Time.timeScale = 1;
+		}
+		if (Input.GetMouseButtonDown(0) && play.HitTest(Input.mousePosition))
+		{
+			Application.LoadLevel(Application.loadedLevel);
+			Time.timeScale = 1;
+		}
+		if (Input.GetMouseButtonDown(0) && next.HitTest(Input.mousePosition))
+		{
+			SaveAllMissionNumber++;
+			PlayerPrefs.SetInt("SaveAllMissionNumber", SaveAllMissionNumber);
+			Application.LoadLevel(Application.loadedLevel);
+			Time.timeScale = 1;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
