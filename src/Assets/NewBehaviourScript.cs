@@ -3,7 +3,6 @@ using Boo.Lang;
 using UnityEngine;
 using UnityScript.Lang;
 using Object = UnityEngine.Object;
-using Void = System.Void;
 
 [Serializable]
 public class NewBehaviourScript : MonoBehaviour

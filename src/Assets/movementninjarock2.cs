@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityScript.Lang;
 using Array = System.Array;
 using Object = UnityEngine.Object;
-using Void = System.Void;
 
 [Serializable]
 public class movementninjarock2 : MonoBehaviour

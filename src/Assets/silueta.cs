@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityScript.Lang;
 using Array = System.Array;
 using Object = UnityEngine.Object;
-using Void = System.Void;
 
 [Serializable]
 public class silueta : MonoBehaviour

@@ -1,0 +1,50 @@
+// The host's build settings: every level by build index and name, each a method that builds its scene in code.
+using System;
+using System.Collections.Generic;
+using UnityEngine.StandIn;
+
+namespace Host
+{
+    public static class Levels
+    {
+        /// <summary>The arguments after the scene's name on the command line (the class under test, ...).</summary>
+        public static string[] Args = new string[0];
+
+        static readonly SortedDictionary<int, KeyValuePair<string, Action>> table = new SortedDictionary<int, KeyValuePair<string, Action>>
+        {
+            { 5, new KeyValuePair<string, Action>("effects", Effects.Build) },
+        };
+
+        public static IEnumerable<string> Names()
+        {
+            foreach (var kv in table) yield return kv.Key + " " + kv.Value.Key;
+        }
+
+        public static string Arg(int i, string otherwise)
+        {
+            return i < Args.Length ? Args[i] : otherwise;
+        }
+
+        static bool Build(object level, out int index, out string name)
+        {
+            foreach (var kv in table)
+                if (level is int n ? kv.Key == n : kv.Value.Key == (string)level)
+                {
+                    index = kv.Key; name = kv.Value.Key;
+                    kv.Value.Value();
+                    return true;
+                }
+            index = -1; name = null;
+            return false;
+        }
+
+        /// <summary>Starts a scene as the editor's Play does: a clean engine, then the level, by name or build index.</summary>
+        public static bool Start(string scene, params string[] args)
+        {
+            Runtime.LevelLoader = Build;
+            Args = args;
+            int n;
+            return Runtime.Load(int.TryParse(scene, out n) ? (object)n : scene);
+        }
+    }
+}

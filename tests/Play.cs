@@ -1,0 +1,42 @@
+// Test helpers: load a host scene on a clean engine and look at its objects.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public static class Play
+    {
+        public static void Scene(string scene, params string[] args)
+        {
+            Runtime.Reset();
+            Runtime.LogSink = line => { };
+            Runtime.Spawned = go => { };
+            Runtime.Destroyed = go => { };
+            Assert.True(Host.Levels.Start(scene, args));
+        }
+
+        public static GameObject Obj(string name)
+        {
+            return Runtime.SceneObjects.FirstOrDefault(o => o.name == name);
+        }
+
+        public static GameObject[] All(string name)
+        {
+            return Runtime.SceneObjects.Where(o => o.name == name).ToArray();
+        }
+
+        public static T Get<T>(string name) where T : Component
+        {
+            return Obj(name).GetComponent<T>();
+        }
+
+        public static void Seconds(float s)
+        {
+            Runtime.Step((int)System.Math.Round(s / 0.02f));
+        }
+    }
+}
