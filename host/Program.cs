@@ -54,7 +54,9 @@ namespace Host
             var w = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             switch (w[0])
             {
-                case "frames": Runtime.Step(int.Parse(w[1])); return "";
+                case "frames":
+                    Runtime.Step(int.Parse(w[1]));
+                    return string.Concat(Runtime.Drawn.Select(d => "[" + Time.frameCount + "] GUI " + d + "\n"));
                 case "press": Runtime.Press(w[1]); return "";
                 case "release": Runtime.Release(w[1]); return "";
                 case "mouse": Runtime.MouseMove(F(w[1]), F(w[2])); return "";

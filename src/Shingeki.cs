@@ -133,6 +133,8 @@ public AudioSource coinsound;
 	public Transform fumaca;
 	public void FixedUpdate()
 	{
+	inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+	if (inimigosmortos > inimigosmortos1) LevelExpUp();
 	distan = Vector3.Distance(transform.position, postofly);
 	
 	if (distan >=3)

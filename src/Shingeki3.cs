@@ -170,6 +170,8 @@ public class Shingeki3 : MonoBehaviour
   }
   
   public virtual void  FixedUpdate (){ 
+    inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+    if (inimigosmortos > inimigosmortos1) LevelExpUp();
     distan = Vector3.Distance(transform.position,postofly);
     if ( distan < 3 ) {
       grudado = false;
@@ -192,7 +194,7 @@ public class Shingeki3 : MonoBehaviour
     Rect inset;
     Quaternion trava;
     
-    if ( transform.position.y < 35 ) {
+    if ( transform.position.y > 35 ) {
       transform.position = new Vector3(transform.position.x,35,transform.position.z);
     }
     

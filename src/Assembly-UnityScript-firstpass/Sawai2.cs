@@ -133,6 +133,8 @@ public class Sawai2 : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
+        inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+        if (inimigosmortos > inimigosmortos1) LevelExpUp();
         if (!(levelExp <= 30F))
         {
             LevelUp();

@@ -159,6 +159,8 @@ public class Sawai1 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
+	inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+	if (inimigosmortos > inimigosmortos1) LevelExpUp();
 
 	if(levelExp >= 30)
 		LevelUp();

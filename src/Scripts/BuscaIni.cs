@@ -157,6 +157,8 @@ public class Tensai : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{		
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if(levelExp >= 30)
 		LevelUp();
 		if(Level >= 100)

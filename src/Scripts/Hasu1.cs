@@ -113,6 +113,8 @@ public class Hasu1 : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
+        inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+        if (inimigosmortos > inimigosmortos1) LevelExpUp();
 
         if (levelExp >= 30)
         {

@@ -288,6 +288,8 @@ public class Shingeki4 : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		distan = Vector3.Distance(base.transform.position, postofly);
 		if (!(distan >= 3f))
 		{

@@ -263,6 +263,8 @@ public class Shingeki2 : MonoBehaviour
 	
 	public void FixedUpdate ()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		distan = (Vector3.Distance(transform.position, postofly));
 		if (!(distan >= 3))
 		{

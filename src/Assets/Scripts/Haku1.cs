@@ -128,6 +128,8 @@ public class Haku1 : MonoBehaviour
 	
 	virtual public void  FixedUpdate ()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if (levelExp <= 30) {
 		} else
 			LevelUp ();

@@ -143,6 +143,8 @@ public class Koga : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate (){
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		
 		//=-= Level-up =-=============
 		if(!(levelExp <= 30)){

@@ -158,6 +158,8 @@ public class Shida1 : MonoBehaviour
 	}
 	
 	void FixedUpdate(){
+	  inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+	  if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		
 	  if(levelExp >= 30){
 	  	LevelUp();

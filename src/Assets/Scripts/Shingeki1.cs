@@ -190,6 +190,8 @@ public class Shingeki1 : MonoBehaviour {
 
 	public virtual void FixedUpdate ()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		{
 			distan	=	Vector3.Distance(this.transform.position, postofly);
 

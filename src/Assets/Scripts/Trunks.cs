@@ -160,6 +160,8 @@ public class Trunks:MonoBehaviour
 
     public virtual void  FixedUpdate ()
     {
+        inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+        if (inimigosmortos > inimigosmortos1) LevelExpUp();
 
         if (levelExp >= 30)
         {

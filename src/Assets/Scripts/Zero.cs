@@ -210,6 +210,8 @@ public class Zero1 : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
+        inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+        if (inimigosmortos > inimigosmortos1) LevelExpUp();
         if (levelExp >= 30)
         LevelUp();
         if (Level >= 100)

@@ -121,6 +121,8 @@ public class Shida : MonoBehaviour
 	}
 	public void FixedUpdate ()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if (levelExp >= 30) {
 			LevelUp ();
 		}

@@ -108,6 +108,8 @@ public class Sawai : MonoBehaviour {
 	}
 	public virtual void FixedUpdate ()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if (levelExp >= 30)
 		{
 			LevelUp();

@@ -172,6 +172,8 @@ public class Zero : MonoBehaviour {
 	}
 	
 	public void  FixedUpdate (){
+	inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+	if (inimigosmortos > inimigosmortos1) LevelExpUp();
 	
 	if(levelExp >= 30)
 	{

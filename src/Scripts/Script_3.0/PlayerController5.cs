@@ -171,6 +171,9 @@ public class PlayerController5 : MonoBehaviour
 	
 	public void FixedUpdate()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
+		if (levelExp > 30) LevelUp();
 	}
 	
 	

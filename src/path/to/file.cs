@@ -167,6 +167,8 @@ public class Sawai3 : MonoBehaviour {
 	
 	public virtual void FixedUpdate()
 	{
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if(levelExp > 30)
 		{
 			LevelUp();

@@ -147,6 +147,8 @@ public class Koga1 : MonoBehaviour {
 
     void FixedUpdate()
     {
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if (levelExp <= 30) {
 		}else{
 			LevelUp();

@@ -122,6 +122,8 @@ public class Yume : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if(levelExp>30){
 		LevelUp();
 		}

@@ -136,6 +136,8 @@ public class Yume1 : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate (){
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+		if (inimigosmortos > inimigosmortos1) LevelExpUp();
 		if (levelExp >= 30) {
 				LevelUp ();
 		}

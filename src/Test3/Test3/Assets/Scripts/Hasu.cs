@@ -154,6 +154,8 @@ float i5 = 2.7f;
 }
 
 public void FixedUpdate () {
+	inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+	if (inimigosmortos > inimigosmortos1) LevelExpUp();
 
 	if(levelExp >30){
 	LevelUp();	
