@@ -13,6 +13,7 @@ namespace Host
         static readonly SortedDictionary<int, KeyValuePair<string, Action>> table = new SortedDictionary<int, KeyValuePair<string, Action>>
         {
             { 5, new KeyValuePair<string, Action>("effects", Effects.Build) },
+            { 11, new KeyValuePair<string, Action>("arena", Arena.Build) },
         };
 
         public static IEnumerable<string> Names()

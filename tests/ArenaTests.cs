@@ -1,0 +1,207 @@
+// Jobs A1-A14: the ninja player controllers in the host's "arena" scene.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+using static Tests.Play;
+
+namespace Tests
+{
+    public class ArenaTests
+    {
+        static MonoBehaviour Ctl(string cls)
+        {
+            return (MonoBehaviour)Obj("Player").GetComponents(typeof(Component)).First(c => c.GetType().Name == cls);
+        }
+
+        static float F(MonoBehaviour c, string field)
+        {
+            return Convert.ToSingle(c.GetType().GetField(field).GetValue(c));
+        }
+
+        static void Put(MonoBehaviour c, string field, object v)
+        {
+            var f = c.GetType().GetField(field);
+            f.SetValue(c, Convert.ChangeType(v, f.FieldType));
+        }
+
+        static void Tap(string button)
+        {
+            Runtime.Press(button);
+            Runtime.Step(2);
+            Runtime.Release(button);
+        }
+
+        [Theory]
+        [InlineData("Zero")] [InlineData("Zero1")]
+        [InlineData("Sawai")] [InlineData("Sawai1")] [InlineData("Sawai2")] [InlineData("Sawai3")]
+        [InlineData("Tensai")] [InlineData("Shida")] [InlineData("Shida1")] [InlineData("Koga")] [InlineData("Koga1")]
+        [InlineData("Hasu")] [InlineData("Hasu1")] [InlineData("Yume")] [InlineData("Yume1")]
+        [InlineData("Haku1")] [InlineData("Kura")] [InlineData("Trunks")]
+        public void A1_to_A10_stick_buttons_and_kills(string cls)
+        {
+            Scene("arena", cls, "touch");
+            Runtime.TouchAt(140, 90);
+            Runtime.Step(10);
+            Assert.Equal(new Vector3(12.5f, 0, 0), Obj("Player").rigidbody.velocity);
+            Runtime.Lift();
+            Runtime.Step(2);
+            Assert.Equal(Vector3.zero, Obj("Player").rigidbody.velocity);
+
+            Scene("arena", cls);
+            var p = Obj("Player");
+            var c = Ctl(cls);
+            Runtime.MouseHold(100, 140);
+            Runtime.Step(20);
+            Assert.Equal(new Vector3(0, 0, 12.5f), p.rigidbody.velocity);
+            Assert.True(p.transform.position.z > 2 && p.transform.forward.z > 0.9f);
+            Runtime.MouseLet();
+            Runtime.Step(2);
+
+            Tap("Shuriken");
+            Seconds(1.2f);
+            Assert.Single(All("Kunai(Clone)"));
+            Assert.InRange(F(c, "energia"), 80, 90);
+
+            Tap("Attack");
+            Seconds(2f);
+            Assert.Single(All("Punch(Clone)"));
+
+            Tap("Chackra");
+            Runtime.Step(2);
+            Assert.NotNull(Obj("Chackra(Clone)"));
+            Seconds(2.2f);
+            Assert.Null(Obj("Chackra(Clone)"));
+
+            Tap("ShadowStep");
+            Seconds(0.5f);
+            Assert.Single(All("Shadow(Clone)"));
+            Assert.Equal(p.transform.forward * 20, p.rigidbody.velocity);
+            Seconds(2f);
+            Assert.Equal(Vector3.zero, p.rigidbody.velocity);
+
+            PlayerPrefs.SetInt("inimigosmortos", 1);
+            Runtime.Step(2);
+            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+        }
+
+        [Fact]
+        public void A_rules_chackra_under_60_life_clamp_stun_death_and_coins()
+        {
+            Scene("arena", "Zero");
+            var p = Obj("Player");
+            var c = Ctl("Zero");
+            Put(c, "energia", 50);
+            Tap("Chackra");
+            Runtime.Step(2);
+            Assert.Null(Obj("Chackra(Clone)"));
+
+            Obj("HeartObj(Clone)").transform.position = p.transform.position;
+            Runtime.Step(2);
+            Assert.Null(Obj("HeartObj(Clone)"));
+            Assert.Equal(3, F(c, "vida"));
+
+            Obj("Coin(Clone)").transform.position = p.transform.position;
+            Runtime.Step(2);
+            Assert.Null(Obj("Coin(Clone)"));
+            Assert.Equal(1, PlayerPrefs.GetInt("Dinheiro"));
+
+            var hit = Obj("EnemyAtaqueColisor");
+            for (int i = 3; i > 0; i--)
+            {
+                hit.transform.position = p.transform.position;
+                Runtime.Step(2);
+                if (i > 1)
+                {
+                    Assert.Equal(i - 1, F(c, "vida"));
+                    Assert.True((bool)c.GetType().GetField("Stun").GetValue(c));
+                    Assert.True(Physics.GetIgnoreLayerCollision(8, 11));
+                }
+                hit.transform.position = new Vector3(0, 0, -4);
+                Seconds(1.2f);
+            }
+            Assert.Null(Obj("Player"));
+        }
+
+        [Fact]
+        public void A11_Trunkst_flies_fires_and_levels_up_from_kills()
+        {
+            Scene("arena", "Trunkst");
+            Runtime.MouseHold(140, 90);
+            Runtime.Step(10);
+            Assert.Equal(new Vector3(12.5f, 0, 0), Obj("Player").rigidbody.velocity);
+            Runtime.MouseLet();
+            Tap("Fire3");
+            Seconds(1.5f);
+            Assert.Equal(Obj("Player").transform.forward * 20, Obj("Blast(Clone)").rigidbody.velocity);
+            Tap("Fire1");
+            Seconds(1f);
+            Assert.NotNull(Obj("Punch(Clone)"));
+
+            PlayerPrefs.SetInt("inimigosmortos", 1);
+            Runtime.Step(2);
+            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+            PlayerPrefs.SetInt("levelExpTrey", 31);
+            Runtime.Step(2);
+            Assert.Equal(1, PlayerPrefs.GetInt("LevelTrey"));
+        }
+
+        [Fact]
+        public void A12_PlayerController4_walks_to_the_click_and_attacks_an_enemy_ahead()
+        {
+            Scene("arena", "PlayerController4");
+            var p = Obj("Player");
+            Runtime.MouseHold(600, 240);
+            Runtime.Step(3);
+            Runtime.MouseLet();
+            var to = (Vector3)p.GetComponent<PlayerController4>().pos;
+            Assert.True(to.x > 5);
+            Seconds(2f);
+            Assert.Equal(to, p.transform.position);
+            Assert.Null(Obj("Hit(Clone)"));
+
+            Obj("Enemy").transform.position = p.transform.position + p.transform.forward * 3;
+            Runtime.Step(1);
+            Assert.True(p.animation.IsPlaying("Atk"));
+            Seconds(0.6f);
+            Assert.NotNull(Obj("Hit(Clone)"));
+        }
+
+        [Fact]
+        public void A13_PlayerController5_walks_by_touch_fires_its_buttons_and_levels_up()
+        {
+            Scene("arena", "PlayerController5", "touch");
+            var p = Obj("Player");
+            Runtime.TouchAt(600, 240);
+            Runtime.Step(3);
+            Runtime.Lift();
+            Runtime.Step(30);
+            Assert.True(p.transform.position.x > 5);
+
+            Runtime.TouchAt(690, 80);
+            Runtime.Step(2);
+            Runtime.Lift();
+            Seconds(1f);
+            Assert.NotNull(Obj("Kunai(Clone)"));
+
+            PlayerPrefs.SetInt("inimigosmortos", 1);
+            Runtime.Step(2);
+            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+        }
+
+        [Fact]
+        public void A14_trocardecontrole_leaves_only_the_clicked_controller_on()
+        {
+            Scene("arena", "trocardecontrole");
+            var p = Obj("Player");
+            foreach (var (x, on) in new[] { (400f, "PlayerController5"), (650f, "Sawai2"), (150f, "Sawai") })
+            {
+                Runtime.Click(x, 290);
+                Runtime.Step(3);
+                foreach (var cls in new[] { "Sawai", "PlayerController5", "Sawai2" })
+                    Assert.Equal(cls == on, Ctl(cls).enabled);
+            }
+        }
+    }
+}
