@@ -14,6 +14,7 @@ namespace Host
         {
             { 5, new KeyValuePair<string, Action>("effects", Effects.Build) },
             { 11, new KeyValuePair<string, Action>("arena", Arena.Build) },
+            { 12, new KeyValuePair<string, Action>("city", City.Build) },
         };
 
         public static IEnumerable<string> Names()

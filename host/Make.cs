@@ -1,4 +1,6 @@
 // The host's part of a scene: placing objects, blank placeholder prefabs and HUD textures, as a designer does in the editor.
+using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
 
@@ -54,6 +56,15 @@ namespace Host
         public static Texture Tex(string name, int w = 64, int h = 64)
         {
             return new Texture { name = name, width = w, height = h };
+        }
+
+        /// <summary>Sets a script's inspector field, where the script has one of that name and a fitting type.</summary>
+        public static void Set(object c, string field, object value)
+        {
+            var f = c.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance);
+            if (f == null) return;
+            if (f.FieldType.IsInstanceOfType(value)) f.SetValue(c, value);
+            else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(f.FieldType)) f.SetValue(c, Convert.ChangeType(value, f.FieldType));
         }
 
         public static Vector3 V(float x, float y, float z) { return new Vector3(x, y, z); }

@@ -2,7 +2,6 @@
 // and the camera (jobs A1-A14). "arena trocardecontrole": the Player carries Sawai, PlayerController5 and Sawai2.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using static Host.Make;
 
@@ -92,19 +91,11 @@ namespace Host
         }
 
         /// <summary>The player's attack prefabs are tagged as the enemies look for them.</summary>
-        static GameObject Attack(string name, bool body = false)
+        public static GameObject Attack(string name, bool body = false)
         {
             var a = Prefab(name, body, tag: "PlayersAtaqueColisor");
             Solid(a, V(0.8f, 0.8f, 0.8f), trigger: true);
             return a;
-        }
-
-        static void Set(object c, string field, object value)
-        {
-            var f = c.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance);
-            if (f == null) return;
-            if (f.FieldType.IsInstanceOfType(value)) f.SetValue(c, value);
-            else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(f.FieldType)) f.SetValue(c, Convert.ChangeType(value, f.FieldType));
         }
     }
 }
