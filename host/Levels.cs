@@ -15,6 +15,7 @@ namespace Host
             { 5, new KeyValuePair<string, Action>("effects", Effects.Build) },
             { 11, new KeyValuePair<string, Action>("arena", Arena.Build) },
             { 12, new KeyValuePair<string, Action>("city", City.Build) },
+            { 14, new KeyValuePair<string, Action>("enemies", Enemies.Build) },
         };
 
         public static IEnumerable<string> Names()

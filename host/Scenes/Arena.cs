@@ -28,15 +28,8 @@ namespace Host
             hitbox.layer = 11;
             Box("Enemy", V(0, 0, 6), V(1, 1, 1), tag: "Enemy").layer = 9;
 
-            kit = new Dictionary<string, GameObject>
-            {
-                { "Weapon", Attack("Kunai", true) }, { "Obj", Attack("Hit") }, { "Kiblast", Attack("Blast", true) },
-                { "investieffect", Attack("Invest", true) }, { "kiexpansionatk", Attack("KiExp") }, { "kiexpansionatk1", Attack("KiExp1") },
-                { "socoatk", Attack("Punch") }, { "socoatkFinal", Attack("PunchFinal") }, { "investidaat", Attack("Investida") },
-                { "socoatkFinaleffect", Prefab("PunchFx") }, { "socoatkeffect", Prefab("PunchHit") }, { "Shadowstepobj", Prefab("Shadow") },
-                { "aura", Prefab("Chackra") }, { "FlashUp", Prefab("FlashUp") },
-            };
             var player = Player();
+            Kit();
             if (cls == "trocardecontrole")
             {
                 Controller(player, "Sawai", touch);
@@ -50,7 +43,20 @@ namespace Host
             else Controller(player, cls, touch);
         }
 
-        static void Hud(bool trunkst)
+        /// <summary>Makes the blank placeholder prefabs that the controllers' inspector fields point at.</summary>
+        public static Dictionary<string, GameObject> Kit()
+        {
+            return kit = new Dictionary<string, GameObject>
+            {
+                { "Weapon", Attack("Kunai", true, false) }, { "Obj", Attack("Hit") }, { "Kiblast", Attack("Blast", true) },
+                { "investieffect", Attack("Invest", true) }, { "kiexpansionatk", Attack("KiExp") }, { "kiexpansionatk1", Attack("KiExp1") },
+                { "socoatk", Attack("Punch") }, { "socoatkFinal", Attack("PunchFinal") }, { "investidaat", Attack("Investida") },
+                { "socoatkFinaleffect", Prefab("PunchFx") }, { "socoatkeffect", Prefab("PunchHit") }, { "Shadowstepobj", Prefab("Shadow") },
+                { "aura", Prefab("Chackra") }, { "FlashUp", Prefab("FlashUp") },
+            };
+        }
+
+        public static void Hud(bool trunkst)
         {
             Gui("LimiteAnalogico", -350, -200, 100, 100);
             Gui("analogico", -350, -200, 100, 100);
@@ -61,7 +67,7 @@ namespace Host
             Gui("AreaDeToque", -400, -240, 400, 480);
         }
 
-        static GameObject Player()
+        public static GameObject Player()
         {
             var p = Box("Player", V(0, 0, 0), V(1, 1, 1), body: true, tag: "Player");
             p.layer = 8;
@@ -72,7 +78,7 @@ namespace Host
         }
 
         /// <summary>Adds the controller and sets its inspector fields, as the designer did, where the class has them.</summary>
-        static MonoBehaviour Controller(GameObject p, string cls, bool touch)
+        public static MonoBehaviour Controller(GameObject p, string cls, bool touch)
         {
             var type = typeof(Zero).Assembly.GetType(cls);
             if (type == null || !type.IsSubclassOf(typeof(MonoBehaviour))) throw new ArgumentException("no controller named " + cls);
@@ -90,11 +96,11 @@ namespace Host
             return c;
         }
 
-        /// <summary>The player's attack prefabs are tagged as the enemies look for them.</summary>
-        public static GameObject Attack(string name, bool body = false)
+        /// <summary>The player's attack prefabs are tagged as the enemies look for them; a thrown weapon hits as a solid.</summary>
+        public static GameObject Attack(string name, bool body = false, bool trigger = true)
         {
             var a = Prefab(name, body, tag: "PlayersAtaqueColisor");
-            Solid(a, V(0.8f, 0.8f, 0.8f), trigger: true);
+            Solid(a, V(0.8f, 0.8f, 0.8f), trigger);
             return a;
         }
     }

@@ -130,7 +130,7 @@ namespace Host
             return v;
         }
 
-        static GameObject Citizen(GameObject c, GameObject dface, bool prefab)
+        public static GameObject Citizen(GameObject c, GameObject dface, bool prefab)
         {
             Solid(c, V(1, 2, 1), body: true);
             c.AddComponent<Animation>();
