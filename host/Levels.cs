@@ -12,9 +12,20 @@ namespace Host
 
         static readonly SortedDictionary<int, KeyValuePair<string, Action>> table = new SortedDictionary<int, KeyValuePair<string, Action>>
         {
+            { 0, new KeyValuePair<string, Action>("menu", Missions.Menu) },
+            { 1, new KeyValuePair<string, Action>("MissionSelect1", Missions.MissionSelect) },
+            { 2, new KeyValuePair<string, Action>("testes", Missions.FreePlay) },
+            { 3, new KeyValuePair<string, Action>("forest", Missions.FreePlay) },
+            { 4, new KeyValuePair<string, Action>("result", Missions.Result) },
             { 5, new KeyValuePair<string, Action>("effects", Effects.Build) },
+            { 6, new KeyValuePair<string, Action>("TimeAttack", Missions.List<TimeAttack>) },
+            { 7, new KeyValuePair<string, Action>("DerrotarTodos", Missions.List<DerrotarTodos>) },
+            { 8, new KeyValuePair<string, Action>("SaveAll", Missions.List<SaveAll>) },
+            { 9, new KeyValuePair<string, Action>("TimeAttackMission", Missions.Mission<TimeAttackMission, MissionCompleteButtonsTA>) },
+            { 10, new KeyValuePair<string, Action>("DerrotarTodosMission", Missions.Mission<DerrotarTodosMission, MissionCompleteButtonsE>) },
             { 11, new KeyValuePair<string, Action>("arena", Arena.Build) },
             { 12, new KeyValuePair<string, Action>("city", City.Build) },
+            { 13, new KeyValuePair<string, Action>("SaveAllMission", Missions.Mission<SaveAllMission, MissionCompleteButtonsP>) },
             { 14, new KeyValuePair<string, Action>("enemies", Enemies.Build) },
         };
 

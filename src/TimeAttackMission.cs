@@ -16,6 +16,7 @@ public class TimeAttackMission : MonoBehaviour
 
 	public virtual void Start()
 	{
+		PlayerPrefs.SetInt("inimigosmortos", 0);
 		Player = GameObject.FindGameObjectWithTag("Player");
 		TimeAttackMissionNumber = PlayerPrefs.GetInt("TimeAttackMissionNumber");
 		timer = times[TimeAttackMissionNumber];

@@ -12,6 +12,7 @@ public class DerrotarTodosMission : MonoBehaviour
      
      void Start()
      {Player = GameObject.FindGameObjectWithTag("Player");
+     PlayerPrefs.SetInt("inimigosmortos", 0);
      DerrotarTodosMissionNumber = PlayerPrefs.GetInt("DerrotarTodosMissionNumber");}
 
 
