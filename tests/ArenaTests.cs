@@ -26,13 +26,6 @@ namespace Tests
             f.SetValue(c, Convert.ChangeType(v, f.FieldType));
         }
 
-        static void Tap(string button)
-        {
-            Runtime.Press(button);
-            Runtime.Step(2);
-            Runtime.Release(button);
-        }
-
         [Theory]
         [InlineData("Zero")] [InlineData("Zero1")]
         [InlineData("Sawai")] [InlineData("Sawai1")] [InlineData("Sawai2")] [InlineData("Sawai3")]

@@ -27,13 +27,6 @@ namespace Tests
             c.GetType().GetField(field).SetValue(c, v);
         }
 
-        static void Tap(string button)
-        {
-            Runtime.Press(button);
-            Runtime.Step(2);
-            Runtime.Release(button);
-        }
-
         static void Onto(string name, Vector3 at)
         {
             Obj(name).transform.position = at;

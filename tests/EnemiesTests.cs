@@ -18,13 +18,6 @@ namespace Tests
             Runtime.Spawned = go => made.Add(go.name);
         }
 
-        static void Tap(string button)
-        {
-            Runtime.Press(button);
-            Runtime.Step(2);
-            Runtime.Release(button);
-        }
-
         static object F(GameObject go, string cls, string field)
         {
             var c = go.GetComponents(typeof(Component)).First(k => k.GetType().Name == cls);

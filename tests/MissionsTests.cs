@@ -17,13 +17,6 @@ namespace Tests
             Runtime.Step(3);
         }
 
-        static void Tap(string button)
-        {
-            Runtime.Press(button);
-            Runtime.Step(2);
-            Runtime.Release(button);
-        }
-
         [Theory]
         [InlineData("TimeAttack", "Defeat 1 in 30s", "Defeat 2 in 40s", 9)]
         [InlineData("DerrotarTodos", "Defeat 1", "Defeat 2", 10)]

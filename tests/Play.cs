@@ -34,6 +34,14 @@ namespace Tests
             return Obj(name).GetComponent<T>();
         }
 
+        /// <summary>A virtual button pressed for two frames, then let go.</summary>
+        public static void Tap(string button)
+        {
+            Runtime.Press(button);
+            Runtime.Step(2);
+            Runtime.Release(button);
+        }
+
         public static void Seconds(float s)
         {
             Runtime.Step((int)System.Math.Round(s / 0.02f));

@@ -10,18 +10,10 @@ namespace Host
         public static void Build()
         {
             string cls = Levels.Arg(0, "MovTitan");
-            Arena.Hud(false);
-            var kit = Arena.Kit();
-            var player = Arena.Player();
-            Arena.Controller(player, "Zero", false);
-            Area("AreaNinjasArmas", 40, player); Area("AreaNinjasMoverProPlayer", 14, player);
-            Area("AreaNinjasJutsus", 4, player); Area("AreaNinjasFisicos", 4, player);
-            Box("Ground", V(0, -1, 0), V(60, 0.9f, 60), tag: "Ground");
-            Box("GroundedUp", V(0, 1, 25), V(50, 4, 1)); Box("GroundedDown", V(0, 1, -25), V(50, 4, 1));
-            Box("GroundedRight", V(25, 1, 0), V(1, 4, 50)); Box("GroundedLeft", V(-25, 1, 0), V(1, 4, 50));
-            var citizen = City.Citizen(Obj("Citizen", 10, 0, 10, "Citizen"), Prefab("DangerFace"), false);
-            Area("AreaCitizen", 6, citizen);
-            City.Citizen(Obj("Citizen2", -10, 0, 15, "Citizen"), Prefab("DangerFace"), false);
+            var kit = Field();
+            var face = Prefab("DangerFace");
+            Area("AreaCitizen", 6, City.Citizen(Obj("Citizen", 10, 0, 10, "Citizen"), face, false));
+            City.Citizen(Obj("Citizen2", -10, 0, 15, "Citizen"), face, false);
 
             bool spawner = cls == "spawnenemy" || cls == "spawnenemyMissions";
             if (spawner) Spawner(cls);
@@ -60,6 +52,22 @@ namespace Host
             Set(c, "BloodSplash", Prefab("Blood")); Set(c, "explosaoninja", Prefab("Boom")); Set(c, "ConfusionObj", Prefab("Confusion"));
             Set(c, "atk", Prefab("TitanAtk", box: true, tag: "EnemyAtaqueColisor")); Set(c, "Kiblast", Prefab("Kiblast", body: true, box: true));
             Set(c, "impacteffect", Prefab("ImpactFx")); Set(c, "impactzone", Prefab("ImpactZone"));
+        }
+
+        /// <summary>The field the enemies fight on: the HUD, the Zero Player with its attack prefabs and the trigger areas the
+        /// enemies look for, the ground and the walls. Returns the Player's prefabs by inspector field.</summary>
+        public static System.Collections.Generic.Dictionary<string, GameObject> Field()
+        {
+            Arena.Hud(false);
+            var kit = Arena.Kit();
+            var player = Arena.Player();
+            Arena.Controller(player, "Zero", false);
+            Area("AreaNinjasArmas", 40, player); Area("AreaNinjasMoverProPlayer", 14, player);
+            Area("AreaNinjasJutsus", 4, player); Area("AreaNinjasFisicos", 4, player);
+            Box("Ground", V(0, -1, 0), V(60, 0.9f, 60), tag: "Ground");
+            Box("GroundedUp", V(0, 1, 25), V(50, 4, 1)); Box("GroundedDown", V(0, 1, -25), V(50, 4, 1));
+            Box("GroundedRight", V(25, 1, 0), V(1, 4, 50)); Box("GroundedLeft", V(-25, 1, 0), V(1, 4, 50));
+            return kit;
         }
 
         /// <summary>A wave spawner with SpawnPoint0..7 and placeholder enemy prefabs tagged "Enemy", one set per difficulty.</summary>

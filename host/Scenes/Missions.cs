@@ -89,18 +89,10 @@ namespace Host
             if (!GameObject.Find("GoogleMobileAdsPlugin")) Obj("GoogleMobileAdsPlugin").AddComponent<dontdestroy>();
         }
 
-        /// <summary>The playing field the missions and stages share: the Zero Player, its areas, ground, walls, camera, spawner and pause.</summary>
+        /// <summary>The playing field the missions and stages share: the enemies' field, the camera, a ninja, the spawner and the pause.</summary>
         static void Stage()
         {
-            Arena.Hud(false);
-            Arena.Kit();
-            var player = Arena.Player();
-            Arena.Controller(player, "Zero", false);
-            foreach (var area in new[] { "AreaNinjasArmas", "AreaNinjasMoverProPlayer", "AreaNinjasJutsus" })
-                Box(area, V(0, 0, 0), area == "AreaNinjasArmas" ? V(40, 2, 40) : area == "AreaNinjasJutsus" ? V(4, 2, 4) : V(14, 2, 14), trigger: true, parent: player.transform);
-            Box("Ground", V(0, -1, 0), V(60, 0.9f, 60), tag: "Ground");
-            Box("GroundedUp", V(0, 1, 25), V(50, 4, 1)); Box("GroundedDown", V(0, 1, -25), V(50, 4, 1));
-            Box("GroundedRight", V(25, 1, 0), V(1, 4, 50)); Box("GroundedLeft", V(-25, 1, 0), V(1, 4, 50));
+            Enemies.Field();
             var cam = Obj("Main Camera", 0, 10, -10, "MainCamera");
             cam.transform.rotation = Quaternion.Euler(45, 0, 0);
             cam.AddComponent<Camera>();
