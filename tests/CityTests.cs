@@ -84,6 +84,10 @@ namespace Tests
                 Assert.NotNull(Obj("DashSmoke(Clone)"));
                 Assert.InRange(new Vector2(p.rigidbody.velocity.x, p.rigidbody.velocity.z).magnitude, 19.5f, 20.5f);
             }
+            Seconds(4.5f);
+            Assert.True((bool)F("grounded"));
+            Assert.Equal(0f, p.rigidbody.velocity.y);
+            Assert.InRange(p.transform.position.y, -0.1f, 0f);
 
             Onto("EnemyAtaqueColisor", p.transform.position);
             Assert.Equal(2f, F("vida"));

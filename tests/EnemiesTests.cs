@@ -110,6 +110,23 @@ namespace Tests
             Assert.Equal(cls == "movementninjarock1" ? 0 : 1, PlayerPrefs.GetInt("inimigosmortos"));
         }
 
+        [Theory]
+        [InlineData("movementninjarock")]
+        [InlineData("MovTitan")]
+        public void C1_C5_a_punch_beside_the_enemy_kills_it(string cls)
+        {
+            Start(cls);
+            Runtime.MouseHold(100, 140);
+            Seconds(1.2f);
+            Runtime.MouseLet();
+            Runtime.Step(2);
+            Assert.InRange(Obj(cls).transform.position.z - Obj("Player").transform.position.z, 1f, 1.6f);
+            Tap("Attack");
+            Seconds(1f);
+            Assert.Null(Obj(cls));
+            Assert.Equal(1, PlayerPrefs.GetInt("inimigosmortos"));
+        }
+
         [Fact]
         public void C3_the_colossal_enters_walks_attacks_and_dies_by_its_weak_point()
         {

@@ -45,12 +45,12 @@ namespace Host
             if (titan) { Set(c, "nuca", nuca); Set(c, "Pontofraco", nuca); Set(c, "nucatraget", nuca); } Set(c, "HeadTarget", e.transform.Find("HeadTarget").gameObject);
             Set(c, "mortetarget", e); Set(c, "target", muzzle); Set(c, "targetCitizen", muzzle.transform);
             foreach (var part in new[] { "HandLcolider", "HandRcolider", "Corpocolider", "FeetColider" }) Set(c, part, e.transform.Find(part).gameObject);
-            var doton = Prefab("Doton", box: true, tag: "EnemyAtaqueColisor");
+            var doton = Cast("Doton");
             Set(c, "doton", doton); Set(c, "doton", new[] { doton, doton, doton }); Set(c, "katon", doton);
             Set(c, "EspCoinPrefabs", new[] { Prefab("Coin", box: true) });
             Set(c, "Morteenemy", Prefab("Corpse")); Set(c, "morto", Prefab("Corpse")); Set(c, "blood", Prefab("Blood"));
             Set(c, "BloodSplash", Prefab("Blood")); Set(c, "explosaoninja", Prefab("Boom")); Set(c, "ConfusionObj", Prefab("Confusion"));
-            Set(c, "atk", Prefab("TitanAtk", box: true, tag: "EnemyAtaqueColisor")); Set(c, "Kiblast", Prefab("Kiblast", body: true, box: true));
+            Set(c, "atk", Cast("TitanAtk")); Set(c, "Kiblast", Prefab("Kiblast", body: true, box: true));
             Set(c, "impacteffect", Prefab("ImpactFx")); Set(c, "impactzone", Prefab("ImpactZone"));
         }
 
@@ -80,6 +80,14 @@ namespace Host
             Set(s, "KillZombiesMissionNumber", int.Parse(Levels.Arg(1, "1")));
             for (int set = 1; set <= 3; set++)
                 Set(s, set == 1 ? "enemyPrefabs" : "enemyPrefabs" + set, new[] { Prefab(set == 1 ? "Ninja" : "Ninja" + set, box: true, tag: "Enemy") });
+        }
+
+        /// <summary>An enemy's attack, cast at its muzzle 1 unit ahead: it reaches a Player standing at the edge of AreaNinjasJutsus.</summary>
+        public static GameObject Cast(string name)
+        {
+            var a = Prefab(name, tag: "EnemyAtaqueColisor");
+            Solid(a, V(2, 3, 3));
+            return a;
         }
 
         /// <summary>A named trigger area that moves with its owner, as the enemies look for them.</summary>

@@ -366,23 +366,57 @@ namespace UnityEngine.StandIn
             h = new Vector3(Math.Abs(h.x), Math.Abs(h.y), Math.Abs(h.z));
             min = p - h; max = p + h;
         }
+        const float Touch = 1E-3f;
+        static float At(Vector3 v, int ax) { return ax == 0 ? v.x : ax == 1 ? v.y : v.z; }
+        static Vector3 Along(int ax, float d) { return new Vector3(ax == 0 ? d : 0, ax == 1 ? d : 0, ax == 2 ? d : 0); }
+        /// <summary>True when two boxes overlap by more than e on every axis but skip (a negative e counts touching boxes).</summary>
+        static bool Overlap(Collider a, Collider b, float e, int skip = -1)
+        {
+            Vector3 amin, amax, bmin, bmax;
+            Bounds(a, out amin, out amax); Bounds(b, out bmin, out bmax);
+            for (int ax = 0; ax < 3; ax++)
+                if (ax != skip && (At(amin, ax) >= At(bmax, ax) - e || At(bmin, ax) >= At(amax, ax) - e)) return false;
+            return true;
+        }
+        /// <summary>Moves a body axis by axis: its solid boxes stop at the face of a solid box they were clear of, and lose that axis's velocity.</summary>
+        static Vector3 Move(Rigidbody rb, Vector3 v, float dt, List<Collider> all)
+        {
+            var solids = all.FindAll(c => !c.isTrigger);
+            var own = solids.FindAll(c => ReferenceEquals(c.attachedRigidbody, rb));
+            for (int ax = 0; ax < 3; ax++)
+            {
+                float d = At(v, ax) * dt;
+                if (d == 0) continue;
+                bool blocked = false;
+                foreach (var a in own)
+                    foreach (var b in solids)
+                    {
+                        if (own.Contains(b) || Physics.GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
+                        if (Overlap(a, b, Touch) || !Overlap(a, b, Touch, ax)) continue;
+                        Vector3 amin, amax, bmin, bmax;
+                        Bounds(a, out amin, out amax); Bounds(b, out bmin, out bmax);
+                        float gap = d > 0 ? At(bmin, ax) - At(amax, ax) : At(amin, ax) - At(bmax, ax);
+                        if (gap < -Touch || gap >= Math.Abs(d)) continue;
+                        d = Math.Sign(d) * Math.Max(gap, 0); blocked = true;
+                    }
+                rb.transform.position = rb.transform.position + Along(ax, d);
+                if (blocked) v = v - Along(ax, At(v, ax));
+            }
+            return v;
+        }
         static void PhysicsStep()
         {
             float dt = Time.fixedDeltaTime;
+            var all = new List<Collider>(Colliders());
             foreach (var go in scene.ToArray())
             {
                 var rb = go.rigidbody;
                 if (rb == null || go.destroyed || !go.activeInHierarchy) continue;
                 Vector3 v = rb.velocity;
                 if (rb.useGravity) v.y -= 9.81f * dt;
-                var k = rb.constraints;
-                if ((k & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
-                if ((k & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
-                if ((k & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
-                rb.velocity = v;
-                go.transform.position = go.transform.position + v * dt;
+                if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
+                rb.velocity = Move(rb, v, dt, all);
             }
-            var all = new List<Collider>(Colliders());
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
@@ -391,10 +425,7 @@ namespace UnityEngine.StandIn
                     Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if (ra == null && rb == null || ra != null && ReferenceEquals(ra, rb)) continue;
                     if (Physics.GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
-                    Vector3 amin, amax, bmin, bmax;
-                    Bounds(a, out amin, out amax); Bounds(b, out bmin, out bmax);
-                    if (amin.x > bmax.x || bmin.x > amax.x || amin.y > bmax.y || bmin.y > amax.y || amin.z > bmax.z || bmin.z > amax.z) continue;
-                    now.Add((a, b));
+                    if (Overlap(a, b, -Touch)) now.Add((a, b));
                 }
             foreach (var p in now) Contact(p.Item1, p.Item2, contacts.Contains(p) ? "Stay" : "Enter");
             foreach (var p in contacts)
@@ -433,8 +464,7 @@ namespace UnityEngine.StandIn
                 bool miss = false;
                 for (int ax = 0; ax < 3 && !miss; ax++)
                 {
-                    float o = ax == 0 ? origin.x : ax == 1 ? origin.y : origin.z, dd = ax == 0 ? d.x : ax == 1 ? d.y : d.z;
-                    float lo = ax == 0 ? min.x : ax == 1 ? min.y : min.z, hi = ax == 0 ? max.x : ax == 1 ? max.y : max.z;
+                    float o = At(origin, ax), dd = At(d, ax), lo = At(min, ax), hi = At(max, ax);
                     if (Math.Abs(dd) < 1E-8f) { if (o < lo || o > hi) miss = true; continue; }
                     float t1 = (lo - o) / dd, t2 = (hi - o) / dd;
                     tmin = Math.Max(tmin, Math.Min(t1, t2)); tmax = Math.Min(tmax, Math.Max(t1, t2));
