@@ -103,7 +103,7 @@ public class SaveAll : MonoBehaviour
 		{
 			PlayButton.active = false;
 		}
-		if (Input.GetMouseButtonDown(0) && PlayButton.HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && PlayButton.HitTest(Input.mousePosition) && PlayButton.active == true)
 		{
 			PlayerPrefs.SetInt("SaveAllMissionNumber", SaveAllMissionNumber);
 			Application.LoadLevel(13);

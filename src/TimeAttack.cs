@@ -103,7 +103,7 @@ public class TimeAttack : MonoBehaviour
 		{
 			PlayButton.active = false;
 		}
-		if (Input.GetMouseButtonDown(0) && PlayButton.HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && PlayButton.HitTest(Input.mousePosition) && PlayButton.active == true)
 		{
 			PlayerPrefs.SetInt("TimeAttackMissionNumber", TimeAttackMissionNumber);
 			Application.LoadLevel(9);

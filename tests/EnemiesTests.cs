@@ -160,7 +160,7 @@ namespace Tests
             Shuriken(e);
             Assert.Null(Obj(cls));
             Assert.Single(made, "Coin(Clone)");
-            Assert.Equal(2, PlayerPrefs.GetInt("inimigosmortos"));
+            Assert.Equal(1, PlayerPrefs.GetInt("inimigosmortos"));
         }
 
         [Theory]

@@ -30,6 +30,9 @@ namespace Tests
             Press("NextMissionButton");
             Assert.Equal(second, Get<GUIText>("MissionText").text);
             Assert.False(Obj("PlayButton").active);
+            Press("PlayButton");
+            Assert.NotEqual(level, Application.loadedLevel);
+            Assert.Equal(0, PlayerPrefs.GetInt(list + "MissionNumber"));
 
             Scene(list);
             PlayerPrefs.SetInt(list + "MissionNumber2", 1);

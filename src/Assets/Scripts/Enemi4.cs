@@ -150,7 +150,6 @@ public class Enemi4 : UnityEngine.MonoBehaviour
         if (collision.gameObject.tag == "PlayersAtaqueColisor")
         {
             this.inimigovida = 0;
-            this.MenosVida();
         }
         UnityEngine.Debug.Log("HITHIT");
         this.ball = true;

@@ -99,7 +99,7 @@ public class DerrotarTodos : MonoBehaviour
      	 
      	
      	 if (Input.GetMouseButtonDown(0)) {
-            if(PlayButton.HitTest(Input.mousePosition))
+            if(PlayButton.HitTest(Input.mousePosition) && PlayButton.active == true)
             {PlayerPrefs.SetInt("DerrotarTodosMissionNumber",DerrotarTodosMissionNumber);
              Application.LoadLevel(10);}}
      }

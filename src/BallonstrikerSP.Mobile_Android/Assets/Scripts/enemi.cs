@@ -127,7 +127,6 @@ public class enemi : MonoBehaviour
 	public  void  OnCollisionEnter ( Collision collision  ){
 		if (collision.gameObject.tag == "PlayersAtaqueColisor") {
 			inimigovida = 0;
-			MenosVida();	
 			}
 		Debug.Log("HITHIT");
 		ball = true;
