@@ -80,14 +80,15 @@ namespace Host
         public static string Show(GameObject go)
         {
             var sb = new StringBuilder();
-            sb.Append(go.name + (go.activeInHierarchy ? "" : " (inactive)") + " tag " + go.tag + " layer " + go.layer + " at " + go.transform.position + " " + go.transform.rotation + "\n");
+            sb.Append(go.name + (go.activeInHierarchy ? "" : " (inactive)") + " tag " + go.tag + " layer " + go.layer + " at " + go.transform.position + " " + go.transform.rotation
+                + (go.transform.localScale == Vector3.one ? "" : " scale " + go.transform.localScale) + "\n");
             foreach (var c in go.GetComponents(typeof(Component)))
             {
                 if (c is Transform) continue;
                 sb.Append("  " + c.GetType().Name);
                 if (c is Behaviour b && !b.enabled) sb.Append(" (disabled)");
                 if (c is Rigidbody rb) sb.Append(" velocity " + rb.velocity);
-                if (c is Animation a) sb.Append(" playing [" + string.Join(", ", a.Playing()) + "]");
+                if (c is Animation a) sb.Append(" playing [" + string.Join(", ", a.Playing().Select(n => n + (a[n].speed == 1 ? "" : " speed " + Value(a[n].speed)))) + "]");
                 if (c is GUITexture g) sb.Append(" inset " + g.pixelInset + " texture " + Value(g.texture));
                 if (c is GUIText t) sb.Append(" text \"" + t.text + "\"");
                 if (c is Camera cam) sb.Append(" orthographicSize " + Value(cam.orthographicSize));

@@ -70,6 +70,7 @@ namespace Tests
             Tap("ShadowStep");
             Seconds(0.5f);
             Assert.Single(All("Shadow(Clone)"));
+            if (cls.StartsWith("Shida")) Assert.Contains("RunNinja", Obj("Shadow(Clone)").animation.Playing());
             Assert.Equal(p.transform.forward * 20, p.rigidbody.velocity);
             Seconds(2f);
             Assert.Equal(Vector3.zero, p.rigidbody.velocity);
@@ -154,10 +155,10 @@ namespace Tests
             Assert.Equal(to, p.transform.position);
             Assert.Null(Obj("Hit(Clone)"));
 
-            Obj("Enemy").transform.position = p.transform.position + p.transform.forward * 3;
-            Runtime.Step(1);
-            Assert.True(p.animation.IsPlaying("Atk"));
-            Seconds(0.6f);
+            Runtime.MouseHold(268, 382);
+            Runtime.Step(3);
+            Runtime.MouseLet();
+            Seconds(3f);
             Assert.NotNull(Obj("Hit(Clone)"));
         }
 
@@ -166,11 +167,12 @@ namespace Tests
         {
             Scene("arena", "PlayerController5", "touch");
             var p = Obj("Player");
-            Runtime.TouchAt(600, 240);
+            Runtime.TouchAt(400, 283);
             Runtime.Step(3);
             Runtime.Lift();
             Runtime.Step(30);
-            Assert.True(p.transform.position.x > 5);
+            Assert.InRange(p.transform.position.z, 2.5f, 3.5f);
+            Assert.NotNull(Obj("Punch(Clone)"));
 
             Runtime.TouchAt(690, 80);
             Runtime.Step(2);

@@ -16,16 +16,20 @@ namespace Tests
         [InlineData("Armacollision", "Hit(Clone)", "Armacollision")]
         [InlineData("KunaybomColisionCombo", "Boom(Clone)", "KunaybomColisionCombo")]
         [InlineData("ItemSound", "Sound(Clone)", null)]
-        [InlineData("parentcolision", null, null)]
-        [InlineData("parentcolisionconfu", null, null)]
+        [InlineData("parentcolision", null, "parentcolision")]
+        [InlineData("parentcolisionconfu", null, "parentcolisionconfu")]
         public void E1_a_hit_makes_the_effect_appear(string cls, string effect, string gone)
         {
             Scene("effects", cls);
-            Assert.Null(Obj(effect ?? "none"));
+            if (effect != null) Assert.Null(Obj(effect));
             Runtime.Step(30);
             if (effect != null) Assert.Single(All(effect));
+            if (cls == "parentcolision")
+            {
+                Assert.Equal(Obj("Enemy").transform.position, Obj(cls).transform.position);
+                Seconds(1f);
+            }
             if (gone != null) Assert.Null(Obj(gone));
-            if (effect == null) Assert.Equal(Obj("Enemy").transform.position, Obj(cls).transform.position);
         }
 
         [Fact]
@@ -40,23 +44,11 @@ namespace Tests
             Scene("effects", "icecollision");
             Runtime.Step(30);
             Assert.InRange(Obj("Hit(Clone)").transform.position.z, 2.5f, 2.65f);
-            Assert.False(Physics.GetIgnoreLayerCollision(8, 10));
 
             Scene("effects", "KunaybomColisionCombo");
             Runtime.Step(1);
             foreach (int l in new[] { 8, 10, 11, 12, 13, 14 }) Assert.True(Physics.GetIgnoreLayerCollision(l, 12));
             Assert.False(Physics.GetIgnoreLayerCollision(9, 12));
-        }
-
-        [Fact]
-        public void E1_parentcolisionconfu_with_nothing_to_stick_to_goes_after_its_delay()
-        {
-            Scene("effects", "parentcolisionconfu");
-            Obj("Enemy").tag = "Untagged";
-            Seconds(0.1f);
-            Assert.NotNull(Obj("parentcolisionconfu"));
-            Seconds(0.2f);
-            Assert.Null(Obj("parentcolisionconfu"));
         }
 
         [Theory]

@@ -24,6 +24,12 @@ namespace Tests
             return c.GetType().GetField(field).GetValue(c);
         }
 
+        /// <summary>The Player's life: a standing Player loses it to each enemy's attack.</summary>
+        static float Life()
+        {
+            return System.Convert.ToSingle(F(Obj("Player"), "Zero", "vida"));
+        }
+
         /// <summary>The Player throws its kunai at an enemy standing just ahead of it.</summary>
         static void Shuriken(GameObject enemy)
         {
@@ -33,17 +39,19 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("MovTitan")]
-        [InlineData("MovTitan1")]
-        [InlineData("MovBTitan")]
-        public void C1_titans_walk_attack_in_reach_and_die_by_the_nape(string cls)
+        [InlineData("MovTitan", 1)] [InlineData("MovTitan", 2)] [InlineData("MovTitan", 4)]
+        [InlineData("MovTitan1", 1)]
+        [InlineData("MovBTitan", 1)]
+        public void C1_titans_walk_attack_in_reach_and_die_by_the_nape(string cls, int style)
         {
-            Start(cls);
+            Start(cls, style.ToString());
             var t = Obj(cls);
             Runtime.Step(3);
             Assert.True(t.rigidbody.velocity.z < -1);
             Seconds(3f);
-            Assert.NotNull(Obj("TitanAtk(Clone)"));
+            Assert.InRange(Obj("TitanAtk(Clone)").transform.position.z, style == 4 ? 2.5f : 1.5f, style == 4 ? 3f : 2f);
+            if (style == 2) Assert.True(t.transform.position.z < 2);
+            if (style != 4) Assert.True(Life() < 3);
             Shuriken(t);
             Runtime.Step(2);
             Assert.Null(Obj(cls));
@@ -98,6 +106,7 @@ namespace Tests
             e.transform.position = new Vector3(0, 0, 2.5f);
             Seconds(2f);
             Assert.Contains("Doton(Clone)", made);
+            Assert.True(Life() < 3);
 
             e.transform.position = new Vector3(0, 0, 24.2f);
             Runtime.Step(1);
@@ -139,6 +148,7 @@ namespace Tests
             Assert.True(t.collider.enabled);
             Seconds(2f);
             Assert.Contains(new[] { "HandLcolider", "HandRcolider", "Corpocolider" }, n => Obj(n).active);
+            Assert.True(Life() < 3);
             Object.Destroy(t.GetComponent<TitanenemyColosal>().Pontofraco);
             Runtime.Step(2);
             Assert.Null(Obj("TitanenemyColosal"));
@@ -157,6 +167,8 @@ namespace Tests
             Assert.True(e.rigidbody.velocity.z < -1);
             Seconds(4f);
             Assert.NotNull(Obj("Kiblast(Clone)"));
+            Seconds(3.5f);
+            Assert.True(Life() < 3);
             Shuriken(e);
             Assert.Null(Obj(cls));
             Assert.Single(made, "Coin(Clone)");

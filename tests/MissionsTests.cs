@@ -18,10 +18,10 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("TimeAttack", "Defeat 1 in 30s", "Defeat 2 in 40s", 9)]
-        [InlineData("DerrotarTodos", "Defeat 1", "Defeat 2", 10)]
-        [InlineData("SaveAll", "Protecting 0 in 20s", "Protecting 1 in 25s", 13)]
-        public void D1_lists_choose_a_mission_show_Play_only_when_unlocked_and_start_it(string list, string first, string second, int level)
+        [InlineData("TimeAttack", "Defeat 1 in 30s", "Defeat 2 in 40s", "Defeat 4 in 60s", 9)]
+        [InlineData("DerrotarTodos", "Defeat 1", "Defeat 2", "Defeat 4", 10)]
+        [InlineData("SaveAll", "Protecting 0 in 20s", "Protecting 1 in 25s", "Protecting 2 in 35s", 13)]
+        public void D1_lists_choose_a_mission_show_Play_only_when_unlocked_and_start_it(string list, string first, string second, string fourth, int level)
         {
             Scene(list);
             Runtime.Step(2);
@@ -33,6 +33,9 @@ namespace Tests
             Press("PlayButton");
             Assert.NotEqual(level, Application.loadedLevel);
             Assert.Equal(0, PlayerPrefs.GetInt(list + "MissionNumber"));
+            for (int i = 0; i < 5; i++) Press("NextMissionButton");
+            Press("BackMissionButton");
+            Assert.Equal(fourth, Get<GUIText>("MissionText").text);
 
             Scene(list);
             PlayerPrefs.SetInt(list + "MissionNumber2", 1);
@@ -162,6 +165,7 @@ namespace Tests
             var m = Get<Mission>("Mission");
             Assert.Equal(1, m.dificuldade);
             Assert.Equal(20, m.NumberOfKills);
+            Assert.Contains("CameraAction", Obj("Main Camera").animation.Playing());
             Assert.Equal(2f, Obj("Main Camera").animation["CameraAction"].speed);
         }
 
@@ -179,9 +183,16 @@ namespace Tests
             Assert.Equal(0, PlayerPrefs.GetInt(list == "SaveAll" ? "Citizensmortos" : "inimigosmortos"));
             Assert.False(Obj("CompleteMenu").active);
             if (list == "DerrotarTodos") return;
-            if (list == "SaveAll") Get<Citizen>("Citizen").vida = 0;
-            else Obj("TimeAttackMission").GetComponent<TimeAttackMission>().timer = 0.01f;
-            Runtime.Step(3);
+            if (list == "SaveAll")
+            {
+                Obj("Citizen").transform.position = new Vector3(0, 0, 1.2f);
+                Seconds(3.5f);
+            }
+            else
+            {
+                Obj("TimeAttackMission").GetComponent<TimeAttackMission>().timer = 0.01f;
+                Runtime.Step(3);
+            }
             Assert.Null(Obj("Player"));
             Assert.False(Obj("CompleteMenu").active);
         }

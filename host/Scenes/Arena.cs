@@ -26,10 +26,11 @@ namespace Host
                 UnityEngine.Object.Instantiate(Prefab(pickups[i], box: true), V(i % 2 == 0 ? 4 * (1 + i / 2) : -4 * (1 + i / 2), 0, 0), Quaternion.identity);
             var hitbox = Box("EnemyAtaqueColisor", V(0, 0, -4), V(1, 1, 1), tag: "EnemyAtaqueColisor");
             hitbox.layer = 11;
-            Box("Enemy", V(0, 0, 6), V(1, 1, 1), tag: "Enemy").layer = 9;
+            Box("Enemy", V(0, -0.55f, 6), V(1, 2, 1), tag: "Enemy").layer = 9;
 
             var player = Player();
             Kit();
+            if (cls.StartsWith("Shida")) { kit["Shadowstepobj"].AddComponent<Animation>(); kit["Shadowstepobj"].AddComponent<ShadowShida>(); }
             if (cls == "trocardecontrole")
             {
                 Controller(player, "Sawai", touch);

@@ -44,7 +44,9 @@ namespace Host
                 {
                     var fx = Box(cls, V(0, 0, 0), V(1, 1, 1), trigger: true);
                     if (cls == "parentcolision") fx.AddComponent<parentcolision>(); else fx.AddComponent<parentcolisionconfu>();
-                    Enemy("Enemy", 0.5f).rigidbody.velocity = V(2, 0, 0);
+                    var enemy = Enemy("Enemy", cls == "parentcolision" ? 0.5f : 3);
+                    enemy.rigidbody.velocity = V(2, 0, 0);
+                    Object.Destroy(enemy, 1);
                     break;
                 }
                 // E2: spawners of attacks

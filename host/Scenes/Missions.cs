@@ -31,8 +31,8 @@ namespace Host
             var l = Obj(typeof(T).Name).AddComponent<T>();
             string key = typeof(T).Name + "MissionNumber";
             Set(l, key + "Max", 5); Set(l, key, 1); Set(l, typeof(T).Name + "MissionLockedNumber", new int[7]);
-            Set(l, "numerodeinimigos", new[] { 0, 1, 2, 3, 4, 5 }); Set(l, "numerodeCitizens", new[] { 0, 0, 1, 1, 2, 2 });
-            Set(l, "tempo", typeof(T) == typeof(SaveAll) ? new[] { 0, 20, 25, 30, 35, 40 } : new[] { 0, 30, 40, 50, 60, 70 });
+            Set(l, "numerodeinimigos", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }); Set(l, "numerodeCitizens", new[] { 0, 0, 1, 1, 2, 2, 3, 3, 4, 4, 5 });
+            Set(l, "tempo", typeof(T) == typeof(SaveAll) ? new[] { 0, 20, 25, 30, 35, 40, 45, 50, 55, 60, 65 } : new[] { 0, 30, 40, 50, 60, 70, 80, 90, 100, 110, 120 });
             var text = Text("MissionText", 0.5f, 0.7f);
             Set(l, "Descricao", Text("Descricao", 0.5f, 0.8f)); Set(l, "numerodeinimigosText", text); Set(l, "numerodeCitizensText", text);
             Set(l, "NextMissionButton", Gui("NextMissionButton", 200, -30, 100, 60));
@@ -96,7 +96,7 @@ namespace Host
             var cam = Obj("Main Camera", 0, 10, -10, "MainCamera");
             cam.transform.rotation = Quaternion.Euler(45, 0, 0);
             cam.AddComponent<Camera>();
-            cam.AddComponent<Animation>();
+            cam.AddComponent<Animation>().clip = new AnimationClip { name = "CameraAction" };
             cam.AddComponent<CameraBeginanimation>().speed = 2;
 
             var ninja = Ninja();

@@ -169,6 +169,7 @@ namespace UnityEngine.StandIn
             if (c.awoken) return;
             c.awoken = true;
             if (c is MonoBehaviour) Send(c, "Awake");
+            else if (c is Animation a && a.clip != null) a.Play(a.clip.name);
         }
         internal static void Activated(GameObject go)
         {
