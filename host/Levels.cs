@@ -39,16 +39,16 @@ namespace Host
             return i < Args.Length ? Args[i] : otherwise;
         }
 
-        static bool Build(object level, out int index, out string name)
+        static bool Build(object level, out int index)
         {
             foreach (var kv in table)
                 if (level is int n ? kv.Key == n : kv.Value.Key == (string)level)
                 {
-                    index = kv.Key; name = kv.Value.Key;
+                    index = kv.Key;
                     kv.Value.Value();
                     return true;
                 }
-            index = -1; name = null;
+            index = -1;
             return false;
         }
 

@@ -56,7 +56,7 @@ namespace Host
             {
                 case "frames":
                     Runtime.Step(int.Parse(w[1]));
-                    return string.Concat(Runtime.Drawn.Select(d => "[" + Time.frameCount + "] GUI " + d + "\n"));
+                    return string.Concat(Runtime.Drawn.Select(d => "[" + Time.frameCount + "] GUI Label " + d.position + " " + Value(d.image) + "\n"));
                 case "press": Runtime.Press(w[1]); return "";
                 case "release": Runtime.Release(w[1]); return "";
                 case "mouse": Runtime.MouseMove(F(w[1]), F(w[2])); return "";

@@ -1,6 +1,5 @@
 // Jobs A1-A14: the ninja player controllers in the host's "arena" scene.
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -10,22 +9,6 @@ namespace Tests
 {
     public class ArenaTests
     {
-        static MonoBehaviour Ctl(string cls)
-        {
-            return (MonoBehaviour)Obj("Player").GetComponents(typeof(Component)).First(c => c.GetType().Name == cls);
-        }
-
-        static float F(MonoBehaviour c, string field)
-        {
-            return Convert.ToSingle(c.GetType().GetField(field).GetValue(c));
-        }
-
-        static void Put(MonoBehaviour c, string field, object v)
-        {
-            var f = c.GetType().GetField(field);
-            f.SetValue(c, Convert.ChangeType(v, f.FieldType));
-        }
-
         [Theory]
         [InlineData("Zero")] [InlineData("Zero1")]
         [InlineData("Sawai")] [InlineData("Sawai1")] [InlineData("Sawai2")] [InlineData("Sawai3")]
@@ -41,10 +24,17 @@ namespace Tests
             Runtime.Lift();
             Runtime.Step(2);
             Assert.Equal(Vector3.zero, Obj("Player").rigidbody.velocity);
+            if (cls == "Sawai2")
+            {
+                var muzzle = Obj("muzzle").transform;
+                Obj("Enemy").transform.position = muzzle.position + muzzle.forward;
+                Seconds(0.4f);
+                Assert.NotNull(Obj("Punch(Clone)"));
+            }
 
             Scene("arena", cls);
             var p = Obj("Player");
-            var c = Ctl(cls);
+            var c = Script("Player", cls);
             Runtime.MouseHold(100, 140);
             Runtime.Step(20);
             Assert.Equal(new Vector3(0, 0, 12.5f), p.rigidbody.velocity);
@@ -55,7 +45,7 @@ namespace Tests
             Tap("Shuriken");
             Seconds(1.2f);
             Assert.Single(All("Kunai(Clone)"));
-            Assert.InRange(F(c, "energia"), 80, 90);
+            Assert.InRange(Convert.ToSingle(F(c, "energia")), 80, 90);
 
             Tap("Attack");
             Seconds(2f);
@@ -85,7 +75,7 @@ namespace Tests
         {
             Scene("arena", "Zero");
             var p = Obj("Player");
-            var c = Ctl("Zero");
+            var c = Script("Player", "Zero");
             Put(c, "energia", 50);
             Tap("Chackra");
             Runtime.Step(2);
@@ -94,7 +84,7 @@ namespace Tests
             Obj("HeartObj(Clone)").transform.position = p.transform.position;
             Runtime.Step(2);
             Assert.Null(Obj("HeartObj(Clone)"));
-            Assert.Equal(3, F(c, "vida"));
+            Assert.Equal(3f, F(c, "vida"));
 
             Obj("Coin(Clone)").transform.position = p.transform.position;
             Runtime.Step(2);
@@ -108,8 +98,8 @@ namespace Tests
                 Runtime.Step(2);
                 if (i > 1)
                 {
-                    Assert.Equal(i - 1, F(c, "vida"));
-                    Assert.True((bool)c.GetType().GetField("Stun").GetValue(c));
+                    Assert.Equal((float)(i - 1), F(c, "vida"));
+                    Assert.True((bool)F(c, "Stun"));
                     Assert.True(Physics.GetIgnoreLayerCollision(8, 11));
                 }
                 hit.transform.position = new Vector3(0, 0, -4);
@@ -183,6 +173,9 @@ namespace Tests
             PlayerPrefs.SetInt("inimigosmortos", 1);
             Runtime.Step(2);
             Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+            Put(Script("Player", "PlayerController5"), "levelExp", 31);
+            Runtime.Step(1);
+            Assert.Equal(1, PlayerPrefs.GetInt("LevelTrey"));
         }
 
         [Fact]
@@ -195,7 +188,7 @@ namespace Tests
                 Runtime.Click(x, 290);
                 Runtime.Step(3);
                 foreach (var cls in new[] { "Sawai", "PlayerController5", "Sawai2" })
-                    Assert.Equal(cls == on, Ctl(cls).enabled);
+                    Assert.Equal(cls == on, Script("Player", cls).enabled);
             }
         }
     }

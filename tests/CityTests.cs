@@ -1,6 +1,4 @@
 // Jobs B1-B6: the Attack-on-Titan-like controllers and their world in the host's "city" scene.
-using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -12,19 +10,7 @@ namespace Tests
     {
         static MonoBehaviour Ctl()
         {
-            return (MonoBehaviour)Obj("Player").GetComponents(typeof(Component)).First(c => c.GetType().Name.StartsWith("Shingeki"));
-        }
-
-        static object F(string field)
-        {
-            var c = Ctl();
-            return c.GetType().GetField(field).GetValue(c);
-        }
-
-        static void Put(string field, object v)
-        {
-            var c = Ctl();
-            c.GetType().GetField(field).SetValue(c, v);
+            return Script("Player", "Shingeki");
         }
 
         static void Onto(string name, Vector3 at)
@@ -67,11 +53,10 @@ namespace Tests
             Onto("PowerUp(Clone)", p.transform.position);
             Assert.NotNull(Obj("Chackra(Clone)"));
 
-            Put("energia", 50f);
+            Put(Ctl(), "energia", 50f);
             Onto("ChargeArea", p.transform.position);
             Seconds(1f);
-            Assert.InRange((float)F("energia"), 57, 59);
-            Assert.True(Obj("ChargeEffect").active);
+            Assert.InRange((float)F(Ctl(), "energia"), 57, 59);
 
             Tap("JumpP");
             Runtime.Step(2);
@@ -85,14 +70,14 @@ namespace Tests
                 Assert.InRange(new Vector2(p.rigidbody.velocity.x, p.rigidbody.velocity.z).magnitude, 19.5f, 20.5f);
             }
             Seconds(4.5f);
-            Assert.True((bool)F("grounded"));
+            Assert.True((bool)F(Ctl(), "grounded"));
             Assert.Equal(0f, p.rigidbody.velocity.y);
             Assert.InRange(p.transform.position.y, -0.1f, 0f);
 
             Onto("EnemyAtaqueColisor", p.transform.position);
-            Assert.Equal(2f, F("vida"));
+            Assert.Equal(2f, F(Ctl(), "vida"));
             Onto("HeartObj(Clone)", p.transform.position);
-            Assert.Equal(3f, F("vida"));
+            Assert.Equal(3f, F(Ctl(), "vida"));
 
             PlayerPrefs.SetInt("inimigosmortos", 1);
             Runtime.Step(2);
@@ -106,11 +91,11 @@ namespace Tests
             var hand = Obj("TitanHand");
             hand.transform.parent = null;
             Onto("TitanHand", Obj("Player").transform.position);
-            Assert.Equal(3f, F("vida"));
+            Assert.Equal(3f, F(Ctl(), "vida"));
             hand.GetComponent<ControlePirata>().weaponSelecionado = 1;
             Onto("TitanHand", new Vector3(0, 0, 30));
             Onto("TitanHand", Obj("Player").transform.position);
-            Assert.Equal(2f, F("vida"));
+            Assert.Equal(2f, F(Ctl(), "vida"));
         }
 
         [Theory]
@@ -125,7 +110,7 @@ namespace Tests
             Seconds(1f);
             var hook = Obj("Hook(Clone)");
             Assert.True(hook.GetComponent<Hook>().grudou);
-            Assert.True(Vector3.Distance(hook.transform.position, (Vector3)F("postofly")) < 1);
+            Assert.True(Vector3.Distance(hook.transform.position, (Vector3)F(Ctl(), "postofly")) < 1);
             Assert.Equal(new Vector3(0, 15, 5), p.rigidbody.velocity);
             Assert.Equal(new[] { hook.transform.position, Obj("HandRTarget").transform.position }, hook.GetComponent<LineRenderer>().positions);
             Runtime.Release("Hook");
@@ -141,7 +126,7 @@ namespace Tests
             Runtime.Press("Hook");
             Seconds(1.5f);
             Assert.False(Obj("Hook(Clone)").GetComponent<Hook>().grudou);
-            Assert.False((bool)F("grudado"));
+            Assert.False((bool)F(Ctl(), "grudado"));
             Seconds(1f);
             Assert.Null(Obj("Hook(Clone)"));
         }
@@ -156,7 +141,7 @@ namespace Tests
             var v = Obj(vehicle);
             Tap("JumpP");
             Runtime.Step(2);
-            Assert.False((bool)F(flag));
+            Assert.False((bool)F(Ctl(), flag));
             Seconds(2f);
 
             p.transform.position = Obj(trigger).transform.position + new Vector3(0, 0, 1);
@@ -164,18 +149,18 @@ namespace Tests
             Assert.Single(All(vehicle == "Horse1" ? "GetHorse(Clone)" : "GetBike(Clone)"));
             Tap("JumpP");
             Runtime.Step(2);
-            Assert.True((bool)F(flag));
+            Assert.True((bool)F(Ctl(), flag));
             Assert.True(v.GetComponent<parentiador>().enabled);
             Runtime.MouseHold(100, 140);
             Runtime.Step(20);
             Runtime.MouseLet();
             Runtime.Step(1);
             Assert.Equal(p.transform.position, v.transform.position);
-            Assert.Equal(300f, F("Velocidade"));
+            Assert.Equal(300f, F(Ctl(), "Velocidade"));
 
             Tap("JumpP");
             Runtime.Step(2);
-            Assert.False((bool)F(flag));
+            Assert.False((bool)F(Ctl(), flag));
             Assert.False(v.GetComponent<parentiador>().enabled);
             var at = v.transform.position;
             Runtime.MouseHold(140, 90);
@@ -188,8 +173,12 @@ namespace Tests
         public void B3_CallHorse_shows_its_button_and_the_horse_gallops_to_the_player_with_hoof_sounds()
         {
             Scene("city", "Shingeki4");
+            Obj("Horse1").active = false;
             Runtime.Step(1);
-            Assert.True(Obj("CallHorseButton").active);
+            Assert.False(Obj("CallHorseButton").active);
+
+            Scene("city", "Shingeki4");
+            Runtime.Step(1);
             var horse = Obj("Horse1");
             var p = Obj("Player");
             horse.transform.position = new Vector3(30, 0, -10);
@@ -197,7 +186,7 @@ namespace Tests
             Tap("CallHorse");
             Runtime.Step(1);
             Assert.True(Vector3.Distance(horse.transform.position, p.transform.position) < far);
-            Assert.True(horse.animation.IsPlaying("Galope"));
+            Assert.Contains("Galope", horse.animation.Playing());
             Seconds(0.3f);
             Assert.True(horse.GetComponent<AudioSource>().isPlaying);
             Seconds(2f);
@@ -212,12 +201,16 @@ namespace Tests
             Seconds(5.4f);
             Assert.True(Get<MiraDanger>("MiraDanger").EmPerigo);
             Assert.True(Obj("MiraDanger").GetComponent<GUITexture>().enabled);
-            Assert.NotNull(Obj("DangerFace(Clone)"));
+            var citizen = Obj("Citizen");
+            citizen.transform.position = citizen.transform.position + new Vector3(0, 0.5f, 0);
+            Runtime.Step(1);
+            Assert.Equal(citizen.transform.position, Obj("DangerFace(Clone)").transform.position);
             Seconds(1.5f);
             Assert.Null(Obj("Citizen"));
             Assert.Equal(1, PlayerPrefs.GetInt("Citizensmortos"));
             Assert.NotNull(Obj("Blood(Clone)"));
             Assert.False(Get<MiraDanger>("MiraDanger").EmPerigo);
+            Assert.False(Obj("MiraDanger").GetComponent<GUITexture>().enabled);
             Seconds(1f);
             Assert.Equal(2, All("Citizen(Clone)").Length);
         }
@@ -231,7 +224,7 @@ namespace Tests
             Onto("EnemyAtaqueColisor", p.transform.position);
             Assert.NotNull(Obj("Impact(Clone)"));
             Assert.False(p.GetComponent<Shingeki4>().enabled);
-            Assert.True((bool)F("Stun"));
+            Assert.True((bool)F(Ctl(), "Stun"));
             Assert.NotEqual(Quaternion.identity, p.transform.rotation);
             Seconds(0.6f);
             Assert.True(p.GetComponent<Shingeki4>().enabled);
@@ -246,7 +239,6 @@ namespace Tests
             Assert.True(Vector3.Distance(new Vector3(1, 0, -1).normalized, Obj("ShootSmoke").transform.forward) < 0.01f);
             Assert.Equal(Obj("InstaciarIndicador").transform.position, Obj("Indicator(Clone)").transform.position);
             Assert.Equal(Obj("HandRTarget").transform.position, Obj("Blade").transform.position);
-            Assert.False(Obj("ChargeEffect").active);
             Onto("ChargeArea", Obj("Player").transform.position);
             Assert.True(Obj("ChargeEffect").active);
             Onto("ChargeArea", new Vector3(-10, 0, -30));

@@ -146,7 +146,7 @@ namespace Tests
             else
             {
                 string clip = cls == "ShadowStep" ? "ShadowStep" : "RunNinja";
-                Assert.True(go.animation.IsPlaying(clip));
+                Assert.Contains(clip, go.animation.Playing());
                 Assert.Equal(cls == "ShadowStep" ? 1.2f : 3f, go.animation[clip].speed);
             }
         }
@@ -183,7 +183,9 @@ namespace Tests
                     break;
                 default:
                     Assert.False(Screen.showCursor);
-                    Assert.Equal(new[] { "Label (x:100, y:430, w:32, h:32) Cursor" }, Runtime.Drawn);
+                    var (at, image) = Assert.Single(Runtime.Drawn);
+                    Assert.Equal(new Rect(100, 430, 32, 32), at);
+                    Assert.Equal("Cursor", image.name);
                     break;
             }
         }

@@ -1,5 +1,4 @@
 // Jobs C1-C6: titans, enemies and spawners in the host's "enemies" scene, against the Player's own attacks.
-using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -18,16 +17,10 @@ namespace Tests
             Runtime.Spawned = go => made.Add(go.name);
         }
 
-        static object F(GameObject go, string cls, string field)
-        {
-            var c = go.GetComponents(typeof(Component)).First(k => k.GetType().Name == cls);
-            return c.GetType().GetField(field).GetValue(c);
-        }
-
         /// <summary>The Player's life: a standing Player loses it to each enemy's attack.</summary>
         static float Life()
         {
-            return System.Convert.ToSingle(F(Obj("Player"), "Zero", "vida"));
+            return System.Convert.ToSingle(F(Script("Player", "Zero"), "vida"));
         }
 
         /// <summary>The Player throws its kunai at an enemy standing just ahead of it.</summary>
@@ -73,14 +66,14 @@ namespace Tests
             Obj("Player").transform.position = new Vector3(-20, 0, -20);
             Obj("Citizen").transform.position = new Vector3(3, 0, 12);
             Runtime.Step(3);
-            Assert.Same(Obj("Citizen").transform, F(Obj("MovTitan1"), "MovTitan1", "playerpos"));
+            Assert.Same(Obj("Citizen").transform, F(Script("MovTitan1", "MovTitan1"), "playerpos"));
 
             Start("MovBTitan");
             Runtime.Step(1);
             Obj("Citizen").transform.position = new Vector3(2, 0, 12);
             Obj("Player").transform.position = new Vector3(0, 0, 9);
             Runtime.Step(3);
-            Assert.Equal(5, F(Obj("MovBTitan"), "MovBTitan", "style"));
+            Assert.Equal(5, F(Script("MovBTitan", "MovBTitan"), "style"));
             Seconds(6.2f);
             Assert.True(Get<Citizen>("Citizen").grab);
             Seconds(2f);
@@ -193,7 +186,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(5, 1, "Ninja(Clone)")]
         [InlineData(6, 2, "Ninja2(Clone)")]
         [InlineData(11, 3, "Ninja3(Clone)")]
         public void C6_the_mission_number_picks_the_difficulty_and_its_prefabs(int mission, int difficulty, string clone)

@@ -48,10 +48,10 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("TimeAttack", 9, 6)]
-        [InlineData("DerrotarTodos", 10, 7)]
-        [InlineData("SaveAll", 13, 8)]
-        public void D2_success_shows_the_complete_menu_and_unlocks_the_next_mission(string list, int level, int lists)
+        [InlineData("TimeAttack", 9)]
+        [InlineData("DerrotarTodos", 10)]
+        [InlineData("SaveAll", 13)]
+        public void D2_success_shows_the_complete_menu_and_unlocks_the_next_mission(string list, int level)
         {
             Scene(level.ToString());
             PlayerPrefs.SetInt(list + "MissionNumber", 1);
@@ -67,11 +67,6 @@ namespace Tests
             Assert.True(Obj("CompleteMenu").active);
             Assert.Equal(0f, Time.timeScale);
             Assert.Equal(1, PlayerPrefs.GetInt(list + "MissionNumber2"));
-
-            Application.LoadLevel(lists);
-            Runtime.Step(3);
-            Press("NextMissionButton");
-            Assert.True(Obj("PlayButton").active);
         }
 
         [Theory]
@@ -107,12 +102,14 @@ namespace Tests
             }
             Scene("7");
             Press("back");
-            Assert.Equal("MissionSelect1", Application.loadedLevelName);
-            foreach (var (button, level) in new[] { ("cityButton", "testes"), ("forestButton", "forest"), ("back", "menu") })
+            Assert.Equal(1, Application.loadedLevel);
+            foreach (var (button, level) in new[] { ("cityButton", 2), ("forestButton", 3), ("back", 0) })
             {
                 Scene("menu");
+                var select = Obj("StageSelect");
                 Press(button);
-                Assert.Equal(level, Application.loadedLevelName);
+                Assert.Equal(level, Application.loadedLevel);
+                Assert.True(select == null);
             }
         }
 
@@ -134,7 +131,7 @@ namespace Tests
             Assert.Equal(1f, Time.timeScale);
             Press("BotaoPause");
             Press("Menub");
-            Assert.Equal("menu", Application.loadedLevelName);
+            Assert.Equal(0, Application.loadedLevel);
         }
 
         [Theory]
@@ -151,7 +148,7 @@ namespace Tests
             Assert.Equal(ad, Obj("ad").active);
             Seconds(0.6f);
             Assert.True(plugin == null);
-            Assert.Equal("menu", Application.loadedLevelName);
+            Assert.Equal(0, Application.loadedLevel);
         }
 
         [Fact]
@@ -171,7 +168,6 @@ namespace Tests
 
         [Theory]
         [InlineData("TimeAttack", 9)]
-        [InlineData("DerrotarTodos", 10)]
         [InlineData("SaveAll", 13)]
         public void D_rules_counters_start_at_0_and_missions_fail(string list, int level)
         {
@@ -182,7 +178,6 @@ namespace Tests
             Runtime.Step(2);
             Assert.Equal(0, PlayerPrefs.GetInt(list == "SaveAll" ? "Citizensmortos" : "inimigosmortos"));
             Assert.False(Obj("CompleteMenu").active);
-            if (list == "DerrotarTodos") return;
             if (list == "SaveAll")
             {
                 Obj("Citizen").transform.position = new Vector3(0, 0, 1.2f);

@@ -34,6 +34,25 @@ namespace Tests
             return Obj(name).GetComponent<T>();
         }
 
+        /// <summary>The first script on an object whose class name starts with cls (the controller or enemy under test).</summary>
+        public static MonoBehaviour Script(string obj, string cls)
+        {
+            return (MonoBehaviour)Obj(obj).GetComponents(typeof(Component)).First(c => c.GetType().Name.StartsWith(cls));
+        }
+
+        /// <summary>A script's public field, by name, as the inspector shows it.</summary>
+        public static object F(MonoBehaviour c, string field)
+        {
+            return c.GetType().GetField(field).GetValue(c);
+        }
+
+        /// <summary>Sets a script's public field by name, converted to its type.</summary>
+        public static void Put(MonoBehaviour c, string field, object v)
+        {
+            var f = c.GetType().GetField(field);
+            f.SetValue(c, System.Convert.ChangeType(v, f.FieldType));
+        }
+
         /// <summary>A virtual button pressed for two frames, then let go.</summary>
         public static void Tap(string button)
         {

@@ -61,7 +61,6 @@ namespace UnityEngine
         }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
@@ -199,7 +198,6 @@ namespace UnityEngine
         public Collider collider { get; set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
         public Vector3 point { get; set; }
-        public float distance { get; set; }
     }
 
     public struct ContactPoint

@@ -49,7 +49,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -125,15 +124,12 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public Animation animation { get { return gameObject.animation; } }
         public Collider collider { get { return gameObject.collider; } }
         public GUITexture guiTexture { get { return gameObject.guiTexture; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-        public Renderer renderer { get { return gameObject.renderer; } }
-        public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
         internal virtual void CopyFrom(Component source) { }
     }
 
@@ -188,7 +184,6 @@ namespace UnityEngine
             get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
             set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
@@ -229,7 +224,6 @@ namespace UnityEngine
         }
         internal void parentRaw(Transform p) { parentT = p; p.children.Add(this); }
         internal Transform Root() { return parentT == null ? this : parentT.Root(); }
-        public int childCount { get { return children.Count; } }
         public Transform Find(string name) { return children.Find(c => c.name == name); }
         public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }

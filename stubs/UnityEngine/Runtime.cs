@@ -20,13 +20,13 @@ namespace UnityEngine.StandIn
 
         /// <summary>Where Debug.Log lines go; the host prints them with the frame number.</summary>
         public static Action<string> LogSink = line => Console.WriteLine("[" + Time.frameCount + "] " + line);
-        /// <summary>The level table: builds a level (a name or a build index) and gives its index and name; false if there is none.</summary>
-        public delegate bool LevelBuilder(object level, out int index, out string name);
-        public static LevelBuilder LevelLoader = (object level, out int index, out string name) => { index = -1; name = null; return false; };
+        /// <summary>The level table: builds a level (a name or a build index) and gives its index; false if there is none.</summary>
+        public delegate bool LevelBuilder(object level, out int index);
+        public static LevelBuilder LevelLoader = (object level, out int index) => { index = -1; return false; };
         /// <summary>Told of each clone that Instantiate makes and each object that is destroyed, for the host to print.</summary>
         public static Action<GameObject> Spawned = go => { }, Destroyed = go => { };
-        /// <summary>What OnGUI drew in the last frame.</summary>
-        public static readonly List<string> Drawn = new List<string>();
+        /// <summary>The labels OnGUI drew in the last frame.</summary>
+        public static readonly List<(Rect position, Texture image)> Drawn = new List<(Rect, Texture)>();
 
         internal static void Log(string line) { LogSink(line); }
         internal static IEnumerable<GameObject> Objects() { return scene.ToArray(); }
@@ -41,7 +41,7 @@ namespace UnityEngine.StandIn
             Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
             Input.buttons.Clear(); Input.mouse = new Input.Span(); Input.finger = null; Input.mousePos = Vector3.zero;
             PlayerPrefs.ints.Clear(); Physics.ignored.Clear(); Screen.width = 800; Screen.height = 480; Screen.showCursor = true;
-            Application.loadedLevel = 0; Application.loadedLevelName = ""; pendingLevel = null; Random.seed = 0;
+            Application.loadedLevel = 0; pendingLevel = null; Random.seed = 0;
         }
 
         /// <summary>Builds a level as Unity loads one: every object is placed first, then each active component wakes.</summary>
@@ -51,11 +51,11 @@ namespace UnityEngine.StandIn
             contacts.Clear();
             building = true;
             bool found;
-            int index; string name;
-            try { found = LevelLoader(level, out index, out name); }
+            int index;
+            try { found = LevelLoader(level, out index); }
             finally { building = false; }
             if (!found) { Log("Error: Level '" + level + "' (index -1) couldn't be loaded because it has not been added to the build settings."); return false; }
-            Application.loadedLevel = index; Application.loadedLevelName = name;
+            Application.loadedLevel = index;
             foreach (var go in scene.ToArray()) if (go.activeInHierarchy) Wake(go);
             return true;
         }
@@ -68,8 +68,6 @@ namespace UnityEngine.StandIn
             if (parent != null) go.transform.parent = parent;
             return go;
         }
-
-        public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
         // ---- input, as the host types it ----
         static Input.Span Span(string name)
@@ -472,7 +470,7 @@ namespace UnityEngine.StandIn
                 }
                 if (miss || tmax < tmin || tmin < 0 || tmin > best) continue;
                 best = tmin; found = true;
-                hit = new RaycastHit { collider = c, point = origin + d * tmin, distance = tmin };
+                hit = new RaycastHit { collider = c, point = origin + d * tmin };
             }
             return found;
         }
