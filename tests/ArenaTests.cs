@@ -65,9 +65,7 @@ namespace Tests
             Seconds(2f);
             Assert.Equal(Vector3.zero, p.rigidbody.velocity);
 
-            PlayerPrefs.SetInt("inimigosmortos", 1);
-            Runtime.Step(2);
-            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+            AKillRaisesLevelExp();
         }
 
         [Fact]
@@ -123,9 +121,7 @@ namespace Tests
             Seconds(1f);
             Assert.NotNull(Obj("Punch(Clone)"));
 
-            PlayerPrefs.SetInt("inimigosmortos", 1);
-            Runtime.Step(2);
-            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+            AKillRaisesLevelExp();
             PlayerPrefs.SetInt("levelExpTrey", 31);
             Runtime.Step(2);
             Assert.Equal(1, PlayerPrefs.GetInt("LevelTrey"));
@@ -170,9 +166,7 @@ namespace Tests
             Seconds(1f);
             Assert.NotNull(Obj("Kunai(Clone)"));
 
-            PlayerPrefs.SetInt("inimigosmortos", 1);
-            Runtime.Step(2);
-            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+            AKillRaisesLevelExp();
             Put(Script("Player", "PlayerController5"), "levelExp", 31);
             Runtime.Step(1);
             Assert.Equal(1, PlayerPrefs.GetInt("LevelTrey"));

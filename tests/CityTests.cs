@@ -79,9 +79,7 @@ namespace Tests
             Onto("HeartObj(Clone)", p.transform.position);
             Assert.Equal(3f, F(Ctl(), "vida"));
 
-            PlayerPrefs.SetInt("inimigosmortos", 1);
-            Runtime.Step(2);
-            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+            AKillRaisesLevelExp();
         }
 
         [Fact]

@@ -53,6 +53,14 @@ namespace Tests
             f.SetValue(c, System.Convert.ChangeType(v, f.FieldType));
         }
 
+        /// <summary>A kill counted in PlayerPrefs "inimigosmortos" raises the controller's levelExp, saved as "levelExpTrey".</summary>
+        public static void AKillRaisesLevelExp()
+        {
+            PlayerPrefs.SetInt("inimigosmortos", 1);
+            Runtime.Step(2);
+            Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
+        }
+
         /// <summary>A virtual button pressed for two frames, then let go.</summary>
         public static void Tap(string button)
         {
