@@ -104,6 +104,12 @@ namespace Tests
             e.transform.position = new Vector3(0, 0, 24.2f);
             Runtime.Step(1);
             Assert.True(e.rigidbody.velocity.z < -5);
+            e.transform.position = new Vector3(24.2f, 0, 0);
+            Runtime.Step(1);
+            Assert.True(e.rigidbody.velocity.x < 0);
+            e.transform.position = new Vector3(-24.2f, 0, 0);
+            Runtime.Step(1);
+            Assert.True(e.rigidbody.velocity.x > 0);
 
             Seconds(0.5f);
             Shuriken(e);
@@ -141,7 +147,13 @@ namespace Tests
             Assert.True(t.collider.enabled);
             Seconds(2f);
             Assert.Contains(new[] { "HandLcolider", "HandRcolider", "Corpocolider" }, n => Obj(n).active);
-            Assert.True(Life() < 3);
+            Assert.Equal(3, Life());
+            Seconds(1.5f);
+            Assert.Single(made, "ImpactZone(Clone)");
+            Assert.Equal(2, Life());
+            Seconds(6f);
+            Assert.Equal(2, made.FindAll(n => n == "ImpactZone(Clone)").Count);
+            Assert.Equal(1, Life());
             Object.Destroy(t.GetComponent<TitanenemyColosal>().Pontofraco);
             Runtime.Step(2);
             Assert.Null(Obj("TitanenemyColosal"));
@@ -161,6 +173,7 @@ namespace Tests
             Seconds(4f);
             Assert.NotNull(Obj("Kiblast(Clone)"));
             Seconds(3.5f);
+            Assert.True(e.transform.position.z < 5);
             Assert.True(Life() < 3);
             Shuriken(e);
             Assert.Null(Obj(cls));

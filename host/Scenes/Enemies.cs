@@ -21,7 +21,7 @@ namespace Host
             var type = typeof(Zero).Assembly.GetType(cls);
             if (type == null || !type.IsSubclassOf(typeof(MonoBehaviour))) throw new System.ArgumentException("no enemy named " + cls);
             bool titan = cls.Contains("Titan") && cls != "Titan";
-            var e = Box(cls, V(0, titan ? 1.5f : 0, cls == "TitanenemyColosal" ? 20 : 12), titan ? V(2, 3, 2) : V(1, 1, 1), body: true, tag: "Enemy");
+            var e = Box(cls, V(cls == "TitanenemyColosal" ? 1 : 0, titan ? 1.5f : 0, cls == "TitanenemyColosal" ? 20 : 12), titan ? V(2, 3, 2) : V(1, 1, 1), body: true, tag: "Enemy");
             e.layer = 9;
             e.AddComponent<Animation>();
             var at = e.transform.position;
@@ -43,7 +43,7 @@ namespace Host
             var c = e.AddComponent(type);
             Set(c, "myTransform", e.transform); Set(c, "control", true); Set(c, "style", int.Parse(Levels.Arg(1, "1"))); Set(c, "moveSpeed", titan ? 3 : cls == "enemi" ? 1.5f : 5);
             Set(c, "speed", 5); Set(c, "rotspeed", 5); Set(c, "animtime", 1); Set(c, "cooldown", 2); Set(c, "inimigovida", 2);
-            Set(c, "confusiontimecooldown", 2); Set(c, "x", 10); Set(c, "xx", -10);
+            Set(c, "confusiontimecooldown", 2); Set(c, "x", -10); Set(c, "xx", 10);
             if (titan) { Set(c, "nuca", nuca); Set(c, "Pontofraco", nuca); Set(c, "nucatraget", nape); } Set(c, "HeadTarget", e.transform.Find("HeadTarget").gameObject);
             Set(c, "mortetarget", e); Set(c, "target", muzzle); Set(c, "targetCitizen", muzzle.transform);
             foreach (var part in parts) Set(c, part, e.transform.Find(part).gameObject);

@@ -125,7 +125,7 @@ namespace Host
             muzzle.transform.position = V(0, 0, 1);
             var c = n.AddComponent<movementninjarock>();
             c.myTransform = n.transform; c.target = muzzle; c.speed = c.moveSpeed = 5; c.inimigovida = 2;
-            c.confusiontimecooldown = 2; c.x = 10; c.xx = -10;
+            c.confusiontimecooldown = 2; c.x = -10; c.xx = 10;
             c.doton = Enemies.Cast("Doton");
             c.EspCoinPrefabs = new[] { Prefab("Coin", box: true) };
             c.explosaoninja = Prefab("Boom"); c.ConfusionObj = Prefab("Confusion");

@@ -50,8 +50,8 @@ namespace UnityEngine
     {
         internal Collider other;
         internal Vector3 at;
-        public GameObject gameObject { get { return other.gameObject; } }
-        public Transform transform { get { return other.transform; } }
+        public GameObject gameObject { get { return transform.gameObject; } }
+        public Transform transform { get { var rb = other.attachedRigidbody; return rb != null ? rb.transform : other.transform; } }
         public ContactPoint[] contacts { get { return new[] { new ContactPoint { point = at } }; } }
     }
 

@@ -377,7 +377,8 @@ namespace UnityEngine.StandIn
                 if (ax != skip && (At(amin, ax) >= At(bmax, ax) - e || At(bmin, ax) >= At(amax, ax) - e)) return false;
             return true;
         }
-        /// <summary>Moves a body axis by axis: its solid boxes stop at the face of a solid box they were clear of, and lose that axis's velocity.</summary>
+        /// <summary>Moves a body axis by axis: its solid boxes stop at the face of a solid box they were clear of, and lose that axis's velocity,
+        /// unless that box's body moves away on the axis at least as fast.</summary>
         static Vector3 Move(Rigidbody rb, Vector3 v, float dt, List<Collider> all)
         {
             var solids = all.FindAll(c => !c.isTrigger);
@@ -391,6 +392,8 @@ namespace UnityEngine.StandIn
                     foreach (var b in solids)
                     {
                         if (own.Contains(b) || Physics.GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
+                        var away = b.attachedRigidbody;
+                        if (away != null && At(away.velocity, ax) * Math.Sign(d) >= Math.Abs(At(v, ax))) continue;
                         if (Overlap(a, b, Touch) || !Overlap(a, b, Touch, ax)) continue;
                         Vector3 amin, amax, bmin, bmax;
                         Bounds(a, out amin, out amax); Bounds(b, out bmin, out bmax);
