@@ -20,8 +20,8 @@ namespace Host
             if (spawner) cls = "movementninjarock";
             var type = typeof(Zero).Assembly.GetType(cls);
             if (type == null || !type.IsSubclassOf(typeof(MonoBehaviour))) throw new System.ArgumentException("no enemy named " + cls);
-            bool titan = cls.Contains("Titan") && cls != "Titan";
-            var e = Box(cls, V(cls == "TitanenemyColosal" ? 1 : 0, titan ? 1.5f : 0, cls == "TitanenemyColosal" ? 20 : 12), titan ? V(2, 3, 2) : V(1, 1, 1), body: true, tag: "Enemy");
+            bool titan = cls.Contains("Titan") && cls != "Titan", colossal = cls == "TitanenemyColosal";
+            var e = Box(cls, V(colossal ? 1 : 0, titan ? 1.5f : 0, colossal ? 20 : 12), titan ? V(2, 3, 2) : V(1, 1, 1), body: true, tag: "Enemy");
             e.layer = 9;
             e.AddComponent<Animation>();
             var at = e.transform.position;

@@ -379,9 +379,8 @@ namespace UnityEngine.StandIn
         }
         /// <summary>Moves a body axis by axis: its solid boxes stop at the face of a solid box they were clear of, and lose that axis's velocity,
         /// unless that box's body moves away on the axis at least as fast.</summary>
-        static Vector3 Move(Rigidbody rb, Vector3 v, float dt, List<Collider> all)
+        static Vector3 Move(Rigidbody rb, Vector3 v, float dt, List<Collider> solids)
         {
-            var solids = all.FindAll(c => !c.isTrigger);
             var own = solids.FindAll(c => ReferenceEquals(c.attachedRigidbody, rb));
             for (int ax = 0; ax < 3; ax++)
             {
@@ -410,6 +409,7 @@ namespace UnityEngine.StandIn
         {
             float dt = Time.fixedDeltaTime;
             var all = new List<Collider>(Colliders());
+            var solids = all.FindAll(c => !c.isTrigger);
             foreach (var go in scene.ToArray())
             {
                 var rb = go.rigidbody;
@@ -417,7 +417,7 @@ namespace UnityEngine.StandIn
                 Vector3 v = rb.velocity;
                 if (rb.useGravity) v.y -= 9.81f * dt;
                 if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
-                rb.velocity = Move(rb, v, dt, all);
+                rb.velocity = Move(rb, v, dt, solids);
             }
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
