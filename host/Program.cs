@@ -63,8 +63,8 @@ namespace Host
                 case "click": Runtime.Click(F(w[1]), F(w[2])); return "";
                 case "hold": Runtime.MouseHold(F(w[1]), F(w[2])); return "";
                 case "let": Runtime.MouseLet(); return "";
-                case "touch": Runtime.TouchAt(F(w[1]), F(w[2])); return "";
-                case "lift": Runtime.Lift(); return "";
+                case "touch": Runtime.TouchAt(F(w[1]), F(w[2]), w.Length > 3 ? int.Parse(w[3]) : 0); return "";
+                case "lift": Runtime.Lift(w.Length > 1 ? int.Parse(w[1]) : 0); return "";
                 case "pref": PlayerPrefs.SetInt(w[1], int.Parse(w[2])); return "";
                 case "prefs": return string.Concat(Runtime.Prefs.Select(kv => kv.Key + " = " + kv.Value + "\n"));
                 case "list": return string.Concat(Runtime.SceneObjects.Select(o => (o.activeInHierarchy ? "  " : "  (inactive) ") + o.name + " " + o.transform.position + "\n"));
@@ -72,7 +72,7 @@ namespace Host
                     string name = line.Substring(line.IndexOf(' ') + 1).Trim();
                     var go = Runtime.SceneObjects.FirstOrDefault(o => o.name == name);
                     return go == null ? "no object named " + name + "\n" : Show(go);
-                default: throw new ArgumentException("unknown command; commands: frames N, press/release NAME, mouse/click/hold X Y, let, touch X Y, lift, pref KEY N, prefs, list, show NAME, quit");
+                default: throw new ArgumentException("unknown command; commands: frames N, press/release NAME, mouse/click/hold X Y, let, touch X Y [FINGER], lift [FINGER], pref KEY N, prefs, list, show NAME, quit");
             }
         }
 

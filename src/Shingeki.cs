@@ -646,7 +646,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 				
 				//player rotate
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 			
 		}
 		
@@ -1015,7 +1015,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 				
 				//player rotate
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 			
 			}
 			
@@ -1057,7 +1057,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			
 		if(grounded == false)
 		{
-		transform.rigidbody.velocity = new Vector3(Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2)*Velocidade, rigidbody.velocity.y, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2) * Velocidade);
+		transform.rigidbody.velocity = new Vector3(Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2)*Velocidade, rigidbody.velocity.y, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2) * Velocidade);
 		
 		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime*rotspeed);
 			Quaternion rota = transform.rotation;

@@ -488,7 +488,7 @@ public class Shingeki3 : MonoBehaviour
         inset.position = v + Limite.guiTexture.pixelInset.position;
         Analogico.guiTexture.pixelInset = inset;
         AcelAtual = Mathf.Lerp(AcelAtual,Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height / 2),Time.deltaTime);
-        RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width / 2),Time.deltaTime);
+        RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width / 2),Time.deltaTime);
       }                               
       
       //BOTAO ANALOGICO VOLTA A POSIÇÃO ORIGINAL
@@ -748,7 +748,7 @@ public class Shingeki3 : MonoBehaviour
             Debug.Log(PosLimite);
             Debug.Log(PosClique);
             AcelAtual = Mathf.Lerp(AcelAtual,Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height / 2),Time.deltaTime);
-            RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width / 2),Time.deltaTime);
+            RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width / 2),Time.deltaTime);
           }                             
           touchcount++;
         }                               

@@ -24,6 +24,7 @@ namespace Tests
             Runtime.Lift();
             Runtime.Step(2);
             Assert.Equal(Vector3.zero, Obj("Player").rigidbody.velocity);
+            Assert.Equal(Get<GUITexture>("LimiteAnalogico").pixelInset, Get<GUITexture>("analogico").pixelInset);
             if (cls == "Sawai2")
             {
                 var muzzle = Obj("muzzle").transform;
@@ -31,6 +32,12 @@ namespace Tests
                 Seconds(0.4f);
                 Assert.NotNull(Obj("Punch(Clone)"));
             }
+
+            Scene("arena", cls, "touch");
+            Runtime.TouchAt(600, 400);
+            Runtime.TouchAt(140, 90, 1);
+            Runtime.Step(10);
+            Assert.Equal(new Vector3(12.5f, 0, 0), Obj("Player").rigidbody.velocity);
 
             Scene("arena", cls);
             var p = Obj("Player");
@@ -50,6 +57,10 @@ namespace Tests
             Tap("Attack");
             Seconds(2f);
             Assert.Single(All("Punch(Clone)"));
+            Put(c, "combocontlimit", 3);
+            Put(c, "combocooldown", 10);
+            for (int i = 0; i < 3; i++) { Tap("Attack"); Seconds(2f); }
+            Assert.False((bool)F(c, "soco"));
 
             Tap("Chackra");
             Runtime.Step(2);
@@ -125,6 +136,16 @@ namespace Tests
             PlayerPrefs.SetInt("levelExpTrey", 31);
             Runtime.Step(2);
             Assert.Equal(1, PlayerPrefs.GetInt("LevelTrey"));
+
+            Scene("arena", "Trunkst", "touch");
+            Runtime.TouchAt(600, 400);
+            Runtime.TouchAt(140, 90, 1);
+            Runtime.Step(10);
+            Assert.Equal(new Vector3(12.5f, 0, 0), Obj("Player").rigidbody.velocity);
+            Runtime.Lift();
+            Runtime.Lift(1);
+            Runtime.Step(2);
+            Assert.Equal(Get<GUITexture>("LimiteAnalogico").pixelInset, Get<GUITexture>("analogico").pixelInset);
         }
 
         [Fact]
@@ -137,6 +158,8 @@ namespace Tests
             Runtime.MouseLet();
             var to = (Vector3)p.GetComponent<PlayerController4>().pos;
             Assert.True(to.x > 5);
+            Runtime.Step(5);
+            Assert.Equal(to.y, p.transform.position.y, 3);
             Seconds(2f);
             Assert.Equal(to, p.transform.position);
             Assert.Null(Obj("Hit(Clone)"));

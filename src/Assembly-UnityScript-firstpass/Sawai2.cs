@@ -292,7 +292,7 @@ public class Sawai2 : MonoBehaviour
                             {
                                 StartCoroutine_Auto(Socoatk());
                             }
-                            if ((combocont == 2))
+                            if ((combocont >= 2))
                             {
                                 StartCoroutine_Auto(SocoatkFinal());
                             }
@@ -475,7 +475,7 @@ public class Sawai2 : MonoBehaviour
                                                 {
                                                     StartCoroutine_Auto(Socoatk());
                                                 }
-                                                if ((combocont == 2))
+                                                if ((combocont >= 2))
                                                 {
                                                     StartCoroutine_Auto(SocoatkFinal());
                                                 }
@@ -542,13 +542,13 @@ public class Sawai2 : MonoBehaviour
                 {
                     if (Input.GetMouseButton(0))
                     {
-                        if (area.guiTexture.HitTest(((Vector3)(Input.GetTouch(touchcount).position))))
+                        if (area.guiTexture.HitTest(((Vector3)(Input.GetTouch(tt_counter).position))))
                         {
                             this.animation["andar_001"].speed = 5;
                             this.animation.Play("andar_001");
-                            PosAtual = ((Vector2)(Input.GetTouch(touchcount).position));
+                            PosAtual = ((Vector2)(Input.GetTouch(tt_counter).position));
                             tocouAnalogico = true;
-                            PosClique = ((Vector2)(Input.GetTouch(touchcount).position));
+                            PosClique = ((Vector2)(Input.GetTouch(tt_counter).position));
                             distancia = Vector2.Distance(PosClique, PosLimite);
                             a = (Limite.guiTexture.pixelInset.width / 2);
                             b = (Limite.guiTexture.pixelInset.height / 2);
@@ -572,6 +572,7 @@ public class Sawai2 : MonoBehaviour
                         }
                     }
                 }
+            }
                 if (!(distancia <= raio))
                 {
                 }
@@ -609,7 +610,6 @@ public class Sawai2 : MonoBehaviour
                     straight = new Vector3(transform.position.x, 0, transform.position.z);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), (Time.deltaTime * rotspeed));
                 }
-            }
             if (Input.GetMouseButtonUp(0))
             {
                 if (area.guiTexture.HitTest(((Vector3)(Input.GetTouch(touchcount).position))))

@@ -298,7 +298,7 @@ public class Sawai1 : MonoBehaviour
 					    if(combocont == 1)
 						    StartCoroutine(Socoatk());
 
-					    if(combocont == 2){
+					    if(combocont >= 2){
 						    StartCoroutine(SocoatkFinal());
 					    }
 
@@ -401,7 +401,7 @@ public class Sawai1 : MonoBehaviour
 
             AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
 
-            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 
         }
 
@@ -483,7 +483,7 @@ public class Sawai1 : MonoBehaviour
                     if(combocont == 1)
                         StartCoroutine(Socoatk());
 
-                    if(combocont == 2){
+                    if(combocont >= 2){
                         StartCoroutine(SocoatkFinal());
                     }
                 }
@@ -539,14 +539,14 @@ public class Sawai1 : MonoBehaviour
     {
         for(int i = 0; i < Input.touchCount; i++) 
         if(Input.GetMouseButton(0))
-        if(area.guiTexture.HitTest(Input.GetTouch (touchcount).position)){
+        if(area.guiTexture.HitTest(Input.GetTouch (i).position)){
 
         animation["andar_001"].speed = 5;
         animation.Play("andar_001");
 
             tocouAnalogico = true;
 
-            PosClique = Input.GetTouch(touchcount).position;
+            PosClique = Input.GetTouch(i).position;
 
             //Se a Distancia do Clique for menor que a Distancia Limite entao o Analogico da onde clicou
 
@@ -583,9 +583,10 @@ public class Sawai1 : MonoBehaviour
 
             AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
 
-            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 
         }
+    }
 
         if(tocouAnalogico == false)
         {
@@ -625,7 +626,6 @@ public class Sawai1 : MonoBehaviour
                 //agora vai falar pra ele virar o bixo de acordo com a velocidade(da onde ele venho)
             transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime *rotspeed);
         }
-    }
 
     	if (Input.GetMouseButtonUp(0)){
 

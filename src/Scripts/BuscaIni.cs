@@ -284,7 +284,7 @@ public class Tensai : MonoBehaviour
 		
 		// movimento do analogico
 		
-		#if UNITY_STANDALONE || UNITY_WEBPLAYER
+		#if UNITY_STANDALONE || UNITY_WEBPLAYER || UNITY_ANDROID || UNITY_IPHONE
 		
 		if(Mouse == true)
 		{
@@ -307,7 +307,7 @@ public class Tensai : MonoBehaviour
 						if(combocont == 1)
 						StartCoroutine(Socoatk());
 				 
-						if(combocont == 2)
+						if(combocont >= 2)
 						StartCoroutine(SocoatkFinal());
 					}
 					
@@ -409,7 +409,7 @@ public class Tensai : MonoBehaviour
 			Analogico.guiTexture.pixelInset = insetPos;
 				
 			AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-			RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+			RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 
 			}
 
@@ -498,7 +498,7 @@ public class Tensai : MonoBehaviour
 								if(combocont == 1)
 								StartCoroutine(Socoatk());
 				 
-								if(combocont == 2)
+								if(combocont >= 2)
 								StartCoroutine(SocoatkFinal());
 								}
 								
@@ -552,18 +552,18 @@ public class Tensai : MonoBehaviour
 				{
 				if(Input.GetMouseButton(0))//enquanto estiver apertando e segurando o botao esquerdo do mouse
 				{
-					if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+					if(area.guiTexture.HitTest(Input.GetTouch(i).position))
 					{
 				
 					animation["RunNinja"].speed = 3;
 				
 					animation.Play("RunNinja");
 			
-					Vector2 Raio = Input.GetTouch(touchcount).position;
+					Vector2 Raio = Input.GetTouch(i).position;
 				
 				
 					tocouAnalogico = true;
-					PosClique = Input.GetTouch(touchcount).position;
+					PosClique = Input.GetTouch(i).position;
 				
 				
 			
@@ -602,11 +602,12 @@ public class Tensai : MonoBehaviour
 					Debug.Log(PosClique);
 				
 					AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-					RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+					RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 				
 					}
 				}
 				}
+			}
 
 				if(tocouAnalogico == false)
 				{
@@ -644,7 +645,6 @@ public class Tensai : MonoBehaviour
 					transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GetComponent<Rigidbody>().velocity), Time.deltaTime * rotspeed);
 			
 				}
-			}
 			
 			if(Input.GetMouseButtonUp(0))
 			{

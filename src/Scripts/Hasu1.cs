@@ -275,7 +275,7 @@ public class Hasu1 : MonoBehaviour
                         soco = true;
                         if (combocont == 1)
                             StartCoroutine(Socoatk());
-                        if (combocont == 2)
+                        if (combocont >= 2)
                             StartCoroutine(SocoatkFinal());
                     }
                 }
@@ -452,7 +452,7 @@ public class Hasu1 : MonoBehaviour
                                     soco = true;
                                     if (combocont == 1)
                                         StartCoroutine(Socoatk());
-                                    if (combocont == 2)
+                                    if (combocont >= 2)
                                         StartCoroutine(SocoatkFinal());
                                 }
                             }
@@ -505,13 +505,13 @@ public class Hasu1 : MonoBehaviour
                 for (int i = 0; i < Input.touchCount; i++)
                 {
                     if (Input.GetMouseButton(0))
-                        if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+                        if (area.guiTexture.HitTest(Input.GetTouch(i).position))
                         {
                             animation["andar_001"].speed = 5;
                             animation.Play("andar_001");
-                            Vector2 touchPosition = Input.GetTouch(touchcount).position;
+                            Vector2 touchPosition = Input.GetTouch(i).position;
                             tocouAnalogico = true;
-                            PosClique = Input.GetTouch(touchcount).position;
+                            PosClique = Input.GetTouch(i).position;
 
                             distancia = Vector2.Distance(PosClique, PosLimite);
                             a = Limite.guiTexture.pixelInset.width / 2;
@@ -544,6 +544,7 @@ public class Hasu1 : MonoBehaviour
                             RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
                         }
                 }
+            }
 
                 if (!tocouAnalogico)
                 {
@@ -589,7 +590,6 @@ public class Hasu1 : MonoBehaviour
                 }
 
 
-            }
 
             if (Input.GetMouseButtonUp(0))
                 if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))

@@ -39,7 +39,7 @@ namespace UnityEngine.StandIn
         {
             scene.Clear(); doomed.Clear(); contacts.Clear(); Drawn.Clear();
             Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
-            Input.buttons.Clear(); Input.mouse = new Input.Span(); Input.finger = null; Input.mousePos = Vector3.zero;
+            Input.buttons.Clear(); Input.mouse = new Input.Span(); Input.fingers.Clear(); Input.mousePos = Vector3.zero;
             PlayerPrefs.ints.Clear(); Physics.ignored.Clear(); Screen.width = 800; Screen.height = 480; Screen.showCursor = true;
             Application.loadedLevel = 0; pendingLevel = null; Random.seed = 0;
         }
@@ -79,16 +79,23 @@ namespace UnityEngine.StandIn
         public static void Press(string button) { var s = Span(button); if (!Held(s)) { s.down = Time.frameCount + 1; s.up = int.MaxValue; } }
         public static void Release(string button) { var s = Span(button); if (s.up == int.MaxValue) s.up = Math.Max(Time.frameCount + 1, s.down + 1); }
         static bool Held(Input.Span s) { return s.down <= Time.frameCount + 1 && s.up > Time.frameCount + 1; }
-        public static void MouseMove(float x, float y) { Input.finger = null; Input.mousePos = new Vector3(x, y, 0); }
+        public static void MouseMove(float x, float y) { Input.fingers.Clear(); Input.mousePos = new Vector3(x, y, 0); }
         public static void MouseHold(float x, float y) { MouseMove(x, y); if (!Held(Input.mouse)) Input.mouse = new Input.Span { down = Time.frameCount + 1 }; }
         public static void MouseLet() { var s = Input.mouse; if (s.up == int.MaxValue) s.up = Math.Max(Time.frameCount + 1, s.down + 1); }
         public static void Click(float x, float y) { MouseMove(x, y); Input.mouse = new Input.Span { down = Time.frameCount + 1, up = Time.frameCount + 2 }; }
-        public static void TouchAt(float x, float y)
+        /// <summary>Finger number id (0 first) down, or moved while it is down.</summary>
+        public static void TouchAt(float x, float y, int id = 0)
         {
-            if (Input.finger == null || !Held(Input.finger)) { Input.finger = new Input.Span { down = Time.frameCount + 1 }; Input.fingerLast = new Vector2(x, y); }
-            Input.fingerPos = new Vector2(x, y);
+            while (Input.fingers.Count <= id) Input.fingers.Add(null);
+            var t = Input.fingers[id];
+            if (t == null || !Held(t)) Input.fingers[id] = t = new Input.Finger { down = Time.frameCount + 1, last = new Vector2(x, y) };
+            t.pos = new Vector2(x, y);
         }
-        public static void Lift() { if (Input.finger != null && Input.finger.up == int.MaxValue) Input.finger.up = Math.Max(Time.frameCount + 1, Input.finger.down + 1); }
+        public static void Lift(int id = 0)
+        {
+            var t = id < Input.fingers.Count ? Input.fingers[id] : null;
+            if (t != null && t.up == int.MaxValue) t.up = Math.Max(Time.frameCount + 1, t.down + 1);
+        }
 
         // ---- the frame ----
         public static void Step(int frames = 1)
@@ -130,7 +137,7 @@ namespace UnityEngine.StandIn
             foreach (var mb in Live(true)) Send(mb, "LateUpdate");
             Drawn.Clear();
             foreach (var mb in Live(true)) Send(mb, "OnGUI");
-            Input.fingerLast = Input.fingerPos;
+            foreach (var t in Input.fingers) if (t != null) t.last = t.pos;
             foreach (var d in doomed.ToArray())
             {
                 if (d.Value > Time.time + 1E-4f) continue;

@@ -29,8 +29,9 @@ namespace UnityEngine
         internal static Dictionary<string, Span> buttons = new Dictionary<string, Span>();
         internal static Span mouse = new Span();
         internal static Vector3 mousePos;
-        internal static Span finger;
-        internal static Vector2 fingerPos, fingerLast;
+        internal class Finger : Span { public Vector2 pos, last; }
+        internal static List<Finger> fingers = new List<Finger>();
+        static Finger finger { get { return fingers.Find(t => t != null); } }
 
         static bool Held(Span s) { int f = Time.frameCount; return s != null && s.down <= f && f < s.up; }
         static Span Button(string name) { Span s; buttons.TryGetValue(name, out s); return s; }
@@ -42,17 +43,22 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return button == 0 && Held(Mouse); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && Mouse.down == Time.frameCount; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && Mouse.up == Time.frameCount; }
-        public static Vector3 mousePosition { get { return finger != null ? (Vector3)fingerPos : mousePos; } }
+        public static Vector3 mousePosition { get { return finger != null ? (Vector3)finger.pos : mousePos; } }
 
         public static Touch[] touches
         {
             get
             {
                 int f = Time.frameCount;
-                if (finger == null || f < finger.down || f > finger.up) return new Touch[0];
-                TouchPhase p = f == finger.down ? TouchPhase.Began : f == finger.up ? TouchPhase.Ended
-                    : Vector2.Distance(fingerPos, fingerLast) > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
-                return new[] { new Touch { phase = p, position = fingerPos } };
+                var all = new List<Touch>();
+                foreach (var t in fingers)
+                {
+                    if (t == null || f < t.down || f > t.up) continue;
+                    TouchPhase p = f == t.down ? TouchPhase.Began : f == t.up ? TouchPhase.Ended
+                        : Vector2.Distance(t.pos, t.last) > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
+                    all.Add(new Touch { phase = p, position = t.pos });
+                }
+                return all.ToArray();
             }
         }
         public static int touchCount { get { return touches.Length; } }
@@ -88,10 +94,9 @@ namespace UnityEngine
         {
             return Runtime.Raycast(ray.origin, ray.direction, out hitInfo, distance, layerMask);
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
         {
-            RaycastHit hit;
-            return Runtime.Raycast(origin, direction, out hit, distance, layerMask);
+            return Runtime.Raycast(origin, direction, out hitInfo, distance, layerMask);
         }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
         {

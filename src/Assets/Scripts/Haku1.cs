@@ -236,7 +236,7 @@ public class Haku1 : MonoBehaviour
 									soco = true;
 									if (combocont == 1)
 										StartCoroutine (Socoatk ());
-									if (combocont == 2)
+									if (combocont >= 2)
 										StartCoroutine (SocoatkFinal ());
 								}
 							}
@@ -376,7 +376,7 @@ public class Haku1 : MonoBehaviour
 										if (combocont == 1)
 											StartCoroutine (Socoatk ());
 										
-										if (combocont == 2)
+										if (combocont >= 2)
 											StartCoroutine (SocoatkFinal ());	
 									}
 								}
@@ -417,12 +417,12 @@ public class Haku1 : MonoBehaviour
 				{
 					
 					if (Input.GetMouseButton (0))
-						if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position)) {
+						if (area.guiTexture.HitTest (Input.GetTouch (i2).position)) {
 								
 							this.animation ["andar_001"].speed = 5;
 							this.animation.Play ("andar_001");
 							tocouAnalogico = true;
-							PosClique = Input.GetTouch (touchcount).position;
+							PosClique = Input.GetTouch (i2).position;
 							distancia = Vector2.Distance (PosClique, PosLimite);
 							a = Limite.guiTexture.pixelInset.width / 2;
 							b = Limite.guiTexture.pixelInset.height / 2;
@@ -448,6 +448,7 @@ public class Haku1 : MonoBehaviour
 							RotAtual = Mathf.Lerp (RotAtual, (Rot (PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2)), Time.deltaTime);
 						}
 				}
+			}
 					
 				if (!tocouAnalogico) {
 					analogicoInset = Analogico.guiTexture.pixelInset;
@@ -472,7 +473,6 @@ public class Haku1 : MonoBehaviour
 					vel = new Vector3 (speed.x, 0, speed.y);
 					transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (rigidbody.velocity), Time.deltaTime * rotspeed);
 				}
-			}
 			if (Input.GetMouseButtonUp (0))
 				if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position))
 					transform.rigidbody.velocity = Vector3.zero;
@@ -505,7 +505,7 @@ public class Haku1 : MonoBehaviour
 			result = dirVector * maxDistance + midPoint;
 			return(result);			
 		}
-		Vector2 result2 = new Vector2();
+		Vector2 result2 = endPoint;
 		return(result2);		
 	}
 

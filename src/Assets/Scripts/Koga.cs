@@ -278,7 +278,7 @@ public class Koga : MonoBehaviour {
 					if(combocont == 1){
 						StartCoroutine (Socoatk());
 					}
-					if(combocont == 2){
+					if(combocont >= 2){
 						StartCoroutine (SocoatkFinal());
 					}	
 				}
@@ -438,7 +438,7 @@ public class Koga : MonoBehaviour {
 								if(combocont == 1){
 									StartCoroutine (Socoatk());
 								}
-								if(combocont == 2){
+								if(combocont >= 2){
 									StartCoroutine (SocoatkFinal());
 								}
 						}
@@ -485,15 +485,15 @@ public class Koga : MonoBehaviour {
 			for(int i = 0; i < Input.touchCount; i++)
 			{
 			if(Input.GetMouseButton(0)){
-				if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){
+				if(area.guiTexture.HitTest(Input.GetTouch(i).position)){
 					animation["RunNinja"].speed = 3;
 				animation.Play("RunNinja");
-					Vector2 mouse = Input.GetTouch(touchcount).position;
+					Vector2 mouse = Input.GetTouch(i).position;
 			
 
 					tocouAnalogico = true;
 									
-					PosClique = Input.GetTouch(touchcount).position;
+					PosClique = Input.GetTouch(i).position;
 			
 					distancia = Vector2.Distance(PosClique, PosLimite);
 			
@@ -528,6 +528,7 @@ public class Koga : MonoBehaviour {
 				}
 			}
 			}
+		}
 				
 				
 				if(!tocouAnalogico){
@@ -567,7 +568,6 @@ public class Koga : MonoBehaviour {
 						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
 						
 				}
-		}
 			if(Input.GetMouseButtonUp(0)){
 						if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){
 							transform.rigidbody.velocity = Vector3.zero;

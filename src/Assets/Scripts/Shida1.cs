@@ -309,7 +309,7 @@ public class Shida1 : MonoBehaviour
 							StartCoroutine(Socoatk());
 						}
 						
-						if(combocont == 2){
+						if(combocont >= 2){
 							StartCoroutine(SocoatkFinal());
 						}
 					}
@@ -475,7 +475,7 @@ public class Shida1 : MonoBehaviour
 							StartCoroutine(Socoatk());
 						}
 						
-						if(combocont ==  2){
+						if(combocont >=  2){
 							StartCoroutine(SocoatkFinal());
 						}
 					}
@@ -524,12 +524,12 @@ public class Shida1 : MonoBehaviour
 		for(int i = 0; i < Input.touchCount; i++) {
 			//Trativa
 		if(Input.GetMouseButton(0)){
-		if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){  			
+		if(area.guiTexture.HitTest(Input.GetTouch(i).position)){  			
       			animation["andar_001"].speed = 5;
 				animation.Play("andar_001");
-      			Vector2 mousePos = Input.GetTouch(touchcount).position;
+      			Vector2 mousePos = Input.GetTouch(i).position;
       			tocouAnalogico = true;
-      			PosClique = Input.GetTouch(touchcount).position;
+      			PosClique = Input.GetTouch(i).position;
       			distancia = Vector2.Distance(PosClique, PosLimite);
 		 
 				a = Limite.guiTexture.pixelInset.width / 2;
@@ -557,6 +557,7 @@ public class Shida1 : MonoBehaviour
       			Debug.Log(PosClique);
       			AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
       			RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+		}
 		}
 		}
 		}
@@ -595,7 +596,6 @@ public class Shida1 : MonoBehaviour
 				}
 				
 		}
-		}
 		if(Input.GetMouseButtonUp (0)){
 			if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){  
 				transform.rigidbody.velocity = Vector3.zero;
@@ -627,7 +627,7 @@ public class Shida1 : MonoBehaviour
             return dirVector * maxDistance + midPoint;
         }
         else{
-            return new Vector2();
+            return endPoint;
         }
     }
     

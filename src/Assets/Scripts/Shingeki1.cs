@@ -738,7 +738,7 @@ public class Shingeki1 : MonoBehaviour {
 						
 					RotAtual	=	Mathf.Lerp	(	RotAtual, 
 											Rot(	PosClique.x,
-													PosLimite.y,
+													PosLimite.x,
 					                            	Limite.guiTexture.pixelInset.width/2),
 					   			       			Time.deltaTime
 				                   			);
@@ -1035,7 +1035,7 @@ public class Shingeki1 : MonoBehaviour {
 					
 						RotAtual	=	Mathf.Lerp	(	RotAtual, 
 		                                     	Rot(	PosClique.x,
-														PosLimite.y,
+														PosLimite.x,
 						                                Limite.guiTexture.pixelInset.width/2),
 						    			       	Time.deltaTime
 						                  	 );

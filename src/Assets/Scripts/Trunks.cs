@@ -310,7 +310,7 @@ public class Trunks:MonoBehaviour
 							if(combocont == 1)
 							StartCoroutine(Socoatk());
 							
-						if(combocont == 2)
+						if(combocont >= 2)
 						StartCoroutine(SocoatkFinal());
 					}
 							
@@ -398,7 +398,7 @@ public class Trunks:MonoBehaviour
                 Analogico.guiTexture.pixelInset = inset;
 
                 AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);//interpola a aceleração de 0 a MaxAcel, a distancia é a aceleração obtida do movimento
-                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
             }
 
             if (!tocouAnalogico)
@@ -482,7 +482,7 @@ public class Trunks:MonoBehaviour
 									if(combocont == 1)
 										StartCoroutine(Socoatk());
 									
-									if(combocont == 2)
+									if(combocont >= 2)
 										StartCoroutine(SocoatkFinal());
 								}
 								
@@ -574,11 +574,12 @@ public class Trunks:MonoBehaviour
                     AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);//interpola a aceleração de 0 a MaxAcel, a distancia é a aceleração obtida do movimento 
 					
 	
-                    RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                    RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 
 					}
                 }
 				}
+			}
 
                 if (!tocouAnalogico)
                 {
@@ -622,7 +623,6 @@ public class Trunks:MonoBehaviour
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
 
                 }
-			}
 				
 			if (Input.GetMouseButtonUp(0))
 				if(area.guiTexture.HitTest(Input.GetTouch(this.touchcount).position))

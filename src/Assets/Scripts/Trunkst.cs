@@ -376,15 +376,15 @@ public class Trunkst : MonoBehaviour{
 				for(int fingerCount1 = 0; fingerCount1 < Input.touchCount; fingerCount1++){
 				
 				if(Input.GetMouseButton(0))
-				if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position)){
+				if(area.guiTexture.HitTest(Input.GetTouch(fingerCount1).position)){
 					
 					GetComponent<Animation>().CrossFade ("voo");
 					
-					Vector2 mousePos1 = Input.GetTouch(touchcount).position;
+					Vector2 mousePos1 = Input.GetTouch(fingerCount1).position;
 					
 					tocouAnalogico = true;
 					
-					PosClique = Input.GetTouch(touchcount).position;
+					PosClique = Input.GetTouch(fingerCount1).position;
 					
 					distancia = Vector2.Distance(PosClique, PosLimite);
 					
@@ -422,6 +422,7 @@ public class Trunkst : MonoBehaviour{
 					
 				}
 				}
+			}
 				
 				
 				if(tocouAnalogico == false){
@@ -470,7 +471,6 @@ public class Trunkst : MonoBehaviour{
 					transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GetComponent<Rigidbody>().velocity), Time.deltaTime * rotspeed);
 					
 				}
-			}
 		}
 	}
 	

@@ -329,7 +329,7 @@ public class Zero1 : MonoBehaviour
                         soco = true;
                         if (combocont == 1)
                         StartCoroutine(Socoatk());
-                        if (combocont == 2)
+                        if (combocont >= 2)
                         StartCoroutine(SocoatkFinal());
                     }
                 }
@@ -396,7 +396,7 @@ public class Zero1 : MonoBehaviour
                 var texPos = ((Component) Analogico).guiTexture;
                 texPos.pixelInset = new Rect(touchPosition2.x, touchPosition2.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
                 AcelAtual = Mathf.Lerp(AcelAtual, (Move(PosClique.y, PosLimite.y, (((Component) Limite).guiTexture.pixelInset.height / 2))), (Time.deltaTime));
-                RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.y, (((Component) Limite).guiTexture.pixelInset.width / 2))), (Time.deltaTime));
+                RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.x, (((Component) Limite).guiTexture.pixelInset.width / 2))), (Time.deltaTime));
             }
             if (!(tocouAnalogico))
             {
@@ -473,7 +473,7 @@ public class Zero1 : MonoBehaviour
                                     soco = true;
                                     if (combocont == 1)
                                     StartCoroutine(Socoatk());
-                                    if (combocont == 2)
+                                    if (combocont >= 2)
                                     StartCoroutine(SocoatkFinal());
                                 }
                             }
@@ -524,12 +524,12 @@ public class Zero1 : MonoBehaviour
                     while (max0 < Input.touchCount)
                     {
                         if (Input.GetMouseButton(0))
-                        if (((GUIElement) ((Component) area).guiTexture).HitTest(Input.GetTouch(touchcount).position))
+                        if (((GUIElement) ((Component) area).guiTexture).HitTest(Input.GetTouch(max0).position))
                         {
                             animation["andar_001"].speed = 5;
                             animation.Play("andar_001");
                             tocouAnalogico = true;
-                            PosClique = Input.GetTouch(touchcount).position;
+                            PosClique = Input.GetTouch(max0).position;
                             distancia = Vector2.Distance(PosClique, PosLimite);
                             a = ((Component) Limite).guiTexture.pixelInset.width / 2;
                             b = ((Component) Limite).guiTexture.pixelInset.height / 2;
@@ -554,7 +554,7 @@ public class Zero1 : MonoBehaviour
                             Debug.Log(PosLimite);
                             Debug.Log(PosClique);
                             AcelAtual = Mathf.Lerp(AcelAtual, (Move(PosClique.y, PosLimite.y, (((Component) Limite).guiTexture.pixelInset.height / 2))), (Time.deltaTime));
-                            RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.y, (((Component) Limite).guiTexture.pixelInset.width / 2))), (Time.deltaTime));
+                            RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.x, (((Component) Limite).guiTexture.pixelInset.width / 2))), (Time.deltaTime));
                         }
                         max0++;
                     }

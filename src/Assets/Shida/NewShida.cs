@@ -239,7 +239,7 @@ public class Shida : MonoBehaviour
 						if (combocont == 1) {
 							StartCoroutine (Socoatk ());
 						}
-						if (combocont == 2) {
+						if (combocont >= 2) {
 							StartCoroutine (SocoatkFinal ());
 						}
 					}
@@ -323,7 +323,7 @@ public class Shida : MonoBehaviour
 					
 				}
 				AcelAtual = Mathf.Lerp (AcelAtual, Move (PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-				RotAtual = Mathf.Lerp (RotAtual, Rot (PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+				RotAtual = Mathf.Lerp (RotAtual, Rot (PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 				
 			}
 			if (tocouAnalogico == false) {
@@ -392,7 +392,7 @@ public class Shida : MonoBehaviour
 										if (combocont == 1) {
 											StartCoroutine (Socoatk ());
 										}
-										if (combocont == 2) {
+										if (combocont >= 2) {
 											StartCoroutine (SocoatkFinal ());
 										}
 									}
@@ -429,14 +429,14 @@ public class Shida : MonoBehaviour
 			for (int _k = 0, _l = _touches.Length; _k < _l; ++_k) {
 				for (int i = 0; i < Input.touchCount; i++) {
 					if (Input.GetMouseButton (0) == true) {
-						if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position) == true) {
+						if (area.guiTexture.HitTest (Input.GetTouch (i).position) == true) {
 							animation ["RunNinja"].speed = 3.0F;
 							animation.Play ("RunNinja");
 							Vector2 vec2;
-							vec2 = (Vector2)Input.GetTouch (touchcount).position;
+							vec2 = (Vector2)Input.GetTouch (i).position;
 							tocouAnalogico = true;
-							Toque = Input.GetTouch (touchcount);
-							PosClique = (Vector2)Input.GetTouch (touchcount).position;
+							Toque = Input.GetTouch (i);
+							PosClique = (Vector2)Input.GetTouch (i).position;
 							distancia = Vector2.Distance (PosClique, PosLimite);
 							a = Limite.guiTexture.pixelInset.width / 2;
 							b = Limite.guiTexture.pixelInset.height / 2;
@@ -472,10 +472,11 @@ public class Shida : MonoBehaviour
 							Debug.Log (PosLimite);
 							Debug.Log (PosClique);
 							AcelAtual = Mathf.Lerp (AcelAtual, Move (PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-							RotAtual = Mathf.Lerp (RotAtual, Rot (PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+							RotAtual = Mathf.Lerp (RotAtual, Rot (PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 						}
 					}
 				}
+			}
 				if (tocouAnalogico == false) {
 					{
 						float restX = Limite.guiTexture.pixelInset.position.x;
@@ -516,7 +517,6 @@ public class Shida : MonoBehaviour
 					
 					
 				}
-			}
 			if (Input.GetMouseButtonUp (0) == true) {
 				if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position) == true) {
 					((Transform)transform).rigidbody.velocity = Vector3.zero;

@@ -264,7 +264,7 @@ public class Sawai : MonoBehaviour {
 						{
 							StartCoroutine(Socoatk());
 						}
-						if (combocont == 2)
+						if (combocont >= 2)
 						{
 							StartCoroutine(SocoatkFinal());
 						}
@@ -341,7 +341,7 @@ public class Sawai : MonoBehaviour {
 				p3.position = tmp3;
 				Analogico.guiTexture.pixelInset = p3;
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 			}
 			if (tocouAnalogico == false)
 			{
@@ -427,7 +427,7 @@ public class Sawai : MonoBehaviour {
 								{
 									StartCoroutine(Socoatk());
 								}
-								if (combocont == 2)
+								if (combocont >= 2)
 								{
 									StartCoroutine(SocoatkFinal());
 								}
@@ -472,14 +472,14 @@ public class Sawai : MonoBehaviour {
 				{
 					if (Input.GetMouseButton(0))
 					{
-						if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position)) 
+						if (area.guiTexture.HitTest (Input.GetTouch (i).position)) 
 						{
 							animation["RunNinja"].speed = 3;
 							animation.Play("RunNinja");
 							Vector2 original;
-							original = Input.GetTouch(touchcount).position;
+							original = Input.GetTouch(i).position;
 							tocouAnalogico = true;
-							PosClique = Input.GetTouch(touchcount).position;
+							PosClique = Input.GetTouch(i).position;
 							distancia = Vector2.Distance(PosClique, PosLimite);
 							a = Limite.guiTexture.pixelInset.width / 2;
 							b = Limite.guiTexture.pixelInset.height / 2;
@@ -510,11 +510,12 @@ public class Sawai : MonoBehaviour {
 							Debug.Log(PosLimite);
 							Debug.Log(PosClique);
 							AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-							RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+							RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 						}
 					}
 					i++;
 				}
+			}
 				if (tocouAnalogico == false)
 				{
 					var xCentroAnalogico2 = Limite.guiTexture.pixelInset.position.x;
@@ -558,7 +559,6 @@ public class Sawai : MonoBehaviour {
 						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
 					}
 				}
-			}
 			if (Input.GetMouseButtonUp(0))
 			{
 				if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position)) 

@@ -340,7 +340,7 @@ public class Zero : MonoBehaviour {
 		if(combocont == 1)
 		StartCoroutine(Socoatk ());
 			
-		if(combocont == 2)
+		if(combocont >= 2)
 		StartCoroutine(SocoatkFinal());
 		}
 	
@@ -581,7 +581,7 @@ public class Zero : MonoBehaviour {
 				if(combocont == 1)
 				StartCoroutine(Socoatk ());
 			
-				if(combocont == 2)
+				if(combocont >= 2)
 				StartCoroutine(SocoatkFinal());
 				}
 				}
@@ -670,17 +670,17 @@ public class Zero : MonoBehaviour {
 	
 	if(Input.GetMouseButton(0))
 	{
-		if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+		if(area.guiTexture.HitTest(Input.GetTouch(k).position))
 	{
 	animation["RunNinja"].speed = 3;
 	animation.Play("RunNinja");	
 		
 		
-	Vector2 PosInputMouseOrTouch = Input.GetTouch(touchcount).position;
+	Vector2 PosInputMouseOrTouch = Input.GetTouch(k).position;
 	
 	tocouAnalogico = true;
 	
-	PosClique =  Input.GetTouch(touchcount).position;
+	PosClique =  Input.GetTouch(k).position;
 		
 		
 		
@@ -716,6 +716,10 @@ public class Zero : MonoBehaviour {
 		
 	}
 	
+	}
+	k++;
+	}
+
 	}
 	
 	
@@ -759,10 +763,6 @@ public class Zero : MonoBehaviour {
 
 	}
 	
-	k++;
-	}
-
-	}
 
 
 	if(Input.GetMouseButtonUp(0))

@@ -55,7 +55,7 @@ public class PlayerController4 : MonoBehaviour
 			
 		Debug.DrawRay(transform.position, transform.up * -3,  Color.yellow);
 		
-		if(Physics.Raycast(transform.position, transform.up, -3, myLayerMask))
+		if(Physics.Raycast(transform.position, transform.up * -3, out hit, 3, myLayerMask))
 		{
 			if(hit.collider.gameObject.tag == "Ground")
 			{

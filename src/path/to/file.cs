@@ -320,7 +320,7 @@ public class Sawai3 : MonoBehaviour {
 						
 						if(combocont == 1)
 							StartCoroutine(Socoatk());
-						if(combocont == 2)
+						if(combocont >= 2)
 							StartCoroutine(SocoatkFinal());
 
 
@@ -416,7 +416,7 @@ public class Sawai3 : MonoBehaviour {
 				
 
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime); 
+				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime); 
 					
 			}
 			if(!tocouAnalogico)
@@ -500,7 +500,7 @@ public class Sawai3 : MonoBehaviour {
 									
 									if(combocont == 1)
 										StartCoroutine(Socoatk());
-									if(combocont == 2)
+									if(combocont >= 2)
 										StartCoroutine(SocoatkFinal());
 									
 			
@@ -563,7 +563,7 @@ public class Sawai3 : MonoBehaviour {
 			{
 				if(Input.GetMouseButton(0))
 				{
-					if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+					if(area.guiTexture.HitTest(Input.GetTouch(i).position))
 					{
 		
 		
@@ -571,9 +571,9 @@ public class Sawai3 : MonoBehaviour {
 						animation.Play("andar_001");
 						
 						
-						Vector2 centre = Input.GetTouch(touchcount).position;
+						Vector2 centre = Input.GetTouch(i).position;
 						tocouAnalogico = true;
-						PosClique = Input.GetTouch(touchcount).position;
+						PosClique = Input.GetTouch(i).position;
 					
 					
 						distancia = Vector2.Distance(PosClique, PosLimite);
@@ -597,10 +597,11 @@ public class Sawai3 : MonoBehaviour {
 						Debug.Log(PosLimite);
 						Debug.Log(PosClique);
 						AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-						RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime); 
+						RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime); 
 			
 					}
 				}
+			}
 			}
 		
 					if(!tocouAnalogico)
@@ -636,7 +637,6 @@ public class Sawai3 : MonoBehaviour {
 							transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
 						
 					}
-			}
 			
 	
 			if(Input.GetMouseButtonUp (0))

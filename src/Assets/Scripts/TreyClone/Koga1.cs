@@ -300,7 +300,7 @@ public class Koga1 : MonoBehaviour {
                             {
                                 StartCoroutine(Socoatk());
                             }
-                            if (combocont == 2)
+                            if (combocont >= 2)
                             {
                                 StartCoroutine(SocoatkFinal());
                             }
@@ -383,7 +383,7 @@ public class Koga1 : MonoBehaviour {
 
                 //Movimento aumenta a medida q se aproxima do centro com
                 AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 
             }
 
@@ -472,7 +472,7 @@ public class Koga1 : MonoBehaviour {
                                                 {
                                                     StartCoroutine(Socoatk());
                                                 }
-                                                if (combocont == 2)
+                                                if (combocont >= 2)
                                                 {
                                                     StartCoroutine(SocoatkFinal());
                                                 }
@@ -526,18 +526,18 @@ public class Koga1 : MonoBehaviour {
 
             foreach (Touch toque in Input.touches)
             {
-                if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+                if (area.guiTexture.HitTest(toque.position))
                     if (Input.GetMouseButton(0))
-                        if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+                        if (area.guiTexture.HitTest(toque.position))
                             if (area.guiTexture.HitTest(toque.position))
                             {
                                 animation["andar_001"].speed = 5;
                                 animation.Play("andar_001");
-                                Vector2 PosCliqueAnalogico = Input.GetTouch(touchcount).position;
+                                Vector2 PosCliqueAnalogico = toque.position;
 
                                 tocouAnalogico = true;
 
-                                PosClique = Input.GetTouch(touchcount).position;
+                                PosClique = toque.position;
                                 distancia = Vector2.Distance(PosClique, PosLimite);
 
                                 a = Limite.guiTexture.pixelInset.width / 2;				//Tamanho da imagem de limite analogico X / 2
@@ -564,8 +564,9 @@ public class Koga1 : MonoBehaviour {
                                 Debug.Log(PosClique);
                                 //Movimento aumenta a medida q se aproxima do centro com
                                 AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-                                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
                             }
+            }// fim Touch
 
                 //Fim - Medição principal-----------------------------------------
                 if (tocouAnalogico == false)
@@ -602,7 +603,6 @@ public class Koga1 : MonoBehaviour {
                     transform.position = new Vector3(transform.position.x, 0, transform.position.z);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
                 }
-            }// fim Touch
             if (Input.GetMouseButtonUp(0))
             {
                 if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))

@@ -228,7 +228,7 @@ public class Yume : MonoBehaviour {
 	soco=true;
 		if(combocont==1)
 		StartCoroutine(Socoatk());
-		if(combocont==2)
+		if(combocont>=2)
 		StartCoroutine(SocoatkFinal());
 	}
 	}
@@ -310,7 +310,7 @@ b = Limite.guiTexture.pixelInset.height/2;
 		Analogico.guiTexture.pixelInset = pixelInset;
  
 		AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-		RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+		RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 }
  
 if (tocouAnalogico == false){
@@ -368,7 +368,7 @@ if (tocouAnalogico == false){
 			soco=true;
 			if(combocont==1)
 			StartCoroutine(Socoatk());
-				if(combocont==2)
+				if(combocont>=2)
 				StartCoroutine(SocoatkFinal());
 			}
 			}
@@ -412,14 +412,14 @@ if (tocouAnalogico == false){
 	for(int Toque=0;Toque< Input.touches.Length;Toque++){
 	for (int touchCount = 0;touchCount < Input.touchCount; touchCount++){
 	if (Input.GetMouseButton(0)){
-	if (area.guiTexture.HitTest (Input.GetTouch(touchcount).position))
+	if (area.guiTexture.HitTest (Input.GetTouch(touchCount).position))
 	{
 	animation["RunNinja"].speed=3;
 	animation.Play ("RunNinja");
 	//Pra apenas uma tela
-	Vector2 tamanho = Input.GetTouch(touchcount).position;
+	Vector2 tamanho = Input.GetTouch(touchCount).position;
 	tocouAnalogico = true;
-	PosClique = Input.GetTouch(touchcount).position;
+	PosClique = Input.GetTouch(touchCount).position;
 	//Quando vc clica, confere se o analogico tocou o canto esquerdo
 	distancia = Vector2.Distance(PosClique,PosLimite);
 	a = Limite.guiTexture.pixelInset.width/2;
@@ -441,8 +441,9 @@ if (tocouAnalogico == false){
 		Debug.Log(PosLimite);
 		Debug.Log(PosClique);
 		AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-		RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+		RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 		
+		}
 		}
 		}
 		}
@@ -475,7 +476,6 @@ if (tocouAnalogico == false){
 		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
 		}
 		
-		}
 		
 			if(Input.GetMouseButtonUp(0))
 			{

@@ -266,7 +266,7 @@ public class Yume1 : MonoBehaviour {
 					if(combocont == 1)
 					StartCoroutine(Socoatk());
 					
-					if(combocont == 2)
+					if(combocont >= 2)
 					StartCoroutine (SocoatkFinal());
 					}
 				}
@@ -441,7 +441,7 @@ public class Yume1 : MonoBehaviour {
 						if(combocont == 1)
 						StartCoroutine(Socoatk());
 						
-						if(combocont == 2)
+						if(combocont >= 2)
 						StartCoroutine (SocoatkFinal());
 						}
 					}
@@ -498,7 +498,7 @@ public class Yume1 : MonoBehaviour {
 			foreach(Touch t1 in Input.touches){
 				for(int i = 0; i <Input.touchCount;i++){
 					if(Input.GetMouseButton(0))
-					if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position) )
+					if(area.guiTexture.HitTest(Input.GetTouch(i).position) )
 					
 					{
 					
@@ -508,7 +508,7 @@ public class Yume1 : MonoBehaviour {
 						// se o toque está dentro do raio do limitador(tocou no analogico)
 						tocouAnalogico = true;
 
-						PosClique = Input.GetTouch(touchcount).position;
+						PosClique = Input.GetTouch(i).position;
 						distancia = Vector2.Distance(PosClique,PosLimite);
 						
 						//Encontrando o Centro do Limitador
@@ -552,6 +552,7 @@ public class Yume1 : MonoBehaviour {
 					
 					}
 				}
+			}
 				if(tocouAnalogico == false){
 					// estamos usando o vector de aceleração para desacelerar o movimento 
 					pixelInset.x = Limite.guiTexture.pixelInset.position.x;
@@ -582,7 +583,6 @@ public class Yume1 : MonoBehaviour {
 					vel = new Vector3(distVecClamp.x,0,distVecClamp.y);
 					transform.rotation = Quaternion.Lerp(transform.rotation , Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
 				}
-			}
 			if(Input.GetMouseButtonUp(0))
 			if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position) )
 			transform.rigidbody.velocity = Vector3.zero;

@@ -295,7 +295,7 @@ if(Mouse == true){
 					if(combocont == 1){
 						StartCoroutine(Socoatk());
 					}
-					if(combocont == 2){
+					if(combocont >= 2){
 						StartCoroutine(SocoatkFinal());
 					}
 				}
@@ -490,7 +490,7 @@ if (Botao.guiTexture.HitTest(Input.GetTouch(i).position)) {
 					if(combocont == 1){
 						StartCoroutine(Socoatk());
 					}
-					if(combocont == 2){
+					if(combocont >= 2){
 						StartCoroutine(SocoatkFinal());
 					}
 				}
@@ -560,18 +560,18 @@ foreach(Touch touch2 in Input.touches){
 
 
 			//verifica se o player esta dentro da area de toque
-			if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position)) {
+			if (area.guiTexture.HitTest(Input.GetTouch(i2).position)) {
 				animation["RunNinja"].speed = 3;
 				animation.Play("RunNinja");
 
 				//captura o toque
-				Vector2 vr = Input.GetTouch(touchcount).position;
+				Vector2 vr = Input.GetTouch(i2).position;
 				//Pega a vareta no mesmo "ponto" do toque
 				//Bool para o verificador de posi~ao 
 				tocouAnalogico = true;
 
 				//Captura a posi~ao do ponteiro
-				PosClique = Input.GetTouch(touchcount).position;
+				PosClique = Input.GetTouch(i2).position;
 
 				distancia = Vector2.Distance(PosClique, PosLimite);
 
@@ -621,6 +621,7 @@ foreach(Touch touch2 in Input.touches){
 			}
 		}
 	}
+}
 
 	if(tocouAnalogico == false){
 
@@ -662,7 +663,6 @@ foreach(Touch touch2 in Input.touches){
 						transform.rotation = Quaternion.Lerp(transform.rotation , Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
 
 	}
-}
 			if (Input.GetMouseButtonUp(0) ){		
 			if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position)) {
 				transform.rigidbody.velocity = Vector3.zero;
@@ -720,7 +720,7 @@ public Vector2 GetConstrainedPosition ( Vector2 midPoint, Vector2 endPoint  )
 		//Faz a checagem do limite do clique para a posição do centro, e com o limite,se for maior que o tamanho do joystick,retorna o valor "max", que seria só o "limite" do joystick , caso contrario ela faz o calculo do tamanho pelo "magnitude".
 		if( Vector2.Distance( midPoint, endPoint ) <= maxDistance )
 		{
-		 	return new Vector2 ();
+		 	return endPoint;
 		}
 
 		//Pega a direção e apos pega a multiplicação com a distancia e a subtração com a posicao do centro..basicamente faz uma subtração matematica.

@@ -264,7 +264,7 @@ public class Kura : MonoBehaviour
 					if (combocont <= combocontlimit){
 						soco = true;
 						if (combocont == 1)StartCoroutine(Socoatk());
-						if (combocont == 2)StartCoroutine(SocoatkFinal());
+						if (combocont >= 2)StartCoroutine(SocoatkFinal());
 					}
 				}
 				if (transforme == true) {
@@ -423,7 +423,7 @@ public class Kura : MonoBehaviour
 									if (combocont <= combocontlimit){
 										soco = true;
 										if (combocont == 1)StartCoroutine(Socoatk());
-										if (combocont == 2)StartCoroutine(SocoatkFinal());
+										if (combocont >= 2)StartCoroutine(SocoatkFinal());
 									}
 								}
 								if (transforme == true) {
@@ -465,14 +465,14 @@ public class Kura : MonoBehaviour
 				for(int i=0; i< Input.touchCount; i++)
 				{
 					 if (Input.GetMouseButton(0)) 
-						if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+						if (area.guiTexture.HitTest(Input.GetTouch(i).position))
 					{	
 						
 						animation["RunNinja"].speed = 3f;
 						animation.Play("RunNinja");
-						Vector2 clickPos = Input.GetTouch(touchcount).position;
+						Vector2 clickPos = Input.GetTouch(i).position;
 						tocouAnalogico = true;
-						PosClique = Input.GetTouch(touchcount).position;
+						PosClique = Input.GetTouch(i).position;
 						distancia = Vector2.Distance( PosClique, PosLimite);
 						a = Limite.guiTexture.pixelInset.width/2;
 						b = Limite.guiTexture.pixelInset.height/2;
@@ -513,6 +513,8 @@ public class Kura : MonoBehaviour
 						                              			Time.deltaTime);
 						
 					}
+				}
+			}
 					
 					if (tocouAnalogico == false) 
 					{
@@ -550,11 +552,9 @@ public class Kura : MonoBehaviour
 						                                      Quaternion.LookRotation (rigidbody.velocity),
 						                      Time.deltaTime * rotspeed);
 					} 
-				}
 				if(Input.GetMouseButtonUp(0)) 
 				if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
 					transform.rigidbody.velocity = Vector3.zero;
-			}
 		}
 	}
 	
