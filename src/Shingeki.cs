@@ -475,7 +475,7 @@ if(!Bmontado)
 					
 					if (combocont ==1)
 					StartCoroutine ("Socoatk");
-					if (combocont ==2)
+					if (combocont >=2)
 					StartCoroutine ("SocoatkFinal");
 					}
 				}
@@ -792,6 +792,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			
 		Hook hhook = hookshoot.GetComponent<Hook>(); //script of hook
 		bool grudou = hhook.grudou; // bool of script
+		if(i == 0 && touch.Equals(Input.GetTouch(0)))
 		if(grudou == true)
 		{
 			grudado = false;
@@ -864,7 +865,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 					
 					if (combocont ==1)
 					StartCoroutine ("Socoatk");
-					if (combocont ==2)
+					if (combocont >=2)
 					StartCoroutine ("SocoatkFinal");
 					}
 				}
@@ -1020,6 +1021,8 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			}
 			
 		}
+		}
+		}
 		
 			if (tocouAnalogico == false)
 		{
@@ -1143,9 +1146,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(fwforce),Time.deltaTime*rotspeed);
 			
 		}
-		}
 		
-		}
 		}
 		
 	}

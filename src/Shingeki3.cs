@@ -211,7 +211,7 @@ public class Shingeki3 : MonoBehaviour
       }
     }
     
-    if ( !grudado || !grudadoDown || !puxar ) {
+    if ( !grudado && !grudadoDown && !puxar ) {
       soltarfumaca = false;
       if ( grounded && soltarfumaca == false ) {
         foreach (Transform transf in fumaca) {
@@ -405,7 +405,7 @@ public class Shingeki3 : MonoBehaviour
         if ( combocont <= combocontlimit ) {
           soco = true;                  
           if ( combocont == 1 ) StartCoroutine(Socoatk());
-          if ( combocont == 2 ) StartCoroutine(SocoatkFinal());
+          if ( combocont >= 2 ) StartCoroutine(SocoatkFinal());
         }                             
       }                                 
       
@@ -631,7 +631,7 @@ public class Shingeki3 : MonoBehaviour
             if ( combocont <= combocontlimit ) {
               soco = true;                  
               if ( combocont == 1 ) StartCoroutine(Socoatk());
-              if ( combocont == 2 ) StartCoroutine(SocoatkFinal());
+              if ( combocont >= 2 ) StartCoroutine(SocoatkFinal());
             }                              
           }                                     // Socoatk
           
@@ -752,6 +752,8 @@ public class Shingeki3 : MonoBehaviour
           }                             
           touchcount++;
         }                               
+        i++;
+      }                                 
         
         //BOTAO ANALOGICO VOLTA A POSIÇÃO ORIGINAL
         if ( !tocouAnalogico ) {          // Volta o analogico
@@ -816,8 +818,6 @@ public class Shingeki3 : MonoBehaviour
             animation.CrossFade("RunNinjaStop"); // < - Aqui
           }                         
         }                             
-        i++;
-      }                                 
       
       //NOVO PULO// 
       

@@ -189,8 +189,14 @@ namespace Tests
             Seconds(1f);
             Assert.NotNull(Obj("Kunai(Clone)"));
 
+            var c = Script("Player", "PlayerController5");
+            Put(c, "combocontlimit", 3);
+            Put(c, "combocooldown", 10);
+            for (int i = 0; i < 3; i++) { Runtime.TouchAt(760, 80); Runtime.Step(2); Runtime.Lift(); Seconds(2f); }
+            Assert.False((bool)F(c, "soco"));
+
             AKillRaisesLevelExp();
-            Put(Script("Player", "PlayerController5"), "levelExp", 31);
+            Put(c, "levelExp", 31);
             Runtime.Step(1);
             Assert.Equal(1, PlayerPrefs.GetInt("LevelTrey"));
         }

@@ -30,6 +30,7 @@ namespace Tests
             Runtime.Lift();
             Runtime.Step(2);
             Assert.Equal(Vector3.zero, Obj("Player").rigidbody.velocity);
+            Assert.Equal(Get<GUITexture>("LimiteAnalogico").pixelInset, Get<GUITexture>("analogico").pixelInset);
 
             Scene("city", cls);
             var p = Obj("Player");
@@ -44,6 +45,10 @@ namespace Tests
             Tap("Attack");
             Seconds(1f);
             Assert.Single(All("Slash(Clone)"));
+            Put(Ctl(), "combocontlimit", 3);
+            Put(Ctl(), "combocooldown", 10);
+            for (int i = 0; i < 3; i++) { Tap("Attack"); Seconds(2f); }
+            Assert.False((bool)F(Ctl(), "soco"));
             Tap("Special");
             Seconds(1.2f);
             Assert.NotEmpty(All("Special(Clone)"));
@@ -114,6 +119,25 @@ namespace Tests
             Runtime.Release("Hook");
             Runtime.Step(2);
             Assert.Null(Obj("Hook(Clone)"));
+        }
+
+        [Fact]
+        public void B2_a_second_finger_does_not_drop_the_hook_and_a_hook_below_keeps_the_facing()
+        {
+            Scene("city", "Shingeki", "touch");
+            Runtime.TouchAt(690, 180);
+            Runtime.Step(30);
+            Runtime.TouchAt(500, 150, 1);
+            Runtime.Step(20);
+            Assert.True((bool)F(Ctl(), "grudado"));
+
+            Scene("city", "Shingeki4");
+            var p = Obj("Player");
+            p.transform.position = new Vector3(0, 5, -10);
+            p.transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
+            Put(Ctl(), "grudadoDown", true);
+            Runtime.Step(5);
+            Assert.True(p.transform.forward.x > 0.9f);
         }
 
         [Fact]

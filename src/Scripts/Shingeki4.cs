@@ -336,7 +336,7 @@ public class Shingeki4 : MonoBehaviour
 				}
 			}
 		}
-		if (!grudado || !grudadoDown || !puxar)
+		if (!grudado && !grudadoDown && !puxar)
 		{
 			soltarfumaca = false;
 			if (grounded && !soltarfumaca)
@@ -560,7 +560,7 @@ public class Shingeki4 : MonoBehaviour
 					{
 						StartCoroutine(Socoatk());
 					}
-					if (combocont == 2)
+					if (combocont >= 2)
 					{
 						StartCoroutine(SocoatkFinal());
 					}
@@ -744,7 +744,7 @@ public class Shingeki4 : MonoBehaviour
 			{
 				grudado = false;
 				transform.rigidbody.velocity = transform.forward * 5f + transform.up * -15f;
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(hookDirection), Time.deltaTime * rotspeed);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.forward), Time.deltaTime * rotspeed);
 				Quaternion flatRotation = transform.rotation;
 				flatRotation.z = 0f;
 				transform.rotation = flatRotation;
@@ -812,7 +812,7 @@ public class Shingeki4 : MonoBehaviour
 								{
 									StartCoroutine(Socoatk());
 								}
-								if (combocont == 2)
+								if (combocont >= 2)
 								{
 									StartCoroutine(SocoatkFinal());
 								}
@@ -936,6 +936,7 @@ public class Shingeki4 : MonoBehaviour
 					AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2f), Time.deltaTime);
 					RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2f), Time.deltaTime);
 				}
+			}
 				if (!tocouAnalogico)
 				{
 					Rect resetX = Analogico.guiTexture.pixelInset;
@@ -1005,7 +1006,6 @@ public class Shingeki4 : MonoBehaviour
 						base.animation.CrossFade("RunNinjaStop");
 					}
 				}
-			}
 			if (Jump)
 			{
 				base.animation.Stop("RunNinja");
@@ -1045,7 +1045,7 @@ public class Shingeki4 : MonoBehaviour
 			{
 				grudado = false;
 				transform.rigidbody.velocity = transform.forward * 5f + transform.up * -15f;
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(hookDirection), Time.deltaTime * rotspeed);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.forward), Time.deltaTime * rotspeed);
 				Quaternion flatRotation = transform.rotation;
 				flatRotation.z = 0f;
 				transform.rotation = flatRotation;

@@ -493,7 +493,7 @@ public class Shingeki2 : MonoBehaviour
 					{
 						StartCoroutine_Auto(Socoatk());
 					}
-					if (combocont == 2)
+					if (combocont >= 2)
 					{
 						StartCoroutine_Auto(SocoatkFinal());
 					}
@@ -693,7 +693,7 @@ public class Shingeki2 : MonoBehaviour
 								{
 									StartCoroutine_Auto(Socoatk());
 								}
-								if (combocont == 2)
+								if (combocont >= 2)
 								{
 									StartCoroutine_Auto(SocoatkFinal());
 								}
@@ -827,6 +827,7 @@ public class Shingeki2 : MonoBehaviour
 						RotAtual = (Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime));
 					}
 				}
+			}
 				if (!tocouAnalogico)
 				{
 					Rect restInset = Analogico.guiTexture.pixelInset;
@@ -882,7 +883,6 @@ public class Shingeki2 : MonoBehaviour
 						Bike.GetComponent<BikeAnim>().andando = false;
 					}
 				}
-			}
 			if (Jump)
 			{
 				animation.Stop("RunNinja");

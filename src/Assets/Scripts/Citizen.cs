@@ -67,9 +67,9 @@ public class Citizen : MonoBehaviour
             if (!dFace) {
                 obj = (GameObject)Object.Instantiate(dangerface, transform.position, dangerface.transform.rotation);
                 ((citizenDFace)obj.gameObject.GetComponent(typeof(citizenDFace))).citizen = gameObject;
+                dFace = obj;
             }
 
-            dFace = obj;
             perigo = true;
             areaderisco.active = true;
             if ((bool)mira)

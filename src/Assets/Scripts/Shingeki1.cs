@@ -594,7 +594,7 @@ public class Shingeki1 : MonoBehaviour {
 						StartCoroutine(Socoatk());
 					}
 
-					if(combocont	==	2)
+					if(combocont	>=	2)
 					{
 						StartCoroutine(SocoatkFinal());
 					}
@@ -912,7 +912,7 @@ public class Shingeki1 : MonoBehaviour {
 									StartCoroutine(Socoatk ());
 								}
 								
-								if(combocont	==	2)
+								if(combocont	>=	2)
 								{
 									StartCoroutine(SocoatkFinal());
 								}
@@ -1041,6 +1041,7 @@ public class Shingeki1 : MonoBehaviour {
 						                  	 );
 					}
 				}
+			}
 			
 				if(tocouAnalogico == false)
 				{
@@ -1112,7 +1113,6 @@ public class Shingeki1 : MonoBehaviour {
 							}
 					}
 				}
-			}
 			
 			if(Jump)
 			{

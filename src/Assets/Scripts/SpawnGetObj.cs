@@ -31,7 +31,7 @@ if (!target.GetComponent<HorseAnim>().andando) {
 GameObject Objgeting = null;
 				if (getO == null)
 					Objgeting = (GameObject)Instantiate(GetObj, target.transform.position, GetObj.transform.rotation);
-				getO = Objgeting;
+				if (Objgeting) getO = Objgeting;
 			}
 
 		}

@@ -28,7 +28,7 @@ if (!target.GetComponent<BikeAnim>().andando) {
 GameObject Objgeting = null;
 				if (getO == null)
 					Objgeting = (GameObject)Instantiate(GetObj, target.transform.position, GetObj.transform.rotation);
-				getO = Objgeting;
+				if (Objgeting) getO = Objgeting;
 			}
 
 		}

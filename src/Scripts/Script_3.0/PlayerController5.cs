@@ -314,7 +314,7 @@ public class PlayerController5 : MonoBehaviour
 						if(combocont == 1)
 						StartCoroutine(Socoatk());
 						
-						if(combocont == 2)
+						if(combocont >= 2)
 						StartCoroutine(SocoatkFinal());
 						
 					}
@@ -460,7 +460,7 @@ public class PlayerController5 : MonoBehaviour
 							if(combocont == 1)
 							StartCoroutine(Socoatk());
 							
-							if(combocont == 2)
+							if(combocont >= 2)
 							StartCoroutine(SocoatkFinal());
 						}
 						
