@@ -70,7 +70,7 @@ public class MovTitan1 : MonoBehaviour
 			Vector3 Balla = rigidbody.velocity.normalized * moveSpeed * 3;
 			rigidbody.velocity = Balla;
 		}
-		if (!object.Equals(playerpos, myTransform.position))
+		if (playerpos && !object.Equals(playerpos.position, myTransform.position))
 		{
 			Quaternion Rotation = Quaternion.LookRotation(playerpos.position - myTransform.position);
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward), (Time.deltaTime * rotspeed));

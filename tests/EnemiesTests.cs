@@ -95,7 +95,9 @@ namespace Tests
             var e = Obj(cls);
             Runtime.Step(3);
             Assert.True(e.rigidbody.velocity.z < -1);
-            Seconds(2.5f);
+            Seconds(1.6f);
+            Assert.Equal(5f, F(Script(cls, cls), "moveSpeed"));
+            Seconds(0.9f);
             e.transform.position = new Vector3(0, 0, 2.5f);
             Seconds(2f);
             Assert.Contains("Doton(Clone)", made);
@@ -114,7 +116,7 @@ namespace Tests
             Seconds(0.5f);
             Shuriken(e);
             Assert.Null(Obj(cls));
-            Assert.Contains("Coin(Clone)", made);
+            Assert.Single(made, "Coin(Clone)");
             Assert.Equal(cls == "movementninjarock1" ? 0 : 1, PlayerPrefs.GetInt("inimigosmortos"));
         }
 
@@ -159,6 +161,15 @@ namespace Tests
             Assert.Null(Obj("TitanenemyColosal"));
             Assert.Single(made, "Corpse(Clone)");
             Assert.Equal(1, PlayerPrefs.GetInt("inimigosmortos"));
+
+            Start("TitanenemyColosal");
+            Random.seed = 9;
+            Seconds(6f);
+            Assert.Equal(2, F(Script("TitanenemyColosal", "TitanenemyColosal"), "randonsegundoattack"));
+            Assert.False((bool)F(Script("TitanenemyColosal", "TitanenemyColosal"), "leghtchangeposition"));
+            Shuriken(Obj("TitanenemyColosal"));
+            Assert.Null(Obj("TitanenemyColosal"));
+            Assert.Single(made, "Coin(Clone)");
         }
 
         [Theory]
@@ -196,6 +207,14 @@ namespace Tests
             Assert.All(All("Ninja(Clone)"), n => Assert.Equal(20f, n.transform.position.z));
             Seconds(2.5f);
             Assert.Equal(first + 2, All("Ninja(Clone)").Length);
+
+            Start(cls);
+            Runtime.Step(3);
+            Object.Destroy(Obj("movementninjarock"));
+            Runtime.Step(3);
+            foreach (var n in All("Ninja(Clone)")) Object.Destroy(n);
+            Seconds(4f);
+            Assert.Equal(9, made.FindAll(n => n == "Ninja(Clone)").Count);
         }
 
         [Theory]

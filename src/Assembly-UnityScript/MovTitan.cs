@@ -128,7 +128,7 @@ public class MovTitan : MonoBehaviour
 			var velball = rigidbody.velocity.normalized * moveSpeed * 3;
 			rigidbody.velocity = velball;
 		}
-		if (!RuntimeServices.EqualityOperator(playerpos, myTransform.position))
+		if (playerpos && !RuntimeServices.EqualityOperator(playerpos.position, myTransform.position))
 		{
 			Quaternion targetRotation = default(Quaternion);
 			targetRotation = Quaternion.LookRotation(playerpos.position - myTransform.position);

@@ -95,7 +95,7 @@ public class movementninjarock : UnityEngine.MonoBehaviour {
         if (!(destinationDistance <= 30)) this.GetComponent<UnityEngine.Animation>().Stop();
         destinationPosition = loc;
         UnityEngine.Quaternion a;
-        if (!object.Equals(Player, myTransform.position)) {
+        if (Player && !object.Equals(Player.position, myTransform.position)) {
                         a = new UnityEngine.Quaternion();
                         a = UnityEngine.Quaternion.LookRotation(Player.position - myTransform.position);
             this.transform.rotation = UnityEngine.Quaternion.LookRotation(this.GetComponent<UnityEngine.Rigidbody>().velocity.normalized);

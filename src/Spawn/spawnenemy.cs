@@ -26,6 +26,7 @@ public class spawnenemy : MonoBehaviour {
 	
 	public bool Spawnbool;
 	public bool Spawnbool2;
+	bool emSpawn;
 	
 	  
 
@@ -57,7 +58,7 @@ public class spawnenemy : MonoBehaviour {
 		Spawnbool = true;	 
 		}
 		
-		if (Spawnbool == true && i == 0) {
+		if (Spawnbool == true && i == 0 && !emSpawn) {
 		StartCoroutine(Spawn());
 		Spawnbool = false;
 		print("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
@@ -88,6 +89,7 @@ public class spawnenemy : MonoBehaviour {
 	 
 	public IEnumerator Spawn() {
 		Spawnbool = false;
+		emSpawn = true;
 		for (int i = 0; i < amountEnemies ; i += 1) {
 	 
 		GameObject enemyPrefab = enemyPrefabs[ Random.Range(0,enemyPrefabs.Length) ];
@@ -97,6 +99,7 @@ public class spawnenemy : MonoBehaviour {
 	 
 		yield return new WaitForSeconds(  Random.Range ( yieldTimeMin , yieldTimeMax  )  );
 		}
+		emSpawn = false;
 		 
 	}
 	 

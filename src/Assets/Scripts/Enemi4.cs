@@ -83,7 +83,7 @@ public class Enemi4 : UnityEngine.MonoBehaviour
         }
         if (!(this.moveSpeed >= 1))
         {
-            this.animation.CrossFade("CompatPose_004");
+            this.animation.CrossFade("CombatPose_004");
         }
         if (!(this.moveSpeed < 5))
         {

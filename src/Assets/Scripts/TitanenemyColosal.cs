@@ -135,8 +135,6 @@ public class TitanenemyColosal : MonoBehaviour
          
             if (inimigovida == 0)
             { 
-	            var espCoin = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-                Instantiate(espCoin,new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
                 Destroy(gameObject);
             }
             
@@ -324,7 +322,7 @@ public class TitanenemyColosal : MonoBehaviour
       		kunfuma = true;
       		collider.enabled = false;
       		Corpocolider.active = true;
-      		leghtchangeposition = true;
+      		leghtchangeposition = false;
       		yield return new WaitForSeconds(1);
       		
       		yield return new WaitForSeconds(0.5f);

@@ -166,7 +166,7 @@ public class movementninjaWeapon : MonoBehaviour
 		}
 		destinationPosition = loc;
 		Vector3 direction = loc;
-		if(!object.Equals(Player, myTransform.position))
+		if(Player && !object.Equals(Player.position, myTransform.position))
 		{
 			var lookRot = default(Quaternion);
 			lookRot = Quaternion.LookRotation(Player.position - myTransform.position);

@@ -171,7 +171,7 @@ public class movementninjaWeapon1 : MonoBehaviour
 		}
 		destinationPosition = loc;
 		Vector3 direction = loc;
-		if(!object.Equals(Player, myTransform.position))
+		if(Player && !object.Equals(Player.position, myTransform.position))
 		{
 			var lookRot = default(Quaternion);
 			lookRot = Quaternion.LookRotation(Player.position - myTransform.position);

@@ -41,6 +41,7 @@ public class spawnenemyMissions : MonoBehaviour
 	public bool Spawnbool;
 
 	public bool Spawnbool2;
+	bool emSpawn;
 
 	public spawnenemyMissions()
 	{
@@ -93,7 +94,7 @@ public class spawnenemyMissions : MonoBehaviour
 		}
 		if (Spawnbool == flag)
 		{
-			if (index == 0)
+			if (index == 0 && !emSpawn)
 			{
 				StartCoroutine_Auto(Spawn());
 				Spawnbool = false;
@@ -126,6 +127,7 @@ public class spawnenemyMissions : MonoBehaviour
 	{
 		Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
 		Spawnbool = false;
+		emSpawn = true;
 		if (dificuldade == 1)
 		{
 			for (int i = 0; i < amountEnemies; i++)
@@ -156,6 +158,7 @@ public class spawnenemyMissions : MonoBehaviour
 				Instantiate(original3, transform3.position, this.Mira.rotation);
 			}
 		}
+		emSpawn = false;
 	}
 
 	public virtual void Spawn2()

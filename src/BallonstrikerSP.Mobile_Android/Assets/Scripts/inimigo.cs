@@ -68,10 +68,6 @@ public class inimigo : MonoBehaviour
 
 		if(atacando==equal)animation.Play("ComboK_001");
 		if (inimigovida==0){
-			GameObject Drop;
-			Drop = EspCoinPrefabs[UnityEngine.Random.Range(0,EspCoinPrefabs.Length)];
-			GameObject Clones;
-			Clones=(GameObject)Instantiate(Drop,new Vector3(transform.position.x,7,transform.position.z), Quaternion.Euler(0,0,0));
 			Destroy(gameObject);
 		}
 		if(rigidbody.velocity == Vector3.zero ) animation.Play("CombatPose_004");
@@ -203,6 +199,7 @@ public class inimigo : MonoBehaviour
 		leghtchangeposition = true;
 		podeatacar = true;
 		yield return new WaitForSeconds(0.5f);
+		moveSpeed=5;
 		yield return new WaitForSeconds(0);
 		leghtchangeposition = false;
 		podeatacar = false;
