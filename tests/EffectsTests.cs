@@ -21,8 +21,12 @@ namespace Tests
         public void E1_a_hit_makes_the_effect_appear(string cls, string effect, string gone)
         {
             Scene("effects", cls);
+            var logs = new System.Collections.Generic.List<string>();
+            Runtime.LogSink = logs.Add;
+            if (cls == "parentcolisionconfu") Obj(cls).GetComponent<parentcolisionconfu>().rot = true;
             if (effect != null) Assert.Null(Obj(effect));
             Runtime.Step(30);
+            Assert.DoesNotContain(logs, l => l.Contains("Exception"));
             if (effect != null) Assert.Single(All(effect));
             if (cls == "parentcolision")
             {
@@ -102,6 +106,15 @@ namespace Tests
                     Seconds(1f);
                     Assert.False(Obj("Flash3").active);
                     Assert.Equal(Obj("Flash3").transform.position, Obj("Trail").transform.position);
+
+                    Scene("effects", cls);
+                    var logs = new System.Collections.Generic.List<string>();
+                    Runtime.LogSink = logs.Add;
+                    var fs = Obj(cls).GetComponent<FlashStep>();
+                    fs.flashs = new[] { fs.flashs[0], fs.flashs[1], fs.flashs[2] };
+                    Seconds(1f);
+                    Assert.Equal(Obj("Flash2").transform.position, Obj("Trail").transform.position);
+                    Assert.DoesNotContain(logs, l => l.Contains("Exception"));
                     break;
                 case "Lightiningmove":
                     Seconds(0.1f);

@@ -14,7 +14,7 @@ public class parentcolisionconfu : UnityEngine.MonoBehaviour
         {
             this.gameObject.transform.position = this.parentObj.transform.position;
         }
-        if (this.rot)
+        if (this.rot && this.parentObj)
         {
             this.gameObject.transform.rotation = this.parentObj.transform.rotation;
         }

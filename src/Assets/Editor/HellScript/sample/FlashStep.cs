@@ -14,7 +14,7 @@ public class FlashStep : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator flashApper()
     {
         int i = 0;
-        while (i < 4)
+        while (i < this.flashs.Length)
         {
             yield return new UnityEngine.WaitForSeconds(this.tim);
             this.flashs[i].active = true;
