@@ -24,7 +24,7 @@ public class SaveAllMission : MonoBehaviour
 	public virtual void Update()
 	{
 		Citizensmortos = PlayerPrefs.GetInt("Citizensmortos");
-		timer += Time.deltaTime;
+		if (Player) timer += Time.deltaTime;
 		if (timer > times[SaveAllMissionNumber])
 		{
 			timer = times[SaveAllMissionNumber];

@@ -181,7 +181,7 @@ namespace Tests
             if (list == "SaveAll")
             {
                 Obj("Citizen").transform.position = new Vector3(0, 0, 1.2f);
-                Seconds(3.5f);
+                Seconds(21f);
             }
             else
             {
