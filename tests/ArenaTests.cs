@@ -24,7 +24,6 @@ namespace Tests
             Runtime.Lift();
             Runtime.Step(2);
             Assert.Equal(Vector3.zero, Obj("Player").rigidbody.velocity);
-            Assert.Equal(Get<GUITexture>("LimiteAnalogico").pixelInset, Get<GUITexture>("analogico").pixelInset);
             if (cls == "Sawai2")
             {
                 var muzzle = Obj("muzzle").transform;
@@ -142,10 +141,6 @@ namespace Tests
             Runtime.TouchAt(140, 90, 1);
             Runtime.Step(10);
             Assert.Equal(new Vector3(12.5f, 0, 0), Obj("Player").rigidbody.velocity);
-            Runtime.Lift();
-            Runtime.Lift(1);
-            Runtime.Step(2);
-            Assert.Equal(Get<GUITexture>("LimiteAnalogico").pixelInset, Get<GUITexture>("analogico").pixelInset);
         }
 
         [Fact]

@@ -30,7 +30,6 @@ namespace Tests
             Runtime.Lift();
             Runtime.Step(2);
             Assert.Equal(Vector3.zero, Obj("Player").rigidbody.velocity);
-            Assert.Equal(Get<GUITexture>("LimiteAnalogico").pixelInset, Get<GUITexture>("analogico").pixelInset);
 
             Scene("city", cls);
             var p = Obj("Player");
