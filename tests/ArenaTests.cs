@@ -56,10 +56,7 @@ namespace Tests
             Tap("Attack");
             Seconds(2f);
             Assert.Single(All("Punch(Clone)"));
-            Put(c, "combocontlimit", 3);
-            Put(c, "combocooldown", 10);
-            for (int i = 0; i < 3; i++) { Tap("Attack"); Seconds(2f); }
-            Assert.False((bool)F(c, "soco"));
+            AThirdComboHitEnds(c, () => Tap("Attack"));
 
             Tap("Chackra");
             Runtime.Step(2);
@@ -185,10 +182,7 @@ namespace Tests
             Assert.NotNull(Obj("Kunai(Clone)"));
 
             var c = Script("Player", "PlayerController5");
-            Put(c, "combocontlimit", 3);
-            Put(c, "combocooldown", 10);
-            for (int i = 0; i < 3; i++) { Runtime.TouchAt(760, 80); Runtime.Step(2); Runtime.Lift(); Seconds(2f); }
-            Assert.False((bool)F(c, "soco"));
+            AThirdComboHitEnds(c, () => { Runtime.TouchAt(760, 80); Runtime.Step(2); Runtime.Lift(); });
 
             AKillRaisesLevelExp();
             Put(c, "levelExp", 31);

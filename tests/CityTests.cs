@@ -44,10 +44,7 @@ namespace Tests
             Tap("Attack");
             Seconds(1f);
             Assert.Single(All("Slash(Clone)"));
-            Put(Ctl(), "combocontlimit", 3);
-            Put(Ctl(), "combocooldown", 10);
-            for (int i = 0; i < 3; i++) { Tap("Attack"); Seconds(2f); }
-            Assert.False((bool)F(Ctl(), "soco"));
+            AThirdComboHitEnds(Ctl(), () => Tap("Attack"));
             Tap("Special");
             Seconds(1.2f);
             Assert.NotEmpty(All("Special(Clone)"));

@@ -165,8 +165,9 @@ namespace Tests
             Start("TitanenemyColosal");
             Random.seed = 9;
             Seconds(6f);
-            Assert.Equal(2, F(Script("TitanenemyColosal", "TitanenemyColosal"), "randonsegundoattack"));
-            Assert.False((bool)F(Script("TitanenemyColosal", "TitanenemyColosal"), "leghtchangeposition"));
+            var colossal = Script("TitanenemyColosal", "TitanenemyColosal");
+            Assert.Equal(2, F(colossal, "randonsegundoattack"));
+            Assert.False((bool)F(colossal, "leghtchangeposition"));
             Shuriken(Obj("TitanenemyColosal"));
             Assert.Null(Obj("TitanenemyColosal"));
             Assert.Single(made, "Coin(Clone)");

@@ -61,6 +61,15 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("levelExpTrey"));
         }
 
+        /// <summary>With a combo limit of 3, three attacks in the combo window end, and the attack flag clears.</summary>
+        public static void AThirdComboHitEnds(MonoBehaviour c, System.Action attack)
+        {
+            Put(c, "combocontlimit", 3);
+            Put(c, "combocooldown", 10);
+            for (int i = 0; i < 3; i++) { attack(); Seconds(2f); }
+            Assert.False((bool)F(c, "soco"));
+        }
+
         /// <summary>A virtual button pressed for two frames, then let go.</summary>
         public static void Tap(string button)
         {
