@@ -122,7 +122,6 @@ public class Sawai : MonoBehaviour {
 	}
 	public virtual void Update ()
 	{
-		bool bpv = true;
 		PlayerPrefs.SetInt("VIDA", (int)vida);
 		if (vida <= 0)
 		{
@@ -155,15 +154,15 @@ public class Sawai : MonoBehaviour {
 			{
 				transformcolldown = 0;
 				transforme = false;
-				GameObject aura;
-				aura = null;
-				if (aura == null)
+				GameObject auraClone;
+				auraClone = null;
+				if (auraClone == null)
 				{
-					aura = GameObject.Find("Chackra(Clone)");
+					auraClone = GameObject.Find("Chackra(Clone)");
 				}
-				if (aura)
+				if (auraClone)
 				{
-					Destroy(aura);
+					Destroy(auraClone);
 				}
 			}
 		}
@@ -270,7 +269,7 @@ public class Sawai : MonoBehaviour {
 						}
 					}
 				}
-				if (transforme == bpv)
+				if (transforme == true)
 				{
 					kiexp = true;
 					StartCoroutine(kiexpansion());
@@ -309,25 +308,19 @@ public class Sawai : MonoBehaviour {
 			{
 				animation["RunNinja"].speed = 3;
 				animation.Play("RunNinja");
-				Vector2 original;
-				original = Input.mousePosition;
 				tocouAnalogico = true;
 				PosClique = Input.mousePosition;
 				distancia = Vector2.Distance(PosClique, PosLimite);
 				a = Limite.guiTexture.pixelInset.width / 2;
 				b = Limite.guiTexture.pixelInset.height / 2;
 				var xAnalogico = PosClique.x - ((Screen.width / 2) + (Limite.guiTexture.pixelInset.width / 2));
-				var p1 = Analogico.guiTexture.pixelInset;
-				float tmp;
-				tmp = xAnalogico;
-				p1.x = tmp;
-				Analogico.guiTexture.pixelInset = p1;
+				var insetX = Analogico.guiTexture.pixelInset;
+				insetX.x = xAnalogico;
+				Analogico.guiTexture.pixelInset = insetX;
 				var yAnalogico = PosClique.y - ((Screen.height / 2) + (Limite.guiTexture.pixelInset.height / 2));
-				var p2 = Analogico.guiTexture.pixelInset;
-				float tmp2;
-				tmp2 = yAnalogico;
-				p2.y = tmp2;
-				Analogico.guiTexture.pixelInset = p2;
+				var insetY = Analogico.guiTexture.pixelInset;
+				insetY.y = yAnalogico;
+				Analogico.guiTexture.pixelInset = insetY;
 				direction = new Vector2();
 				direction = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
 				direction = Vector2.ClampMagnitude(direction, raio);
@@ -335,28 +328,22 @@ public class Sawai : MonoBehaviour {
 				constrainedJoystickPosition = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
 				constrainedJoystickPosition = Vector2.ClampMagnitude(constrainedJoystickPosition, raio / Screen.width);
 				var apos = direction + Limite.guiTexture.pixelInset.position;
-				var p3 = Analogico.guiTexture.pixelInset;
-				Vector2 tmp3;
-				tmp3 = apos;
-				p3.position = tmp3;
-				Analogico.guiTexture.pixelInset = p3;
+				var insetPos = Analogico.guiTexture.pixelInset;
+				insetPos.position = apos;
+				Analogico.guiTexture.pixelInset = insetPos;
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
 				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 			}
 			if (tocouAnalogico == false)
 			{
 				var xCentroAnalogico = Limite.guiTexture.pixelInset.position.x;
-				var p4 = Analogico.guiTexture.pixelInset;
-				float tmp4;
-				tmp4 = xCentroAnalogico;
-				p4.x = tmp4;
-				Analogico.guiTexture.pixelInset = p4;
+				var insetX = Analogico.guiTexture.pixelInset;
+				insetX.x = xCentroAnalogico;
+				Analogico.guiTexture.pixelInset = insetX;
 				var yCentroAnalogico = Limite.guiTexture.pixelInset.position.y;
-				var p5 = Analogico.guiTexture.pixelInset;
-				float tmp5;
-				tmp5 = yCentroAnalogico;
-				p5.y = tmp5;
-				Analogico.guiTexture.pixelInset = p5;
+				var insetY = Analogico.guiTexture.pixelInset;
+				insetY.y = yCentroAnalogico;
+				Analogico.guiTexture.pixelInset = insetY;
 				AcelAtual = Mathf.Lerp(AcelAtual, 0, Time.deltaTime);
 				RotAtual = Mathf.Lerp(RotAtual, 0, Time.deltaTime);
 			}
@@ -433,7 +420,7 @@ public class Sawai : MonoBehaviour {
 								}
 							}
 						}
-						if (transforme == bpv)
+						if (transforme == true)
 						{
 							kiexp = true;
 							StartCoroutine(kiexpansion());
@@ -476,25 +463,19 @@ public class Sawai : MonoBehaviour {
 						{
 							animation["RunNinja"].speed = 3;
 							animation.Play("RunNinja");
-							Vector2 original;
-							original = Input.GetTouch(i).position;
 							tocouAnalogico = true;
 							PosClique = Input.GetTouch(i).position;
 							distancia = Vector2.Distance(PosClique, PosLimite);
 							a = Limite.guiTexture.pixelInset.width / 2;
 							b = Limite.guiTexture.pixelInset.height / 2;
 							var xAnalogico2 = PosClique.x - ((Screen.width / 2) + (Limite.guiTexture.pixelInset.width / 2));
-							var p6 = Analogico.guiTexture.pixelInset;
-							float tmp6;
-							tmp6 = xAnalogico2;
-							p6.x = tmp6;
-							Analogico.guiTexture.pixelInset = p6;
+							var insetX = Analogico.guiTexture.pixelInset;
+							insetX.x = xAnalogico2;
+							Analogico.guiTexture.pixelInset = insetX;
 							var yAnalogico2 = PosClique.y - ((Screen.height / 2) + (Limite.guiTexture.pixelInset.height / 2));
-							var p7 = Analogico.guiTexture.pixelInset;
-							float tmp7;
-							tmp7 = yAnalogico2;
-							p7.y = tmp7;
-							Analogico.guiTexture.pixelInset = p7;
+							var insetY = Analogico.guiTexture.pixelInset;
+							insetY.y = yAnalogico2;
+							Analogico.guiTexture.pixelInset = insetY;
 							direction2 = new Vector2();
 							direction2 = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
 							direction2 = Vector2.ClampMagnitude(direction2, raio);
@@ -502,11 +483,9 @@ public class Sawai : MonoBehaviour {
 							constrainedMousePosition = (Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position);
 							constrainedMousePosition = Vector2.ClampMagnitude(constrainedMousePosition, raio / Screen.width);
 							var apos2 = direction2 + Limite.guiTexture.pixelInset.position;
-							var p8 = Analogico.guiTexture.pixelInset;
-							Vector2 tmp8;
-							tmp8 = apos2;
-							p8.position = tmp8;
-							Analogico.guiTexture.pixelInset = p8;
+							var insetPos = Analogico.guiTexture.pixelInset;
+							insetPos.position = apos2;
+							Analogico.guiTexture.pixelInset = insetPos;
 							Debug.Log(PosLimite);
 							Debug.Log(PosClique);
 							AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
@@ -519,17 +498,13 @@ public class Sawai : MonoBehaviour {
 				if (tocouAnalogico == false)
 				{
 					var xCentroAnalogico2 = Limite.guiTexture.pixelInset.position.x;
-					var p9 = Analogico.guiTexture.pixelInset;
-					float tmp9;
-					tmp9 = xCentroAnalogico2;
-					p9.x = tmp9;
-					Analogico.guiTexture.pixelInset = p9;
+					var insetX = Analogico.guiTexture.pixelInset;
+					insetX.x = xCentroAnalogico2;
+					Analogico.guiTexture.pixelInset = insetX;
 					var yCentroAnalogico2 = Limite.guiTexture.pixelInset.position.y;
-					var p10 = Analogico.guiTexture.pixelInset;
-					float tmp10;
-					tmp10 = yCentroAnalogico2;
-					p10.y = tmp10;
-					Analogico.guiTexture.pixelInset = p10;
+					var insetY = Analogico.guiTexture.pixelInset;
+					insetY.y = yCentroAnalogico2;
+					Analogico.guiTexture.pixelInset = insetY;
 					AcelAtual = Mathf.Lerp(AcelAtual, 0, Time.deltaTime);
 					RotAtual = Mathf.Lerp(RotAtual, 0, Time.deltaTime);
 				}
@@ -570,15 +545,11 @@ public class Sawai : MonoBehaviour {
 	}
 	public virtual float Move(float PosMy, float PosAy, float TamA)
 	{
-		var c = default(float);
-		c = ((PosMy - PosAy) / TamA) * MaxAcel;
-		return c;
+		return ((PosMy - PosAy) / TamA) * MaxAcel;
 	}
 	public virtual float Rot(float PosMx, float PosAx, float TamA)
 	{
-		var a = default(float);
-		a = ((PosMx - PosAx) / TamA) * MaxRot;
-		return a;
+		return ((PosMx - PosAx) / TamA) * MaxRot;
 	}
 	public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
 	{
@@ -588,8 +559,7 @@ public class Sawai : MonoBehaviour {
 		{
 			dirVector = endPoint - midPoint;
 			dirVector.Normalize();
-			var b = dirVector * maxDistance + midPoint;
-			return b;
+			return dirVector * maxDistance + midPoint;
 		}
 		else
 		{
@@ -653,7 +623,7 @@ public class Sawai : MonoBehaviour {
 		control = false;
 		energia -= 60;
 		yield return new WaitForSeconds(0.5f);
-		GameObject kb  = Instantiate(investieffect, targetkiblast.transform.position, transform.rotation) as GameObject;
+		Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
 		investida = false;
 		yield return new WaitForSeconds(0.3f);
 		control = true;
@@ -664,7 +634,7 @@ public class Sawai : MonoBehaviour {
 		yield return new WaitForSeconds(targetMode);
 		energia -= 20;
 		yield return new WaitForSeconds(0.3f);
-		GameObject kb  = Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation) as GameObject;
+		Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		yield return new WaitForSeconds(0.7f);
 		kame = false;
 		control = true;	
@@ -675,7 +645,7 @@ public class Sawai : MonoBehaviour {
 		yield return new WaitForSeconds(targetMode);
 		energia -= 60;
 		yield return new WaitForSeconds(1);
-		GameObject kb  = Instantiate(kiexpansionatk, transform.position, transform.rotation) as GameObject;
+		Instantiate(kiexpansionatk, transform.position, transform.rotation);
 		kiexp = false;
 		rigidbody.velocity = Vector3.zero;
 		yield return new WaitForSeconds(0.3f);		
@@ -686,7 +656,7 @@ public class Sawai : MonoBehaviour {
 		comboanimtime = comboanimcooldown;
 		Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds(0.5f);
-		GameObject sc = Instantiate(socoatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+		Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
 		yield return new WaitForSeconds(0.5f);
@@ -700,7 +670,7 @@ public class Sawai : MonoBehaviour {
 		yield return new WaitForSeconds(1);
 		Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds(0.5f);
-		GameObject sc = Instantiate(socoatkFinal, transform.position, transform.rotation) as GameObject;
+		Instantiate(socoatkFinal, transform.position, transform.rotation);
 		rotspeed = 5;
 		soco = false;				
 	}
@@ -718,7 +688,7 @@ public class Sawai : MonoBehaviour {
 		yield return new WaitForSeconds(targetMode);
 		Physics.IgnoreLayerCollision(8,9,true);
 		energia -= 20;
-		GameObject kb  = Instantiate(Shadowstepobj, transform.position, transform.rotation) as GameObject;
+		Instantiate(Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds(2);
 		Velocidade = 200;
@@ -729,7 +699,7 @@ public class Sawai : MonoBehaviour {
 	public virtual void Transformation ()
 	{
 		transformcolldown = tcTime;
-		GameObject kb  = Instantiate(aura, transform.position, transform.rotation) as GameObject;
+		Instantiate(aura, transform.position, transform.rotation);
 		transforme = true;	
 	}
 	public virtual void LevelExpUp ()

@@ -153,8 +153,8 @@ public class Zero : MonoBehaviour {
 	public void Awake ()
 	{
 	
-	float a = 2.7f;
-	float rusha = 2.8f;
+	float lightningRush = 2.7f;
+	float lightningDash = 2.8f;
 
 
     animation["RunNinja"].layer = 1;
@@ -162,10 +162,10 @@ public class Zero : MonoBehaviour {
     
 	animation["Atk"].layer = 2;
 	
-    animation["LightningRush"].layer = (int)a;
-	animation["LightningDash"].layer = (int)rusha;
+    animation["LightningRush"].layer = (int)lightningRush;
+	animation["LightningDash"].layer = (int)lightningDash;
 	
-	animation["StunHit"].layer = (int)a;
+	animation["StunHit"].layer = (int)lightningRush;
 	
 	animation["ShurikenTrow"].layer = 3;
 	
@@ -434,7 +434,6 @@ public class Zero : MonoBehaviour {
 	animation.Play("RunNinja");	
 		
 		
-	Vector2 PosInputMouseOrTouch = Input.mousePosition;
 	
 	tocouAnalogico = true;
 	
@@ -508,7 +507,6 @@ public class Zero : MonoBehaviour {
 	{
 	this.transform.rigidbody.velocity = new Vector3(normalizedPos.x  * Velocidade,0 , normalizedPos.y * Velocidade);
 	vel = new Vector3(midPoint.x, 0, midPoint.y);
-	Vector3 bolboover = new Vector3(this.transform.position.x,0, this.transform.position.z);
 	this.transform.rotation = Quaternion.Lerp (this.transform.rotation, Quaternion.LookRotation (this.rigidbody.velocity),Time.deltaTime * rotspeed);
 		
 
@@ -676,7 +674,6 @@ public class Zero : MonoBehaviour {
 	animation.Play("RunNinja");	
 		
 		
-	Vector2 PosInputMouseOrTouch = Input.GetTouch(k).position;
 	
 	tocouAnalogico = true;
 	
@@ -758,7 +755,6 @@ public class Zero : MonoBehaviour {
 		
 	this.transform.rigidbody.velocity = new Vector3(normalizedPos.x  * Velocidade,0 , normalizedPos.y * Velocidade);
 	vel = new Vector3(midPoint.x, 0, midPoint.y);
-	Vector3 bolboover = new Vector3(this.transform.position.x,0, this.transform.position.z);
 	this.transform.rotation = Quaternion.Lerp (this.transform.rotation, Quaternion.LookRotation (this.rigidbody.velocity),Time.deltaTime * rotspeed);
 
 	}
@@ -779,20 +775,14 @@ public class Zero : MonoBehaviour {
 	}
 	
 	public 	float Move (float PosMy, float PosAy, float TamA) {
-							float returner;
-							returner=default(float);
-							returner = ((PosMy - PosAy) / TamA) * MaxAcel;
-							return returner;}
+							return ((PosMy - PosAy) / TamA) * MaxAcel;}
 	
 	
 	
 	public 	 float Rot (float PosMx, float PosAx, float TamA) {
 					
 					
-					float returner;
-							returner=default(float);				
-					returner =  ((PosMx - PosAx) / TamA) * MaxRot; 
-					return returner;}
+					return ((PosMx - PosAx) / TamA) * MaxRot;}
 	
 	
 	public 	 Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint) {
@@ -869,7 +859,7 @@ public class Zero : MonoBehaviour {
 
 	
 	
-	GameObject atkInvestida = (GameObject)Instantiate(investieffect, targetkiblast.transform.position,transform.rotation);
+	Instantiate(investieffect, targetkiblast.transform.position,transform.rotation);
 	inv = true;
 	Velocidade = 300;
 
@@ -892,7 +882,7 @@ public class Zero : MonoBehaviour {
 	while(i<1)
 	{
 	yield return new WaitForSeconds(0.5f);
-	GameObject CBlast = (GameObject)Instantiate(investieffect, targetkiblast.transform.position,transform.rotation);
+	Instantiate(investieffect, targetkiblast.transform.position,transform.rotation);
 	i++;
 	}
 	investida = false;
@@ -905,7 +895,7 @@ public class Zero : MonoBehaviour {
 	control = false;
 	yield return new WaitForSeconds(targetMode);
 	energia -= 20;
-	GameObject KBlast = (GameObject)Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position,targetkiblast.transform.rotation);
+	Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position,targetkiblast.transform.rotation);
 	yield return new WaitForSeconds(0.7f);
 	kame = false;
 	control = true;
@@ -920,7 +910,7 @@ public class Zero : MonoBehaviour {
 	
 	
 	
-	GameObject expansao = (GameObject)Instantiate(kiexpansionatk, targetkiblast.transform.position,transform.rotation);
+	Instantiate(kiexpansionatk, targetkiblast.transform.position,transform.rotation);
 	Velocidade = 300;
 
     rigidbody.velocity = transform.forward * investidavelocity * 1.5f;
@@ -940,9 +930,9 @@ public class Zero : MonoBehaviour {
 	combotime = combocooldown;
 	comboanimtime = comboanimcooldown;
 	
-	GameObject teste = (GameObject)Instantiate(socoatkFinaleffect, targetkiblast.transform.position,transform.rotation);
+	Instantiate(socoatkFinaleffect, targetkiblast.transform.position,transform.rotation);
 	yield return new WaitForSeconds(0.5f);
-	GameObject socoAtaque = (GameObject)Instantiate(socoatk, targetkiblast.transform.position,transform.rotation);
+	Instantiate(socoatk, targetkiblast.transform.position,transform.rotation);
 	rigidbody.velocity = Vector3.zero;
 	
 
@@ -959,9 +949,9 @@ public class Zero : MonoBehaviour {
 	combotime = combocooldown;
 	comboanimtime = comboanimcooldown;
 
-	GameObject teste = (GameObject)Instantiate(socoatkFinaleffect, targetkiblast.transform.position,transform.rotation);
+	Instantiate(socoatkFinaleffect, targetkiblast.transform.position,transform.rotation);
 	yield return new WaitForSeconds(0.5f);
-	GameObject socoAtaque = (GameObject)Instantiate(socoatkFinal, targetkiblast.transform.position,transform.rotation);
+	Instantiate(socoatkFinal, targetkiblast.transform.position,transform.rotation);
 	rotspeed = 5;
 	rigidbody.velocity = Vector3.zero;
 	soco = false;
@@ -991,7 +981,7 @@ public class Zero : MonoBehaviour {
 	
 	
 	
-	GameObject shadows = (GameObject)Instantiate(Shadowstepobj, this.transform.position,transform.rotation);
+	Instantiate(Shadowstepobj, this.transform.position,transform.rotation);
 	Velocidade = 300;
 	
 	yield return new WaitForSeconds(2);
@@ -1011,7 +1001,7 @@ public class Zero : MonoBehaviour {
 	public void Transformation () {
 	
 	transformcolldown = tcTime;
-	GameObject chack = (GameObject)Instantiate(aura, this.transform.position,transform.rotation);
+	Instantiate(aura, this.transform.position,transform.rotation);
 	transforme = true;
 	}
 	

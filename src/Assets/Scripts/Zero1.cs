@@ -306,19 +306,15 @@ public class Zero1 : MonoBehaviour
         Rect St;
         Vector2 touchPosition2;
         Vector2 touchPosition3;
-        Vector3 Wildplayer;
+        Vector3 centroLimite;
         Rect St1;
-        int max1 = 0;
-        int tempFruit2 = 0;
-        int max2 = 0;
-        int Spot = 0;
-        int max0 = 0;
-        int Spot1 = 0;
-        int max3 = 0;
+        int t = 0;
+        int total = 0;
+        int i = 0;
         if (Mouse)
         {
             if (Input.GetMouseButtonUp(0))
-            ((Component) transform).rigidbody.velocity = Vector3.zero;
+            transform.rigidbody.velocity = Vector3.zero;
             if (Input.GetButtonDown("Attack") && !soco && !shadowstep)
             {
                 if (!(comboanimtime > 0) && !transforme)
@@ -363,11 +359,11 @@ public class Zero1 : MonoBehaviour
                 StartCoroutine(ShadowStep());
             }
             ad = (Transform) GetComponent(typeof(Transform));
-            pixelInset = ((Component) Analogico).guiTexture.pixelInset;
+            pixelInset = Analogico.guiTexture.pixelInset;
             tocouAnalogico = false;
-            PosLimite.x = (Screen.width / 2) + ((Component) Limite).guiTexture.pixelInset.position.x + (((Component) Limite).guiTexture.pixelInset.width / 2);
-            PosLimite.y = (Screen.height / 2) + ((Component) Limite).guiTexture.pixelInset.position.y + (((Component) Limite).guiTexture.pixelInset.height / 2);
-            raio = ((Component) Limite).guiTexture.pixelInset.width / 2;
+            PosLimite.x = (Screen.width / 2) + Limite.guiTexture.pixelInset.position.x + (Limite.guiTexture.pixelInset.width / 2);
+            PosLimite.y = (Screen.height / 2) + Limite.guiTexture.pixelInset.position.y + (Limite.guiTexture.pixelInset.height / 2);
+            raio = Limite.guiTexture.pixelInset.width / 2;
             if (Input.GetMouseButton(0))
             {
                 animation["andar_001"].speed = 5;
@@ -375,39 +371,38 @@ public class Zero1 : MonoBehaviour
                 tocouAnalogico = true;
                 PosClique = (Vector2) Input.mousePosition;
                 distancia = Vector2.Distance(PosClique, PosLimite);
-                a = ((Component) Limite).guiTexture.pixelInset.width / 2;
-                b = ((Component) Limite).guiTexture.pixelInset.height / 2;
-                var texX = ((Component) Analogico).guiTexture;
+                a = Limite.guiTexture.pixelInset.width / 2;
+                b = Limite.guiTexture.pixelInset.height / 2;
+                var texX = Analogico.guiTexture;
                 St = texX.pixelInset;
-                St.x = PosClique.x - (Screen.width / 2) - (((Component) Limite).guiTexture.pixelInset.width / 2);
+                St.x = PosClique.x - (Screen.width / 2) - (Limite.guiTexture.pixelInset.width / 2);
                 texX.pixelInset = St;
-                var texY = ((Component) Analogico).guiTexture;
+                var texY = Analogico.guiTexture;
                 St1 = texY.pixelInset;
-                St1.y = PosClique.y - (Screen.height / 2) - (((Component) Limite).guiTexture.pixelInset.height / 2);
+                St1.y = PosClique.y - (Screen.height / 2) - (Limite.guiTexture.pixelInset.height / 2);
                 texY.pixelInset = St1;
-                touchPosition1 = (((Component) Analogico).guiTexture.pixelInset.position) - (((Component) Limite).guiTexture.pixelInset.position);
-                touchPosition1 = (Vector2) Vector2.ClampMagnitude(touchPosition1, raio);
+                touchPosition1 = (Analogico.guiTexture.pixelInset.position) - (Limite.guiTexture.pixelInset.position);
+                touchPosition1 = Vector2.ClampMagnitude(touchPosition1, raio);
                 ConstrainedPosition = new Vector2();
                 normalMultiplier = raio / Screen.width;
-                normalMultiplier = raio / Screen.width;
-                ConstrainedPosition = (((Component) Analogico).guiTexture.pixelInset.position) - (((Component) Limite).guiTexture.pixelInset.position);
-                ConstrainedPosition = (Vector2) Vector2.ClampMagnitude(ConstrainedPosition, (raio / Screen.width));
-                touchPosition2 = (touchPosition1 + (((Component) Limite).guiTexture.pixelInset.position));
-                var texPos = ((Component) Analogico).guiTexture;
-                texPos.pixelInset = new Rect(touchPosition2.x, touchPosition2.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
-                AcelAtual = Mathf.Lerp(AcelAtual, (Move(PosClique.y, PosLimite.y, (((Component) Limite).guiTexture.pixelInset.height / 2))), (Time.deltaTime));
-                RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.x, (((Component) Limite).guiTexture.pixelInset.width / 2))), (Time.deltaTime));
+                ConstrainedPosition = (Analogico.guiTexture.pixelInset.position) - (Limite.guiTexture.pixelInset.position);
+                ConstrainedPosition = Vector2.ClampMagnitude(ConstrainedPosition, (raio / Screen.width));
+                touchPosition2 = (touchPosition1 + (Limite.guiTexture.pixelInset.position));
+                var texPos = Analogico.guiTexture;
+                texPos.pixelInset = new Rect(touchPosition2.x, touchPosition2.y, Analogico.guiTexture.pixelInset.width, Analogico.guiTexture.pixelInset.height);
+                AcelAtual = Mathf.Lerp(AcelAtual, (Move(PosClique.y, PosLimite.y, (Limite.guiTexture.pixelInset.height / 2))), (Time.deltaTime));
+                RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.x, (Limite.guiTexture.pixelInset.width / 2))), (Time.deltaTime));
             }
             if (!(tocouAnalogico))
             {
                 touchPosition3 = new Vector2();
-                var texCentro = ((Component) Analogico).guiTexture;
-                touchPosition3 = (((Component) Limite).guiTexture.pixelInset.position);
-                texCentro.pixelInset = new Rect(touchPosition3.x, touchPosition3.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
-                Wildplayer = new Vector3();
-                var texCentro2 = ((Component) Analogico).guiTexture;
-                Wildplayer = (((Component) Limite).guiTexture.pixelInset.position);
-                texCentro2.pixelInset = new Rect(Wildplayer.x, Wildplayer.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
+                var texCentro = Analogico.guiTexture;
+                touchPosition3 = (Limite.guiTexture.pixelInset.position);
+                texCentro.pixelInset = new Rect(touchPosition3.x, touchPosition3.y, Analogico.guiTexture.pixelInset.width, Analogico.guiTexture.pixelInset.height);
+                centroLimite = new Vector3();
+                var texCentro2 = Analogico.guiTexture;
+                centroLimite = (Limite.guiTexture.pixelInset.position);
+                texCentro2.pixelInset = new Rect(centroLimite.x, centroLimite.y, Analogico.guiTexture.pixelInset.width, Analogico.guiTexture.pixelInset.height);
                 AcelAtual = Mathf.Lerp(AcelAtual, 0, (Time.deltaTime));
                 RotAtual = Mathf.Lerp(RotAtual, 0, (Time.deltaTime));
             }
@@ -423,7 +418,7 @@ public class Zero1 : MonoBehaviour
                 velocidadeVec.y = Velocidade * -1;
                 if (control)
                 {
-                    ((Component) transform).rigidbody.velocity = new Vector3((ConstrainedPosition.x * Velocidade), 0, (ConstrainedPosition.y * Velocidade));
+                    transform.rigidbody.velocity = new Vector3((ConstrainedPosition.x * Velocidade), 0, (ConstrainedPosition.y * Velocidade));
                     vel = new Vector3(touchPosition1.x, 0, touchPosition1.y);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), (Time.deltaTime * rotspeed));
                 }
@@ -432,17 +427,17 @@ public class Zero1 : MonoBehaviour
         else
         {
             {
-                Touch[] tempFruit0 =Input.touches;
-                tempFruit2 = 0;
-                max1 = ((Array) tempFruit0).Length;
-                for (; tempFruit2 < max1; tempFruit2++)
+                Touch[] toques =Input.touches;
+                t = 0;
+                total = toques.Length;
+                for (; t < total; t++)
                 {
-                    Spot = 0;
-                    while (Spot < Input.touchCount)
+                    i = 0;
+                    while (i < Input.touchCount)
                     {
-                        if (((GUIElement) ((Component) Botao).guiTexture).HitTest(Input.GetTouch(Spot).position))
-                        if (Input.GetTouch(Spot).phase == TouchPhase.Began)
-                        if (((GUIElement) ((Component) Botao).guiTexture).HitTest(tempFruit0[tempFruit2].position))
+                        if (Botao.guiTexture.HitTest(Input.GetTouch(i).position))
+                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        if (Botao.guiTexture.HitTest(toques[t].position))
                         if (!shadowstep)
                         if (!(energia <= 20))
                         if (control)
@@ -458,9 +453,9 @@ public class Zero1 : MonoBehaviour
                                 StartCoroutine(Cannon());
                             }
                         }
-                        if (((GUIElement) ((Component) Botao3).guiTexture).HitTest(Input.GetTouch(Spot).position))
-                        if (Input.GetTouch(Spot).phase == TouchPhase.Began)
-                        if (((GUIElement) ((Component) Botao3).guiTexture).HitTest(tempFruit0[tempFruit2].position))
+                        if (Botao3.guiTexture.HitTest(Input.GetTouch(i).position))
+                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        if (Botao3.guiTexture.HitTest(toques[t].position))
                         if (!shadowstep)
                         if (!soco)
                         if (!(comboanimtime > 0))
@@ -483,9 +478,9 @@ public class Zero1 : MonoBehaviour
                                 StartCoroutine(kiexpansion());
                             }
                         }
-                        if (((GUIElement) ((Component) Botao2).guiTexture).HitTest(Input.GetTouch(Spot).position))
-                        if (Input.GetTouch(Spot).phase == TouchPhase.Began)
-                        if (((GUIElement) ((Component) Botao2).guiTexture).HitTest(tempFruit0[tempFruit2].position))
+                        if (Botao2.guiTexture.HitTest(Input.GetTouch(i).position))
+                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        if (Botao2.guiTexture.HitTest(toques[t].position))
                         if (!shadowstep)
                         if (!(energia <= 60))
                         if (control)
@@ -494,9 +489,9 @@ public class Zero1 : MonoBehaviour
                             Transformation();
                             transforme = true;
                         }
-                        if (((GUIElement) ((Component) Botao4).guiTexture).HitTest(Input.GetTouch(Spot).position))
-                        if (Input.GetTouch(Spot).phase == TouchPhase.Began)
-                        if (((GUIElement) ((Component) Botao4).guiTexture).HitTest(tempFruit0[tempFruit2].position))
+                        if (Botao4.guiTexture.HitTest(Input.GetTouch(i).position))
+                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        if (Botao4.guiTexture.HitTest(toques[t].position))
                         if (!shadowstep)
                         if (!(energia <= 20))
                         if (control)
@@ -504,72 +499,71 @@ public class Zero1 : MonoBehaviour
                             shadowstep = true;
                             StartCoroutine(ShadowStep());
                         }
-                        Spot++;
+                        i++;
                     }
                 }
             }
             ad = (Transform) GetComponent(typeof(Transform));
-            pixelInset = ((Component) Analogico).guiTexture.pixelInset;
+            pixelInset = Analogico.guiTexture.pixelInset;
             tocouAnalogico = false;
-            PosLimite.x = (Screen.width / 2) + ((Component) Limite).guiTexture.pixelInset.position.x + (((Component) Limite).guiTexture.pixelInset.width / 2);
-            PosLimite.y = (Screen.height / 2) + ((Component) Limite).guiTexture.pixelInset.position.y + (((Component) Limite).guiTexture.pixelInset.height / 2);
-            raio = ((Component) Limite).guiTexture.pixelInset.width / 2;
+            PosLimite.x = (Screen.width / 2) + Limite.guiTexture.pixelInset.position.x + (Limite.guiTexture.pixelInset.width / 2);
+            PosLimite.y = (Screen.height / 2) + Limite.guiTexture.pixelInset.position.y + (Limite.guiTexture.pixelInset.height / 2);
+            raio = Limite.guiTexture.pixelInset.width / 2;
             {
-                Touch[] tempFruit =Input.touches;
-                max2 = 0;
-                max3 = ((Array) tempFruit).Length;
-                for (; max2 < max3; max2++)
+                Touch[] toques =Input.touches;
+                t = 0;
+                total = toques.Length;
+                for (; t < total; t++)
                 {
-                    max0 = 0;
-                    while (max0 < Input.touchCount)
+                    i = 0;
+                    while (i < Input.touchCount)
                     {
                         if (Input.GetMouseButton(0))
-                        if (((GUIElement) ((Component) area).guiTexture).HitTest(Input.GetTouch(max0).position))
+                        if (area.guiTexture.HitTest(Input.GetTouch(i).position))
                         {
                             animation["andar_001"].speed = 5;
                             animation.Play("andar_001");
                             tocouAnalogico = true;
-                            PosClique = Input.GetTouch(max0).position;
+                            PosClique = Input.GetTouch(i).position;
                             distancia = Vector2.Distance(PosClique, PosLimite);
-                            a = ((Component) Limite).guiTexture.pixelInset.width / 2;
-                            b = ((Component) Limite).guiTexture.pixelInset.height / 2;
-                            var texX = ((Component) Analogico).guiTexture;
+                            a = Limite.guiTexture.pixelInset.width / 2;
+                            b = Limite.guiTexture.pixelInset.height / 2;
+                            var texX = Analogico.guiTexture;
                             St1 = texX.pixelInset;
-                            St1.x = PosClique.x - (Screen.width / 2) - (((Component) Limite).guiTexture.pixelInset.width / 2);
+                            St1.x = PosClique.x - (Screen.width / 2) - (Limite.guiTexture.pixelInset.width / 2);
                             texX.pixelInset = St1;
-                            var texY = ((Component) Analogico).guiTexture;
+                            var texY = Analogico.guiTexture;
                             St1 = texY.pixelInset;
-                            St1.y = PosClique.y - (Screen.height / 2) - (((Component) Limite).guiTexture.pixelInset.height / 2);
+                            St1.y = PosClique.y - (Screen.height / 2) - (Limite.guiTexture.pixelInset.height / 2);
                             texY.pixelInset = St1;
-                            touchPosition1 = (((Component) Analogico).guiTexture.pixelInset.position) - (((Component) Limite).guiTexture.pixelInset.position);
-                            touchPosition1 = (Vector2) Vector2.ClampMagnitude(touchPosition1, raio);
+                            touchPosition1 = (Analogico.guiTexture.pixelInset.position) - (Limite.guiTexture.pixelInset.position);
+                            touchPosition1 = Vector2.ClampMagnitude(touchPosition1, raio);
                             ConstrainedPosition = new Vector2();
                             normalMultiplier = raio / Screen.width;
-                            normalMultiplier = raio / Screen.width;
-                            ConstrainedPosition = (((Component) Analogico).guiTexture.pixelInset.position) - (((Component) Limite).guiTexture.pixelInset.position);
-                            ConstrainedPosition = (Vector2) Vector2.ClampMagnitude(ConstrainedPosition, (raio / Screen.width));
-                            touchPosition2 = (touchPosition1 + (((Component) Limite).guiTexture.pixelInset.position));
-                            var texPos = ((Component) Analogico).guiTexture;
-                            texPos.pixelInset = new Rect(touchPosition2.x, touchPosition2.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
+                            ConstrainedPosition = (Analogico.guiTexture.pixelInset.position) - (Limite.guiTexture.pixelInset.position);
+                            ConstrainedPosition = Vector2.ClampMagnitude(ConstrainedPosition, (raio / Screen.width));
+                            touchPosition2 = (touchPosition1 + (Limite.guiTexture.pixelInset.position));
+                            var texPos = Analogico.guiTexture;
+                            texPos.pixelInset = new Rect(touchPosition2.x, touchPosition2.y, Analogico.guiTexture.pixelInset.width, Analogico.guiTexture.pixelInset.height);
                             Debug.Log(PosLimite);
                             Debug.Log(PosClique);
-                            AcelAtual = Mathf.Lerp(AcelAtual, (Move(PosClique.y, PosLimite.y, (((Component) Limite).guiTexture.pixelInset.height / 2))), (Time.deltaTime));
-                            RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.x, (((Component) Limite).guiTexture.pixelInset.width / 2))), (Time.deltaTime));
+                            AcelAtual = Mathf.Lerp(AcelAtual, (Move(PosClique.y, PosLimite.y, (Limite.guiTexture.pixelInset.height / 2))), (Time.deltaTime));
+                            RotAtual = Mathf.Lerp(RotAtual, (Rot(PosClique.x, PosLimite.x, (Limite.guiTexture.pixelInset.width / 2))), (Time.deltaTime));
                         }
-                        max0++;
+                        i++;
                     }
                 }
             }
             if (!(tocouAnalogico))
             {
                 touchPosition3 = new Vector2();
-                var texCentro = ((Component) Analogico).guiTexture;
-                touchPosition3 = (((Component) Limite).guiTexture.pixelInset.position);
-                texCentro.pixelInset = new Rect(touchPosition3.x, touchPosition3.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
-                Wildplayer = new Vector3();
-                var texCentro2 = ((Component) Analogico).guiTexture;
-                Wildplayer = (((Component) Limite).guiTexture.pixelInset.position);
-                texCentro2.pixelInset = new Rect(Wildplayer.x, Wildplayer.y, ((Component) Analogico).guiTexture.pixelInset.width, ((Component) Analogico).guiTexture.pixelInset.height);
+                var texCentro = Analogico.guiTexture;
+                touchPosition3 = (Limite.guiTexture.pixelInset.position);
+                texCentro.pixelInset = new Rect(touchPosition3.x, touchPosition3.y, Analogico.guiTexture.pixelInset.width, Analogico.guiTexture.pixelInset.height);
+                centroLimite = new Vector3();
+                var texCentro2 = Analogico.guiTexture;
+                centroLimite = (Limite.guiTexture.pixelInset.position);
+                texCentro2.pixelInset = new Rect(centroLimite.x, centroLimite.y, Analogico.guiTexture.pixelInset.width, Analogico.guiTexture.pixelInset.height);
                 AcelAtual = Mathf.Lerp(AcelAtual, 0, (Time.deltaTime));
                 RotAtual = Mathf.Lerp(RotAtual, 0, (Time.deltaTime));
             }
@@ -583,24 +577,24 @@ public class Zero1 : MonoBehaviour
                 velocidadeVec.y = Velocidade * 1;
                 if (touchPosition1.y < 0)
                 velocidadeVec.y = Velocidade * -1;
-                ((Component) transform).rigidbody.velocity = new Vector3((ConstrainedPosition.x * Velocidade), 0, (ConstrainedPosition.y * Velocidade));
+                transform.rigidbody.velocity = new Vector3((ConstrainedPosition.x * Velocidade), 0, (ConstrainedPosition.y * Velocidade));
                 vel = new Vector3(touchPosition1.x, 0, touchPosition1.y);
                 transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), (Time.deltaTime * rotspeed));
             }
         }
         {
-            Touch[] tempFruit5 =Input.touches;
-            max0 = 0;
-            max2 = ((Array) tempFruit5).Length;
-            for (; max0 < max2; max0++)
+            Touch[] toques =Input.touches;
+            t = 0;
+            total = toques.Length;
+            for (; t < total; t++)
             {
-                Spot1 = 0;
-                while (Spot1 < Input.touchCount)
+                i = 0;
+                while (i < Input.touchCount)
                 {
                     if (Input.GetMouseButtonUp(0))
-                    if (((GUIElement) ((Component) area).guiTexture).HitTest(Input.GetTouch(touchcount).position))
-                    ((Component) transform).rigidbody.velocity = Vector3.zero;
-                    Spot1++;
+                    if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
+                    transform.rigidbody.velocity = Vector3.zero;
+                    i++;
                 }
             }
         }
@@ -608,16 +602,12 @@ public class Zero1 : MonoBehaviour
     
     public virtual float Move(float PosMy, float PosAy, float TamA)
     {
-        var Retorno = default(float);
-        Retorno = ((PosMy - PosAy) / TamA) * MaxAcel;
-        return Retorno;
+        return ((PosMy - PosAy) / TamA) * MaxAcel;
     }
     
     public virtual float Rot(float PosMx, float PosAx, float TamA)
     {
-        var Retorno = default(float);
-        Retorno = ((PosMx - PosAx) / TamA) * MaxRot;
-        return Retorno;
+        return ((PosMx - PosAx) / TamA) * MaxRot;
     }
     
     public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
@@ -660,13 +650,13 @@ public class Zero1 : MonoBehaviour
         {
             coin += 1;
             PlayerPrefs.SetInt("Dinheiro", coin);
-            Destroy((GameObject) collision.gameObject);
+            Destroy(collision.gameObject);
         }
         if (collision.gameObject.name == "CoinSilver(Clone)")
         {
             coinSilver += 1;
             PlayerPrefs.SetInt("DinheiroSilver", coinSilver);
-            Destroy((GameObject) collision.gameObject);
+            Destroy(collision.gameObject);
         }
     }
     
@@ -674,7 +664,7 @@ public class Zero1 : MonoBehaviour
     {
         yield return new WaitForSeconds(targetMode);
         energia -= 60;
-        Instantiate(investieffect, targetkiblast.transform.position, ((Component) transform).transform.rotation);
+        Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
         inv = true;
         Velocidade = 300;
         rigidbody.velocity = transform.forward * investidavelocity;
@@ -690,12 +680,12 @@ public class Zero1 : MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         control = false;
         energia -= 60;
-        int Neg = 0;
-        while (Neg < 1)
+        int i = 0;
+        while (i < 1)
         {
             yield return new WaitForSeconds(0.5f);
-            var kb = (GameObject) (GameObject) Instantiate(investieffect, targetkiblast.transform.position, ((Component) transform).transform.rotation);
-            Neg++;
+            Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
+            i++;
         }
         investida = false;
         yield return new WaitForSeconds(0.3f);
@@ -707,7 +697,7 @@ public class Zero1 : MonoBehaviour
         control = false;
         yield return new WaitForSeconds(targetMode);
         energia -= 20;
-        var kb = (GameObject) (GameObject) Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+        Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
         yield return new WaitForSeconds(0.7f);
         kame = false;
         control = true;
@@ -718,7 +708,7 @@ public class Zero1 : MonoBehaviour
         transformcolldown = 0;
         yield return new WaitForSeconds(targetMode);
         energia -= 60;
-        Instantiate(kiexpansionatk, targetkiblast.transform.position, ((Component) transform).transform.rotation);
+        Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
         Velocidade = 300;
         rigidbody.velocity = transform.forward * investidavelocity * 1.5f;
         yield return new WaitForSeconds(1);
@@ -733,7 +723,7 @@ public class Zero1 : MonoBehaviour
         combotime = combocooldown;
         comboanimtime = comboanimcooldown;
         yield return new WaitForSeconds(0.5f);
-        var sc = (GameObject) (GameObject) Instantiate(socoatk, targetkiblast.transform.position, ((Component) transform).transform.rotation);
+        Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
         rigidbody.velocity = Vector3.zero;
         soco = false;
         yield return new WaitForSeconds(0.5f);
@@ -745,9 +735,9 @@ public class Zero1 : MonoBehaviour
         rotspeed = 7;
         combotime = combocooldown;
         comboanimtime = comboanimcooldown;
-        Instantiate(socoatkFinaleffect, targetkiblast.transform.position, ((Component) transform).transform.rotation);
+        Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5f);
-        var sc = (GameObject) (GameObject) Instantiate(socoatkFinal, targetkiblast.transform.position, ((Component) transform).transform.rotation);
+        Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
         rotspeed = 5;
         rigidbody.velocity = Vector3.zero;
         soco = false;
@@ -767,7 +757,7 @@ public class Zero1 : MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         Physics.IgnoreLayerCollision(8, 9);
         energia -= 20;
-        var kb = (GameObject) (GameObject) Instantiate(Shadowstepobj, transform.position, ((Component) transform).transform.rotation);
+        Instantiate(Shadowstepobj, transform.position, transform.rotation);
         Velocidade = 300;
         yield return new WaitForSeconds(2);
         Velocidade = 200;
@@ -779,7 +769,7 @@ public class Zero1 : MonoBehaviour
     public virtual void Transformation()
     {
         transformcolldown = tcTime;
-        Instantiate(aura, transform.position, ((Component) transform).transform.rotation);
+        Instantiate(aura, transform.position, transform.rotation);
         transforme = true;
     }
     
