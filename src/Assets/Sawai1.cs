@@ -571,9 +571,7 @@ public class Sawai1 : MonoBehaviour
 
             midPoint2 = Vector2.ClampMagnitude(midPoint2,raio / Screen.width);
 
-                Vector2 Midpoint = midPoint + Limite.guiTexture.pixelInset.position;
-
-                pixelInset.position = Midpoint;
+                pixelInset.position = midPoint + Limite.guiTexture.pixelInset.position;
 
             Analogico.guiTexture.pixelInset = pixelInset;
                 
@@ -638,20 +636,12 @@ public class Sawai1 : MonoBehaviour
 
     public virtual float Move(float PosMy, float PosAy, float TamA){
 
-    	float Moving;
-
-    	Moving = (PosMy - PosAy) / TamA * MaxAcel;
-
-    	return Moving;
+    	return (PosMy - PosAy) / TamA * MaxAcel;
     }
 
    public virtual float Rot(float PosMx, float PosAx, float TamA){
 
-    	float Roting;
-
-    	Roting = (PosMx - PosAx) / TamA * MaxRot;
-
-    	return Roting;
+    	return (PosMx - PosAx) / TamA * MaxRot;
     }
 
    public virtual Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint){
@@ -755,7 +745,7 @@ public class Sawai1 : MonoBehaviour
 
         yield return new WaitForSeconds(0.5f);
 
-        GameObject kb = (GameObject)Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
+        Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
 
         investida = false;
 
@@ -775,7 +765,7 @@ public class Sawai1 : MonoBehaviour
 
 		    yield return new WaitForSeconds(0.3f);
 
-		    GameObject kb = (GameObject)Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+		    Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 
 		    yield return new WaitForSeconds(0.7f);
 
@@ -796,7 +786,7 @@ public class Sawai1 : MonoBehaviour
 
     	yield return new WaitForSeconds(1);
 
-    	GameObject kb = (GameObject)Instantiate(kiexpansionatk, transform.position, transform.rotation);
+    	Instantiate(kiexpansionatk, transform.position, transform.rotation);
 
     	kiexp = false;
 
@@ -814,7 +804,7 @@ public class Sawai1 : MonoBehaviour
 
 		yield return new WaitForSeconds(0.5f);
 
-            GameObject sc = (GameObject)Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
+            Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
 
             rigidbody.velocity = Vector3.zero;
 
@@ -838,7 +828,7 @@ public class Sawai1 : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 
 
-			GameObject sc = (GameObject)Instantiate(socoatkFinal, transform.position, transform.rotation);
+			Instantiate(socoatkFinal, transform.position, transform.rotation);
 
 	        rotspeed = 5;
 
@@ -867,7 +857,7 @@ public class Sawai1 : MonoBehaviour
 
             energia -= 20;
 
-            GameObject kb = (GameObject)Instantiate(Shadowstepobj, transform.position,transform.rotation);
+            Instantiate(Shadowstepobj, transform.position,transform.rotation);
 
             Velocidade = 300;
 
@@ -887,7 +877,7 @@ public class Sawai1 : MonoBehaviour
 
     	transformcolldown = tcTime;
 
-    	GameObject vf = (GameObject)Instantiate(aura, transform.position, transform.rotation);
+    	Instantiate(aura, transform.position, transform.rotation);
 
     	transforme = true;
 

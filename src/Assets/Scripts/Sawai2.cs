@@ -148,15 +148,9 @@ public class Sawai2 : MonoBehaviour
     
     public virtual void Update()
     {
-        Vector2 PosAtual = new Vector2();
         Vector2 PosLimiteConstrito = new Vector2();
         Vector2 PosLimiteNormalizado = new Vector2();
-        Vector3 straight = new Vector3();
-        int tt_counter = 0;
-        Vector2 x = new Vector2();
-        Vector2 x2 = new Vector2();
-        Vector3 direction2 = new Vector3();
-        int ft = 0;
+        int i = 0;
         Rect inset;
         PlayerPrefs.SetInt("VIDA", ((int)(vida)));
         if (!(vida >= 0))
@@ -190,14 +184,14 @@ public class Sawai2 : MonoBehaviour
             {
                 transformcolldown = 0;
                 transforme = false;
-                GameObject aur = null;
-                if ((aur == null))
+                GameObject auraClone = null;
+                if ((auraClone == null))
                 {
-                    aur = GameObject.Find("Chackra(Clone)");
+                    auraClone = GameObject.Find("Chackra(Clone)");
                 }
-                if (aur)
+                if (auraClone)
                 {
-                    UnityEngine.Object.Destroy(aur);
+                    UnityEngine.Object.Destroy(auraClone);
                 }
             }
         }
@@ -347,9 +341,8 @@ public class Sawai2 : MonoBehaviour
             {
                 this.animation["andar_001"].speed = 5;
                 this.animation.Play("andar_001");
-                PosAtual = ((Vector2)(Input.mousePosition));
                 tocouAnalogico = true;
-                PosClique = ((Vector2)(Input.mousePosition));
+                PosClique = Input.mousePosition;
                 distancia = Vector2.Distance(PosClique, PosLimite);
                 a = (Limite.guiTexture.pixelInset.width / 2);
                 b = (Limite.guiTexture.pixelInset.height / 2);
@@ -405,7 +398,6 @@ public class Sawai2 : MonoBehaviour
                 {
                     transform.rigidbody.velocity = new Vector3((PosLimiteNormalizado.x * Velocidade), 0, (PosLimiteNormalizado.y * Velocidade));
                     vel = new Vector3(PosLimiteConstrito.x, 0, PosLimiteConstrito.y);
-                    direction2 = new Vector3(transform.position.x, 0, transform.position.z);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), (Time.deltaTime * rotspeed));
                 }
             }
@@ -428,11 +420,11 @@ public class Sawai2 : MonoBehaviour
             }
             foreach (UnityEngine.Touch toqueAtual in Input.touches)
             {
-                for (ft = 0; (ft < Input.touchCount); ft = (ft + 1))
+                for (i = 0; (i < Input.touchCount); i = (i + 1))
                 {
-                    if (Botao.guiTexture.HitTest(((Vector3)(Input.GetTouch(ft).position))))
+                    if (Botao.guiTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        if (((Input.GetTouch(ft).phase == TouchPhase.Began) && Botao.guiTexture.HitTest(((Vector3)(toqueAtual.position)))))
+                        if (((Input.GetTouch(i).phase == TouchPhase.Began) && Botao.guiTexture.HitTest(toqueAtual.position)))
                         {
                             if (!shadowstep)
                             {
@@ -455,9 +447,9 @@ public class Sawai2 : MonoBehaviour
                             }
                         }
                     }
-                    if (Botao3.guiTexture.HitTest(((Vector3)(Input.GetTouch(ft).position))))
+                    if (Botao3.guiTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        if (((Input.GetTouch(ft).phase == TouchPhase.Began) && Botao3.guiTexture.HitTest(((Vector3)(toqueAtual.position)))))
+                        if (((Input.GetTouch(i).phase == TouchPhase.Began) && Botao3.guiTexture.HitTest(toqueAtual.position)))
                         {
                             if (!shadowstep)
                             {
@@ -491,9 +483,9 @@ public class Sawai2 : MonoBehaviour
                             }
                         }
                     }
-                    if (Botao2.guiTexture.HitTest(((Vector3)(Input.GetTouch(ft).position))))
+                    if (Botao2.guiTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        if (((Input.GetTouch(ft).phase == TouchPhase.Began) && Botao2.guiTexture.HitTest(((Vector3)(toqueAtual.position)))))
+                        if (((Input.GetTouch(i).phase == TouchPhase.Began) && Botao2.guiTexture.HitTest(toqueAtual.position)))
                         {
                             if (!shadowstep)
                             {
@@ -511,9 +503,9 @@ public class Sawai2 : MonoBehaviour
                             }
                         }
                     }
-                    if (Botao4.guiTexture.HitTest(((Vector3)(Input.GetTouch(ft).position))))
+                    if (Botao4.guiTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        if (((Input.GetTouch(ft).phase == TouchPhase.Began) && Botao4.guiTexture.HitTest(((Vector3)(toqueAtual.position)))))
+                        if (((Input.GetTouch(i).phase == TouchPhase.Began) && Botao4.guiTexture.HitTest(toqueAtual.position)))
                         {
                             if (!shadowstep)
                             {
@@ -538,17 +530,16 @@ public class Sawai2 : MonoBehaviour
             raio = (Limite.guiTexture.pixelInset.width / 2);
             foreach (UnityEngine.Touch toqueAtual in Input.touches)
             {
-                for (tt_counter = 0; (tt_counter < Input.touchCount); tt_counter = (tt_counter + 1))
+                for (i = 0; (i < Input.touchCount); i = (i + 1))
                 {
                     if (Input.GetMouseButton(0))
                     {
-                        if (area.guiTexture.HitTest(((Vector3)(Input.GetTouch(tt_counter).position))))
+                        if (area.guiTexture.HitTest(Input.GetTouch(i).position))
                         {
                             this.animation["andar_001"].speed = 5;
                             this.animation.Play("andar_001");
-                            PosAtual = ((Vector2)(Input.GetTouch(tt_counter).position));
                             tocouAnalogico = true;
-                            PosClique = ((Vector2)(Input.GetTouch(tt_counter).position));
+                            PosClique = Input.GetTouch(i).position;
                             distancia = Vector2.Distance(PosClique, PosLimite);
                             a = (Limite.guiTexture.pixelInset.width / 2);
                             b = (Limite.guiTexture.pixelInset.height / 2);
@@ -558,12 +549,12 @@ public class Sawai2 : MonoBehaviour
                             inset = Analogico.guiTexture.pixelInset;
                             inset.y = (PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2);
                             Analogico.guiTexture.pixelInset = inset;
-                            x = ((Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position));
-                            x = Vector2.ClampMagnitude(x, raio);
-                            x2 = ((Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position));
-                            x2 = Vector2.ClampMagnitude(x2, (raio / Screen.width));
+                            PosLimiteConstrito = ((Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position));
+                            PosLimiteConstrito = Vector2.ClampMagnitude(PosLimiteConstrito, raio);
+                            PosLimiteNormalizado = ((Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position));
+                            PosLimiteNormalizado = Vector2.ClampMagnitude(PosLimiteNormalizado, (raio / Screen.width));
                             inset = Analogico.guiTexture.pixelInset;
-                            inset.position = ((x + Limite.guiTexture.pixelInset.position));
+                            inset.position = ((PosLimiteConstrito + Limite.guiTexture.pixelInset.position));
                             Analogico.guiTexture.pixelInset = inset;
                             Debug.Log(PosLimite);
                             Debug.Log(PosClique);
@@ -589,30 +580,29 @@ public class Sawai2 : MonoBehaviour
                 }
                 else if (control)
                 {
-                    if (!(x.x <= 0))
+                    if (!(PosLimiteConstrito.x <= 0))
                     {
                         velocidadeVec.x = (Velocidade * 1);
                     }
-                    if (!(x.x >= 0))
+                    if (!(PosLimiteConstrito.x >= 0))
                     {
                         velocidadeVec.x = (Velocidade * -1);
                     }
-                    if (!(x.y <= 0))
+                    if (!(PosLimiteConstrito.y <= 0))
                     {
                         velocidadeVec.y = (Velocidade * 1);
                     }
-                    if (!(x.y >= 0))
+                    if (!(PosLimiteConstrito.y >= 0))
                     {
                         velocidadeVec.y = (Velocidade * -1);
                     }
-                    transform.rigidbody.velocity = new Vector3((x2.x * Velocidade), 0, (x2.y * Velocidade));
-                    vel = new Vector3(x.x, 0, x.y);
-                    straight = new Vector3(transform.position.x, 0, transform.position.z);
+                    transform.rigidbody.velocity = new Vector3((PosLimiteNormalizado.x * Velocidade), 0, (PosLimiteNormalizado.y * Velocidade));
+                    vel = new Vector3(PosLimiteConstrito.x, 0, PosLimiteConstrito.y);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), (Time.deltaTime * rotspeed));
                 }
             if (Input.GetMouseButtonUp(0))
             {
-                if (area.guiTexture.HitTest(((Vector3)(Input.GetTouch(touchcount).position))))
+                if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
                 {
                     transform.rigidbody.velocity = Vector3.zero;
                 }
@@ -622,16 +612,12 @@ public class Sawai2 : MonoBehaviour
     
     public virtual float Move(float PosMy, float PosAy, float TamA)
     {
-        float velD = new float();
-        velD = (((PosMy - PosAy) / TamA) * MaxAcel);
-        return velD;
+        return (((PosMy - PosAy) / TamA) * MaxAcel);
     }
     
     public virtual float Rot(float PosMx, float PosAx, float TamA)
     {
-        float velR = new float();
-        velR = (((PosMx - PosAx) / TamA) * MaxRot);
-        return velR;
+        return (((PosMx - PosAx) / TamA) * MaxRot);
     }
     
     public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
@@ -643,10 +629,6 @@ public class Sawai2 : MonoBehaviour
             dirVector = (endPoint - midPoint);
             dirVector.Normalize();
             newposition = ((dirVector * maxDistance) + midPoint);
-        }
-        else
-        {
-            newposition = newposition;
         }
         return newposition;
     }
@@ -709,7 +691,7 @@ public class Sawai2 : MonoBehaviour
         control = false;
         energia -= 60;
         yield return new WaitForSeconds(0.5F);
-        GameObject kb = ((GameObject)(UnityEngine.Object.Instantiate(investieffect, targetkiblast.transform.position, transform.rotation)));
+        UnityEngine.Object.Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
         investida = false;
         yield return new WaitForSeconds(0.3F);
         control = true;
@@ -721,7 +703,7 @@ public class Sawai2 : MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         energia -= 20;
         yield return new WaitForSeconds(0.3F);
-        GameObject kb = ((GameObject)(UnityEngine.Object.Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation)));
+        UnityEngine.Object.Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
         yield return new WaitForSeconds(0.7F);
         kame = false;
         control = true;
@@ -733,7 +715,7 @@ public class Sawai2 : MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         energia -= 60;
         yield return new WaitForSeconds(1);
-        GameObject kb = ((GameObject)(UnityEngine.Object.Instantiate(kiexpansionatk, transform.position, transform.rotation)));
+        UnityEngine.Object.Instantiate(kiexpansionatk, transform.position, transform.rotation);
         kiexp = false;
         rigidbody.velocity = Vector3.zero;
         yield return new WaitForSeconds(0.3F);
@@ -746,7 +728,7 @@ public class Sawai2 : MonoBehaviour
         combotime = combocooldown;
         comboanimtime = comboanimcooldown;
         yield return new WaitForSeconds(0.25F);
-        GameObject sc = ((GameObject)(UnityEngine.Object.Instantiate(socoatk, targetkiblast.transform.position, transform.rotation)));
+        UnityEngine.Object.Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
         rigidbody.velocity = Vector3.zero;
         soco = false;
         yield return new WaitForSeconds(0.25F);
@@ -763,7 +745,7 @@ public class Sawai2 : MonoBehaviour
         yield return new WaitForSeconds(1);
         UnityEngine.Object.Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5F);
-        GameObject sc = ((GameObject)(UnityEngine.Object.Instantiate(socoatkFinal, transform.position, transform.rotation)));
+        UnityEngine.Object.Instantiate(socoatkFinal, transform.position, transform.rotation);
         rotspeed = 5;
         soco = false;
     }
@@ -782,7 +764,7 @@ public class Sawai2 : MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         Physics.IgnoreLayerCollision(8, 9, true);
         energia -= 20;
-        GameObject kb = ((GameObject)(UnityEngine.Object.Instantiate(Shadowstepobj, transform.position, transform.rotation)));
+        UnityEngine.Object.Instantiate(Shadowstepobj, transform.position, transform.rotation);
         Velocidade = 300;
         yield return new WaitForSeconds(2);
         Velocidade = 200;
@@ -794,7 +776,7 @@ public class Sawai2 : MonoBehaviour
     public virtual void Transformation()
     {
         transformcolldown = tcTime;
-        GameObject cho = ((GameObject)(UnityEngine.Object.Instantiate(aura, transform.position, transform.rotation)));
+        UnityEngine.Object.Instantiate(aura, transform.position, transform.rotation);
         transforme = true;
     }
     

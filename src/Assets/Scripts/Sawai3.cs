@@ -145,23 +145,23 @@ public class Sawai3 : MonoBehaviour {
 	}
 	
 	public virtual void Awake () {
-		float i = 2.10f;
-		float j = 2.20f;
-		float k = 2.30f;
-		float a = 2.40f;
-		float b = 2.50f;
-		float c = 2.60f;
-		float d = 2.70f;
+		float combo1 = 2.10f;
+		float combo2 = 2.20f;
+		float combo3 = 2.30f;
+		float combo4 = 2.40f;
+		float combo5 = 2.50f;
+		float iceSlide = 2.60f;
+		float stunHit = 2.70f;
 		
 		animation["andar_001"].layer = 0;
 	    animation["ComboHaku"].layer = 2;
-		animation["ComboHaku_001"].layer = (int)i;
-		animation["ComboK_002"].layer = (int)j;
-		animation["ComboK_003"].layer = (int)k;
-		animation["ComboK_004"].layer = (int)a;
-		animation["ComboK_005"].layer = (int)b;
-		animation["HakuIceSlide"].layer = (int)c;
-		animation["StunHit"].layer = (int)d;
+		animation["ComboHaku_001"].layer = (int)combo1;
+		animation["ComboK_002"].layer = (int)combo2;
+		animation["ComboK_003"].layer = (int)combo3;
+		animation["ComboK_004"].layer = (int)combo4;
+		animation["ComboK_005"].layer = (int)combo5;
+		animation["HakuIceSlide"].layer = (int)iceSlide;
+		animation["StunHit"].layer = (int)stunHit;
 		animation["ShurikenTrow"].layer = 3;
 	}
 	
@@ -302,8 +302,8 @@ public class Sawai3 : MonoBehaviour {
 	
 		if(Mouse)
 		{	
-			Vector2 GetConstrainedFromPos = Vector2.zero;
-			Vector2 Dre1 = Vector2.zero;
+			Vector2 constrainedPos = Vector2.zero;
+			Vector2 normalizedPos = Vector2.zero;
 			
 			if(Input.GetMouseButtonUp(0))
 				transform.rigidbody.velocity = Vector3.zero;
@@ -390,7 +390,6 @@ public class Sawai3 : MonoBehaviour {
 				animation.Play("andar_001");
 				
 				
-				Vector2 centre = Input.mousePosition;
 				tocouAnalogico = true;
 				PosClique = Input.mousePosition;
 			
@@ -406,12 +405,12 @@ public class Sawai3 : MonoBehaviour {
 				stickInset.y = PosClique.y - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
 				Analogico.guiTexture.pixelInset = stickInset;
 	
-				GetConstrainedFromPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-				GetConstrainedFromPos = Vector2.ClampMagnitude(GetConstrainedFromPos, raio) ;
-				Dre1 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-				Dre1 = Vector2.ClampMagnitude(Dre1, raio/Screen.width);
+				constrainedPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+				constrainedPos = Vector2.ClampMagnitude(constrainedPos, raio) ;
+				normalizedPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+				normalizedPos = Vector2.ClampMagnitude(normalizedPos, raio/Screen.width);
 				
-				stickInset.position = GetConstrainedFromPos + Limite.guiTexture.pixelInset.position;
+				stickInset.position = constrainedPos + Limite.guiTexture.pixelInset.position;
 				Analogico.guiTexture.pixelInset = stickInset;
 				
 
@@ -433,22 +432,22 @@ public class Sawai3 : MonoBehaviour {
 				
 			}else if(control)
 			{
-				if(GetConstrainedFromPos.x > 0)
+				if(constrainedPos.x > 0)
 					velocidadeVec.x = Velocidade * 1f;
-				if(GetConstrainedFromPos.x < 0)
+				if(constrainedPos.x < 0)
 					velocidadeVec.x = Velocidade * -1f;
-				if(GetConstrainedFromPos.y > 0)
+				if(constrainedPos.y > 0)
 					velocidadeVec.y = Velocidade * 1f;
-				if(GetConstrainedFromPos.y < 0)
+				if(constrainedPos.y < 0)
 					velocidadeVec.y = Velocidade * -1f;
 				
 				if(control)
 				{
 					
-					transform.rigidbody.velocity = new Vector3(Dre1.x * Velocidade, 0, Dre1.y * Velocidade);
+					transform.rigidbody.velocity = new Vector3(normalizedPos.x * Velocidade, 0, normalizedPos.y * Velocidade);
 				
 					
-					vel = new Vector3 (GetConstrainedFromPos.x, 0f, GetConstrainedFromPos.y);
+					vel = new Vector3 (constrainedPos.x, 0f, constrainedPos.y);
 
 					
 					transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
@@ -553,8 +552,8 @@ public class Sawai3 : MonoBehaviour {
 			raio = Limite.guiTexture.pixelInset.width/2;
 
 
-			Vector2 GetConstrainedFromPos = Vector2.zero;
-			Vector2 Dre1 = Vector2.zero;
+			Vector2 constrainedPos = Vector2.zero;
+			Vector2 normalizedPos = Vector2.zero;
 
 		
 		foreach(Touch touch in Input.touches)
@@ -571,7 +570,6 @@ public class Sawai3 : MonoBehaviour {
 						animation.Play("andar_001");
 						
 						
-						Vector2 centre = Input.GetTouch(i).position;
 						tocouAnalogico = true;
 						PosClique = Input.GetTouch(i).position;
 					
@@ -587,12 +585,12 @@ public class Sawai3 : MonoBehaviour {
 						stickInset.y = PosClique.y - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
 						Analogico.guiTexture.pixelInset = stickInset;
 			
-						GetConstrainedFromPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-						GetConstrainedFromPos = Vector2.ClampMagnitude(GetConstrainedFromPos, raio) ;
-						Dre1 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-						Dre1 = Vector2.ClampMagnitude(Dre1, raio/Screen.width);
+						constrainedPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+						constrainedPos = Vector2.ClampMagnitude(constrainedPos, raio) ;
+						normalizedPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+						normalizedPos = Vector2.ClampMagnitude(normalizedPos, raio/Screen.width);
 						
-						stickInset.position = GetConstrainedFromPos + Limite.guiTexture.pixelInset.position;
+						stickInset.position = constrainedPos + Limite.guiTexture.pixelInset.position;
 						Analogico.guiTexture.pixelInset = stickInset;
 						Debug.Log(PosLimite);
 						Debug.Log(PosClique);
@@ -618,20 +616,20 @@ public class Sawai3 : MonoBehaviour {
 						
 					}else if(control)
 					{
-						if(GetConstrainedFromPos.x > 0)
+						if(constrainedPos.x > 0)
 							velocidadeVec.x = Velocidade * 1f;
-						if(GetConstrainedFromPos.x < 0)
+						if(constrainedPos.x < 0)
 							velocidadeVec.x = Velocidade * -1f;
-						if(GetConstrainedFromPos.y > 0)
+						if(constrainedPos.y > 0)
 							velocidadeVec.y = Velocidade * 1f;
-						if(GetConstrainedFromPos.y < 0)
+						if(constrainedPos.y < 0)
 							velocidadeVec.y = Velocidade * -1f;
 						
 							
-							transform.rigidbody.velocity = new Vector3(Dre1.x * Velocidade, 0, Dre1.y * Velocidade);
+							transform.rigidbody.velocity = new Vector3(normalizedPos.x * Velocidade, 0, normalizedPos.y * Velocidade);
 						
 							
-							vel = new Vector3 (GetConstrainedFromPos.x, 0f, GetConstrainedFromPos.y);
+							vel = new Vector3 (constrainedPos.x, 0f, constrainedPos.y);
 		
 							
 							transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
@@ -648,35 +646,31 @@ public class Sawai3 : MonoBehaviour {
 	
 	public virtual float Move ( float PosMy, float PosAy, float TamA) {
 		
-		float mv = (PosMy - PosAy) / TamA * MaxAcel;
-		
-		return mv;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	public virtual float Rot(float PosMx, float PosAx, float TamA) {
 		
-		float rot=(PosMx - PosAx) / TamA * MaxRot;	
-		
-		return rot;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 	
 	public virtual Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint)
 	{
       dist = Vector2.Distance (midPoint, endPoint);
 
-		Vector2 GetConstrainedFromPos;
+		Vector2 constrainedPos;
 		
 		if(Vector2.Distance(midPoint, endPoint) > maxDistance) 
 		{
 			dirVector = endPoint - midPoint;
 			dirVector.Normalize();
-			GetConstrainedFromPos = dirVector * maxDistance + midPoint;
+			constrainedPos = dirVector * maxDistance + midPoint;
 
 		} else {
-			GetConstrainedFromPos = endPoint;
+			constrainedPos = endPoint;
 			
 		}
 
-		 return GetConstrainedFromPos;
+		 return constrainedPos;
 	}
 	
 	
@@ -759,7 +753,7 @@ public class Sawai3 : MonoBehaviour {
 			yield return new WaitForSeconds(0.5f);
 			
 			
-			GameObject kb = (GameObject) Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
+			Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
 			
 		
 		
@@ -778,7 +772,7 @@ public class Sawai3 : MonoBehaviour {
 			yield return new WaitForSeconds(0.3f);
 			
 			
-			GameObject kb = (GameObject) Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+			Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		
 		
 			yield return new WaitForSeconds(0.7f); 
@@ -797,7 +791,7 @@ public class Sawai3 : MonoBehaviour {
 			yield return new WaitForSeconds(1);
 			
 			
-			GameObject kb = (GameObject) Instantiate(kiexpansionatk, transform.position, transform.rotation);
+			Instantiate(kiexpansionatk, transform.position, transform.rotation);
 		
 		kiexp = false;
 		
@@ -814,7 +808,7 @@ public class Sawai3 : MonoBehaviour {
 			yield return new WaitForSeconds(0.5f);
 			
 			
-			GameObject sc = (GameObject) Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);			
+			Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);			
 			
 			rigidbody.velocity = Vector3.zero;
 			soco = false;
@@ -834,7 +828,7 @@ public class Sawai3 : MonoBehaviour {
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		GameObject sc = (GameObject) Instantiate(socoatkFinal, transform.position, transform.rotation);
+		Instantiate(socoatkFinal, transform.position, transform.rotation);
 		
 		rotspeed = 5;
 		soco = false;
@@ -858,7 +852,7 @@ public class Sawai3 : MonoBehaviour {
 		energia -= 20;
 		
 
-		GameObject kb = (GameObject) Instantiate(Shadowstepobj, transform.position, transform.rotation);
+		Instantiate(Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300;
 		
 		yield return new WaitForSeconds(2);
@@ -876,7 +870,7 @@ public class Sawai3 : MonoBehaviour {
 			
 		transformcolldown = tcTime;
 
-		GameObject aurainstance = (GameObject) Instantiate(aura, transform.position, transform.rotation);
+		Instantiate(aura, transform.position, transform.rotation);
 			
 			transforme = true;
 	}
