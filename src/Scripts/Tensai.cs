@@ -362,7 +362,7 @@ public class Tensai : MonoBehaviour
 			
 			raio = Limite.guiTexture.pixelInset.width/2;
 			Vector2 PosicaoPadraoPixel = new Vector2();
-			Vector2 VelocidadeAviao = new Vector2();
+			Vector2 VelocidadeAnalogico = new Vector2();
 			if(Input.GetMouseButton(0))//enquanto estiver apertando e segurando o botao esquerdo do mouse
 			{
 			
@@ -370,7 +370,6 @@ public class Tensai : MonoBehaviour
 				
 			animation.Play("RunNinja");
 			
-			Vector2 Raio = Input.mousePosition;
 				
 				
 			tocouAnalogico = true;
@@ -399,9 +398,9 @@ public class Tensai : MonoBehaviour
 			PosicaoPadraoPixel = Vector2.ClampMagnitude(PosicaoPadraoPixel, raio);
 
 			//para pegar as velocidades
-			VelocidadeAviao = new Vector2();
-			VelocidadeAviao = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-			VelocidadeAviao = Vector2.ClampMagnitude(VelocidadeAviao, raio/Screen.width);
+			VelocidadeAnalogico = new Vector2();
+			VelocidadeAnalogico = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+			VelocidadeAnalogico = Vector2.ClampMagnitude(VelocidadeAnalogico, raio/Screen.width);
 
 				
 			Rect insetPos = Analogico.guiTexture.pixelInset;
@@ -444,7 +443,7 @@ public class Tensai : MonoBehaviour
 			
 				if(control == true)
 				{
-					transform.GetComponent<Rigidbody>().velocity = new Vector3((VelocidadeAviao.x)*Velocidade, 0, (VelocidadeAviao.y)*Velocidade);
+					transform.GetComponent<Rigidbody>().velocity = new Vector3((VelocidadeAnalogico.x)*Velocidade, 0, (VelocidadeAnalogico.y)*Velocidade);
 				
 					vel = new Vector3(PosicaoPadraoPixel.x,0,PosicaoPadraoPixel.y);
 					transform.position = new Vector3(transform.position.x, 0, transform.position.z);
@@ -545,7 +544,7 @@ public class Tensai : MonoBehaviour
 			raio = Limite.guiTexture.pixelInset.width/2;
 		
 			Vector2 PosicaoPadraoPixel = new Vector2();
-			Vector2 VelocidadeAviao = new Vector2();
+			Vector2 VelocidadeAnalogico = new Vector2();
 			foreach (Touch touch in Input.touches)
 			{
 				for(int i=0; i < Input.touchCount; i++)
@@ -559,7 +558,6 @@ public class Tensai : MonoBehaviour
 				
 					animation.Play("RunNinja");
 			
-					Vector2 Raio = Input.GetTouch(i).position;
 				
 				
 					tocouAnalogico = true;
@@ -588,9 +586,9 @@ public class Tensai : MonoBehaviour
 					PosicaoPadraoPixel = Vector2.ClampMagnitude(PosicaoPadraoPixel, raio);
 
 					//para pegar as velocidades
-					VelocidadeAviao = new Vector2();
-					VelocidadeAviao = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-					VelocidadeAviao = Vector2.ClampMagnitude(VelocidadeAviao, raio/Screen.width);
+					VelocidadeAnalogico = new Vector2();
+					VelocidadeAnalogico = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					VelocidadeAnalogico = Vector2.ClampMagnitude(VelocidadeAnalogico, raio/Screen.width);
 
 				
 					Rect insetPos = Analogico.guiTexture.pixelInset;
@@ -638,7 +636,7 @@ public class Tensai : MonoBehaviour
 					if(PosicaoPadraoPixel.y < 0)
 					velocidadeVec.y = Velocidade*-1;
 			
-				transform.GetComponent<Rigidbody>().velocity = new Vector3((VelocidadeAviao.x)*Velocidade, 0, (VelocidadeAviao.y)*Velocidade);
+				transform.GetComponent<Rigidbody>().velocity = new Vector3((VelocidadeAnalogico.x)*Velocidade, 0, (VelocidadeAnalogico.y)*Velocidade);
 				
 					vel = new Vector3(PosicaoPadraoPixel.x,0,PosicaoPadraoPixel.y);
 					transform.position = new Vector3(transform.position.x, 0, transform.position.z);
@@ -659,16 +657,12 @@ public class Tensai : MonoBehaviour
 	// Move e Rot vão ser as funções de calculos 
 	public virtual float Move(float PosMy,float PosAy, float TamA)
 	{
-		float tempVar;
-		tempVar = (PosMy-PosAy)/TamA*MaxAcel;
-		return tempVar;
+		return (PosMy-PosAy)/TamA*MaxAcel;
 	}
 	
 	public virtual float Rot(float PosMx,float PosAx, float TamA)
 	{
-		float tempVar;
-		tempVar = (PosMx-PosAx)/TamA*MaxRot;
-		return tempVar;
+		return (PosMx-PosAx)/TamA*MaxRot;
 	}
 	public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
 	{
@@ -771,7 +765,7 @@ public class Tensai : MonoBehaviour
 		{
 		yield return new WaitForSeconds(0.7f);
 		
-		GameObject kb = (GameObject)Object.Instantiate(investieffect,targetkiblast.transform.position,transform.rotation);
+		Object.Instantiate(investieffect,targetkiblast.transform.position,transform.rotation);
 		
 		i++;
 		}
@@ -790,7 +784,7 @@ public class Tensai : MonoBehaviour
 		
 		energia = energia - 20;
 		
-		GameObject kb = (GameObject)Object.Instantiate(Weapon[weaponSelecionado],targetkiblast.transform.position ,targetkiblast.transform.rotation);
+		Object.Instantiate(Weapon[weaponSelecionado],targetkiblast.transform.position ,targetkiblast.transform.rotation);
 		
 		yield return new WaitForSeconds(0.7f);
 		
@@ -808,7 +802,7 @@ public class Tensai : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.3f);
 		
-		GameObject kb = (GameObject)Object.Instantiate(kiexpansionatk,targetkiblast.transform.position, transform.rotation);
+		Object.Instantiate(kiexpansionatk,targetkiblast.transform.position, transform.rotation);
 
 		Velocidade = 300;
 		
@@ -835,7 +829,7 @@ public class Tensai : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.3f);
 		
-		GameObject sc = (GameObject)Object.Instantiate(socoatk,targetkiblast.transform.position ,transform.rotation);
+		Object.Instantiate(socoatk,targetkiblast.transform.position ,transform.rotation);
 		
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
@@ -854,7 +848,7 @@ public class Tensai : MonoBehaviour
 		Object.Instantiate(socoatkFinaleffect,targetkiblast.transform.position,transform.rotation);
 		
 		yield return new WaitForSeconds(0.5f);
-		GameObject sc = (GameObject)Object.Instantiate(socoatkFinal,targetkiblast.transform.position,transform.rotation);
+		Object.Instantiate(socoatkFinal,targetkiblast.transform.position,transform.rotation);
 		
 		rotspeed = 5;
 		
@@ -881,7 +875,7 @@ public class Tensai : MonoBehaviour
 		
 		energia = energia - 20;
 		
-		GameObject kb = (GameObject)Object.Instantiate(Shadowstepobj,transform.position ,transform.rotation);
+		Object.Instantiate(Shadowstepobj,transform.position ,transform.rotation);
 		
 		Velocidade = 300;
 		
@@ -900,7 +894,7 @@ public class Tensai : MonoBehaviour
 	{
 		transformcolldown = tcTime;
 		
-		GameObject chackra = (GameObject)Object.Instantiate(aura, transform.position, transform.rotation);
+		Object.Instantiate(aura, transform.position, transform.rotation);
 		
 		transforme = true;
 	}

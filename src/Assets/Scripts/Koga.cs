@@ -129,16 +129,15 @@ public class Koga : MonoBehaviour {
 	}
 	
 	public virtual void Awake (){
-		float l = 1.0f;
-		float d = 2.8f;
-		float h = 2.9f;
-		float i = 2.7f;
-		animation["RunNinja"].layer = (int)l;
+		float susaSlash = 2.8f;
+		float susaPower = 2.9f;
+		float stunHit = 2.7f;
+		animation["RunNinja"].layer = 1;
 		animation["CombatPose"].layer = 0;
 		animation["Atk"].layer = 2;
-		animation["SusaSlash"].layer = (int)d;
-		animation["SusaPower"].layer = (int)h;
-		animation["StunHit"].layer = (int)i;
+		animation["SusaSlash"].layer = (int)susaSlash;
+		animation["SusaPower"].layer = (int)susaPower;
+		animation["StunHit"].layer = (int)stunHit;
 		animation["ShurikenTrow"].layer = 3;
 	}
 	
@@ -159,7 +158,6 @@ public class Koga : MonoBehaviour {
 	}
 	
 	public virtual void Update (){
-		bool bpv = true;
 		PlayerPrefs.SetInt("VIDA",(int)vida);
 		if(!(vida >= 0)){
 			vida = 0;
@@ -190,10 +188,10 @@ public class Koga : MonoBehaviour {
 			if(!(transformcolldown > 0)){
 				transformcolldown = 0;
 				transforme = false;
-				GameObject ah = null;
-				if(ah == null) { ah = GameObject.Find("Chackra(Clone)"); }
-				if(ah){
-					GameObject.Destroy(ah);
+				GameObject auraClone = null;
+				if(auraClone == null) { auraClone = GameObject.Find("Chackra(Clone)"); }
+				if(auraClone){
+					GameObject.Destroy(auraClone);
 				}
 			}
 		}
@@ -284,7 +282,7 @@ public class Koga : MonoBehaviour {
 				}
 				}
 			
-			if(transforme == bpv) {
+			if(transforme == true) {
 				kiexp = true;
 				StartCoroutine (kiexpansion());
 		
@@ -329,7 +327,6 @@ public class Koga : MonoBehaviour {
 			if(Input.GetMouseButton(0)){
 				animation["RunNinja"].speed = 3;
 				animation.Play("RunNinja");
-					Vector2 mouse = Input.mousePosition;
 			
 
 					tocouAnalogico = true;
@@ -402,8 +399,6 @@ public class Koga : MonoBehaviour {
 						
 						vel = new Vector3(dir.x, 0, dir.y);
 						
-						Vector3 pos = new Vector3(transform.position.x, 0, transform.position.z);
-						
 						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
 					
 					}
@@ -445,7 +440,7 @@ public class Koga : MonoBehaviour {
 						
 						}
 					
-						if(transforme == bpv) {
+						if(transforme == true) {
 							kiexp = true;
 							StartCoroutine (kiexpansion());
 					}
@@ -488,7 +483,6 @@ public class Koga : MonoBehaviour {
 				if(area.guiTexture.HitTest(Input.GetTouch(i).position)){
 					animation["RunNinja"].speed = 3;
 				animation.Play("RunNinja");
-					Vector2 mouse = Input.GetTouch(i).position;
 			
 
 					tocouAnalogico = true;
@@ -563,8 +557,6 @@ public class Koga : MonoBehaviour {
 						
 						vel = new Vector3(dir.x, 0, dir.y);
 						
-						Vector3 pos = new Vector3(transform.position.x, 0, transform.position.z);
-						
 						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
 						
 				}
@@ -578,20 +570,11 @@ public class Koga : MonoBehaviour {
 	}
 	
 	public virtual float Move(float PosMy, float PosAy, float TamA){
-		float val = 0;
-		
-		val = ((PosMy - PosAy)/TamA)*MaxAcel;
-		
-		return val;
+		return ((PosMy - PosAy)/TamA)*MaxAcel;
 	}
 	
 	public virtual float Rot(float PosMx, float PosAx, float TamA){
-		
-		float val = 0;
-		
-		val = ((PosMx - PosAx)/TamA)*MaxRot;
-		
-		return val;
+		return ((PosMx - PosAx)/TamA)*MaxRot;
 	}
 	
 	public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint){
@@ -670,8 +653,7 @@ public class Koga : MonoBehaviour {
 		int i = 0;
 		while(i<1){
 			yield return new WaitForSeconds (0.5f);
-		GameObject kb;	
-		kb = (GameObject)Object.Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+		Object.Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
 			i++;
 		}
 		
@@ -685,8 +667,7 @@ public class Koga : MonoBehaviour {
 		control = false;
 		yield return new WaitForSeconds (targetMode);
 		energia -= 20;
-		GameObject kb;	
-		kb = (GameObject)Object.Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+		Object.Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		yield return new WaitForSeconds (0.7f);
 		kame = false;
 		control = true;
@@ -697,8 +678,7 @@ public class Koga : MonoBehaviour {
 		transformcolldown = 0;
 		yield return new WaitForSeconds (targetMode);
 		energia -= 60;
-		GameObject kb;	
-		kb = (GameObject)Object.Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+		Object.Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds (1);
 		kiexp = false;
@@ -712,8 +692,7 @@ public class Koga : MonoBehaviour {
 		comboanimtime = comboanimcooldown;
 		Instantiate (socoatkeffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.5f);
-		GameObject sc;	
-		sc = (GameObject)Object.Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
+		Object.Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
 		yield return new WaitForSeconds (0.5f);
@@ -726,8 +705,7 @@ public class Koga : MonoBehaviour {
 		comboanimtime = comboanimcooldown;
 		Instantiate (socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.5f);
-		GameObject sc;	
-		sc = (GameObject)Object.Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);	 
+		Object.Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);	 
 		rotspeed = 5;
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
@@ -746,8 +724,7 @@ public class Koga : MonoBehaviour {
 		Physics.IgnoreLayerCollision(8,9,true);
 		energia -= 20;
 		
-		GameObject kb;	
-		kb = (GameObject)Object.Instantiate (Shadowstepobj, transform.position, transform.rotation);
+		Object.Instantiate (Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds (2);
 		Velocidade = 200;
@@ -758,8 +735,7 @@ public class Koga : MonoBehaviour {
 	
 	public virtual void Transformation (){
 		transformcolldown = tcTime;
-		GameObject kb;
-		kb = (GameObject)Object.Instantiate (aura, transform.position, transform.rotation);
+		Object.Instantiate (aura, transform.position, transform.rotation);
 		transforme = true;
 	}
 	public virtual void LevelExpUp(){

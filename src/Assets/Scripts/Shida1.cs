@@ -133,27 +133,27 @@ public class Shida1 : MonoBehaviour
 	}
 	
 	void  Awake() {
-		float chackrablen = 2.1f;
-		float chackrablen2 = 2.2f;
-		float chackrablen3 = 2.3f;
-		float chackrablen4 = 2.4f;
-		float chackrablen5 = 2.5f;
-		float chackrablen6= 2.6f;
-		float chackrablen8 = 2.8f;
-		float chackrablen9 = 2.9f;
-		float chackrablen10 = 2.7f;
+		float combo1 = 2.1f;
+		float combo2 = 2.2f;
+		float combo3 = 2.3f;
+		float combo4 = 2.4f;
+		float comboShika2 = 2.5f;
+		float comboShika3= 2.6f;
+		float shadowKakemane = 2.8f;
+		float handSummon = 2.9f;
+		float stunHit = 2.7f;
 		
 		animation["andar_001"].layer = 0;
 		animation["ComboK"].layer = 2;
-		animation["ComboK_001"].layer = (int)chackrablen;
-		animation["ComboK_002"].layer = (int)chackrablen2;
-		animation["ComboK_003"].layer = (int)chackrablen3;
-		animation["ComboK_004"].layer = (int)chackrablen4;
-		animation["ComboShika_002"].layer = (int)chackrablen5;
-		animation["ComboShika_003"].layer = (int)chackrablen6;
-		animation["ShadowKakemane"].layer = (int)chackrablen8;
-		animation["HandSummon"].layer = (int)chackrablen9;
-		animation["StunHit"].layer = (int)chackrablen10;
+		animation["ComboK_001"].layer = (int)combo1;
+		animation["ComboK_002"].layer = (int)combo2;
+		animation["ComboK_003"].layer = (int)combo3;
+		animation["ComboK_004"].layer = (int)combo4;
+		animation["ComboShika_002"].layer = (int)comboShika2;
+		animation["ComboShika_003"].layer = (int)comboShika3;
+		animation["ShadowKakemane"].layer = (int)shadowKakemane;
+		animation["HandSummon"].layer = (int)handSummon;
+		animation["StunHit"].layer = (int)stunHit;
 		animation["ShurikenTrow"].layer = 3;
 	}
 	
@@ -174,7 +174,6 @@ public class Shida1 : MonoBehaviour
 	
 	void Update (){
 		
-		bool boolea = true;
 		
 		
 		PlayerPrefs.SetInt("VIDA", (int)vida);
@@ -211,13 +210,13 @@ public class Shida1 : MonoBehaviour
 				transformcolldown = 0;
 				transforme = false;
 				
-				GameObject Aura = null;
-				if(Aura == null) {
-					Aura = GameObject.Find("Chackra(Clone)");
+				GameObject auraClone = null;
+				if(auraClone == null) {
+					auraClone = GameObject.Find("Chackra(Clone)");
 				}
 				
-				if(Aura){
-					Destroy(Aura);
+				if(auraClone){
+					Destroy(auraClone);
 				}
 			}
 		}
@@ -315,7 +314,7 @@ public class Shida1 : MonoBehaviour
 					}
 				}
 				
-				if(transforme == boolea){
+				if(transforme == true){
 					kiexp = true;
 					StartCoroutine(kiexpansion());
 				}
@@ -371,7 +370,6 @@ public class Shida1 : MonoBehaviour
 		if(Input.GetMouseButton (0)){  			
       			animation["andar_001"].speed = 5;
 				animation.Play("andar_001");
-      			Vector2 mousePos = Input.mousePosition;
       			tocouAnalogico = true;
       			PosClique = Input.mousePosition;
       			distancia = Vector2.Distance(PosClique, PosLimite);
@@ -480,7 +478,7 @@ public class Shida1 : MonoBehaviour
 						}
 					}
 				}
-				if(transforme == boolea){
+				if(transforme == true){
 					kiexp = true;
 					StartCoroutine(kiexpansion());
 				}
@@ -527,7 +525,6 @@ public class Shida1 : MonoBehaviour
 		if(area.guiTexture.HitTest(Input.GetTouch(i).position)){  			
       			animation["andar_001"].speed = 5;
 				animation.Play("andar_001");
-      			Vector2 mousePos = Input.GetTouch(i).position;
       			tocouAnalogico = true;
       			PosClique = Input.GetTouch(i).position;
       			distancia = Vector2.Distance(PosClique, PosLimite);
@@ -608,16 +605,10 @@ public class Shida1 : MonoBehaviour
 	
 	//Calculo do movimento do analogico
 	public float Move(float PosMy, float PosAy, float TamA){
-		float re;
-				re = (PosMy-PosAy)/TamA;
-				re = re * MaxAcel;
-				return re;
+		return (PosMy-PosAy)/TamA * MaxAcel;
 	}
 	public float Rot(float PosMx, float PosAx, float TamA){
-		float r;
-				r = (PosMx-PosAx)/TamA;
-				r = r * MaxRot;
-				return r;
+		return (PosMx-PosAx)/TamA * MaxRot;
 	}
 	public Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint){
         dist = Vector2.Distance(midPoint, endPoint);
@@ -700,7 +691,7 @@ public class Shida1 : MonoBehaviour
     for(int i  =  0; i  <  1; i++){
     	yield return new WaitForSeconds(0.5f);
     	// instantiate the effect
-    	GameObject kb = (GameObject)Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+    	Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
     
     }
     	investida = false;
@@ -716,7 +707,7 @@ public class Shida1 : MonoBehaviour
     
     energia -=  20;
     // instantiate the effect
-    	GameObject kb = (GameObject)Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+    	Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
     
     yield return new WaitForSeconds(0.7f);
     	kame = false;
@@ -729,7 +720,7 @@ public class Shida1 : MonoBehaviour
     yield return new WaitForSeconds(targetMode);
     energia -=  60;
     yield return new WaitForSeconds(0.7f);
-    	GameObject kb = (GameObject)Instantiate (kiexpansionatk, transform.position, transform.rotation);
+    	Instantiate (kiexpansionatk, transform.position, transform.rotation);
     	Velocidade = 300;
     yield return new WaitForSeconds(0.3f);
     	kiexp = false;
@@ -747,7 +738,7 @@ public class Shida1 : MonoBehaviour
     
     
     // instantiate the effect
-    	GameObject sc = (GameObject)Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
+    	Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
     	rigidbody.velocity = Vector3.zero;
     	
     	soco = false;
@@ -764,7 +755,7 @@ public class Shida1 : MonoBehaviour
     
     
     // instantiate the effect
-    	GameObject sc = (GameObject)Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);
+    	Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);
     	
     	
     	rotspeed = 5;
@@ -786,7 +777,7 @@ public class Shida1 : MonoBehaviour
     Physics.IgnoreLayerCollision(8, 9, true);
     energia -=  20;
     // instantiate the effect
-    	GameObject kb = (GameObject)Instantiate (Shadowstepobj, transform.position, transform.rotation);
+    	Instantiate (Shadowstepobj, transform.position, transform.rotation);
     	
     	Velocidade = 300;
     	yield return new WaitForSeconds(2);
@@ -808,7 +799,7 @@ public class Shida1 : MonoBehaviour
     //Utilitario das transformações
     public void Transformation(){
     	transformcolldown = tcTime;
-		GameObject Aura = (GameObject) Instantiate(aura, transform.position, transform.rotation);
+		Instantiate(aura, transform.position, transform.rotation);
 		transforme = true;
     }
     

@@ -107,16 +107,16 @@ public class Shida : MonoBehaviour
 	}
 	public void Awake ()
 	{
-		float d = 2.8F;
-		float h = 2.9F;
-		float i = 2.7F;
+		float shadowKakemane = 2.8F;
+		float handSummon = 2.9F;
+		float stunHit = 2.7F;
 		
 		animation ["RunNinja"].layer = 1;
 		animation ["CombatPose"].layer = 0;
 		animation ["Atk"].layer = 2;
-		animation ["ShadowKakemane"].layer = (int)d;
-		animation ["HandSummon"].layer = (int)h;
-		animation ["StunHit"].layer = (int)i;
+		animation ["ShadowKakemane"].layer = (int)shadowKakemane;
+		animation ["HandSummon"].layer = (int)handSummon;
+		animation ["StunHit"].layer = (int)stunHit;
 		animation ["ShurikenTrow"].layer = 3;
 	}
 	public void FixedUpdate ()
@@ -133,7 +133,6 @@ public class Shida : MonoBehaviour
 	}
 	public void Update ()
 	{
-		bool bpv = true;
 		PlayerPrefs.SetInt ("VIDA", (int)vida);
 		
 		if (vida < 0) {
@@ -229,7 +228,7 @@ public class Shida : MonoBehaviour
 		}
 		if (Mouse == true) {
 			if (Input.GetMouseButtonUp (0)) {
-				((Transform)transform).rigidbody.velocity = Vector3.zero;
+				transform.rigidbody.velocity = Vector3.zero;
 			}
 			if (Input.GetButtonDown ("Attack") && soco == false && shadowstep == false) {
 				if (comboanimtime == 0 && transforme == false) {
@@ -245,7 +244,7 @@ public class Shida : MonoBehaviour
 					}
 				}
 				
-				if (transforme == bpv) {
+				if (transforme == true) {
 					kiexp = true;
 					StartCoroutine (kiexpansion ());
 					
@@ -284,10 +283,8 @@ public class Shida : MonoBehaviour
 				animation ["RunNinja"].speed = 3.0F;
 				animation.Play ("RunNinja");
 								
-				Vector2 vec2;
-				vec2 = (Vector2)Input.mousePosition;
 				tocouAnalogico = true;
-				PosClique = (Vector2)Input.mousePosition;
+				PosClique = Input.mousePosition;
 				
 				distancia = Vector2.Distance (PosClique, PosLimite);
 				
@@ -296,16 +293,16 @@ public class Shida : MonoBehaviour
 				
 				{
 					float newX = PosClique.x - Screen.width / 2 - Limite.guiTexture.pixelInset.width / 2;
-					Rect inset = (((Analogico)).guiTexture).pixelInset;
+					Rect inset = Analogico.guiTexture.pixelInset;
 					inset.x = newX;
-					(((Analogico)).guiTexture).pixelInset = inset;
+					Analogico.guiTexture.pixelInset = inset;
 					
 				}
 				{
 					float newY = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
-					Rect inset = (((Analogico)).guiTexture).pixelInset;
+					Rect inset = Analogico.guiTexture.pixelInset;
 					inset.y = newY;
-					(((Analogico)).guiTexture).pixelInset = inset;
+					Analogico.guiTexture.pixelInset = inset;
 					
 				}
 				MaxPos = default(Vector2);
@@ -317,9 +314,9 @@ public class Shida : MonoBehaviour
 				NewPos = Vector2.ClampMagnitude (NewPos, raio / Screen.width);
 				{
 					Vector2 clampedPos = MaxPos + Limite.guiTexture.pixelInset.position;
-					Rect inset = (((Analogico)).guiTexture).pixelInset;
+					Rect inset = Analogico.guiTexture.pixelInset;
 					inset.position = clampedPos;
-					(((Analogico)).guiTexture).pixelInset = inset;
+					Analogico.guiTexture.pixelInset = inset;
 					
 				}
 				AcelAtual = Mathf.Lerp (AcelAtual, Move (PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
@@ -329,16 +326,16 @@ public class Shida : MonoBehaviour
 			if (tocouAnalogico == false) {
 				{
 					float restX = Limite.guiTexture.pixelInset.position.x;
-					Rect inset = (((Analogico)).guiTexture).pixelInset;
+					Rect inset = Analogico.guiTexture.pixelInset;
 					inset.x = restX;
-					(((Analogico)).guiTexture).pixelInset = inset;
+					Analogico.guiTexture.pixelInset = inset;
 					
 				}
 				{
 					float restY = Limite.guiTexture.pixelInset.position.y;
-					Rect inset = (((Analogico)).guiTexture).pixelInset;
+					Rect inset = Analogico.guiTexture.pixelInset;
 					inset.y = restY;
-					(((Analogico)).guiTexture).pixelInset = inset;
+					Analogico.guiTexture.pixelInset = inset;
 					
 				}
 				AcelAtual = Mathf.Lerp (AcelAtual, 0, Time.deltaTime);
@@ -359,7 +356,7 @@ public class Shida : MonoBehaviour
 						velocidadeVec.y = Velocidade * -1;
 					}
 					if (control == true) {
-						((Transform)transform).rigidbody.velocity = new Vector3 (NewPos.x * Velocidade, 0, NewPos.y * Velocidade);
+						transform.rigidbody.velocity = new Vector3 (NewPos.x * Velocidade, 0, NewPos.y * Velocidade);
 						vel = new Vector3 (MaxPos.x, 0, MaxPos.y);
 						transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (rigidbody.velocity), Time.deltaTime * rotspeed);
 					}
@@ -398,7 +395,7 @@ public class Shida : MonoBehaviour
 									}
 								}
 							}
-							if (transforme == bpv) {
+							if (transforme == true) {
 								kiexp = true;
 								StartCoroutine (kiexpansion ());
 							}
@@ -432,27 +429,25 @@ public class Shida : MonoBehaviour
 						if (area.guiTexture.HitTest (Input.GetTouch (i).position) == true) {
 							animation ["RunNinja"].speed = 3.0F;
 							animation.Play ("RunNinja");
-							Vector2 vec2;
-							vec2 = (Vector2)Input.GetTouch (i).position;
 							tocouAnalogico = true;
 							Toque = Input.GetTouch (i);
-							PosClique = (Vector2)Input.GetTouch (i).position;
+							PosClique = Input.GetTouch (i).position;
 							distancia = Vector2.Distance (PosClique, PosLimite);
 							a = Limite.guiTexture.pixelInset.width / 2;
 							b = Limite.guiTexture.pixelInset.height / 2;
 							
 							{
 								float newX = PosClique.x - Screen.width / 2 - Limite.guiTexture.pixelInset.width / 2;
-								Rect inset = (((Analogico)).guiTexture).pixelInset;
+								Rect inset = Analogico.guiTexture.pixelInset;
 								inset.x = newX;
-								(((Analogico)).guiTexture).pixelInset = inset;
+								Analogico.guiTexture.pixelInset = inset;
 								
 							}
 							{
 								float newY = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
-								Rect inset = (((Analogico)).guiTexture).pixelInset;
+								Rect inset = Analogico.guiTexture.pixelInset;
 								inset.y = newY;
-								(((Analogico)).guiTexture).pixelInset = inset;
+								Analogico.guiTexture.pixelInset = inset;
 								
 							}
 							MaxPos = default(Vector2);
@@ -464,9 +459,9 @@ public class Shida : MonoBehaviour
 							NewPos = Vector2.ClampMagnitude (NewPos, raio / Screen.width);
 							{
 								Vector2 clampedPos = MaxPos + Limite.guiTexture.pixelInset.position;
-								Rect inset = (((Analogico)).guiTexture).pixelInset;
+								Rect inset = Analogico.guiTexture.pixelInset;
 								inset.position = clampedPos;
-								(((Analogico)).guiTexture).pixelInset = inset;
+								Analogico.guiTexture.pixelInset = inset;
 								
 							}
 							Debug.Log (PosLimite);
@@ -480,16 +475,16 @@ public class Shida : MonoBehaviour
 				if (tocouAnalogico == false) {
 					{
 						float restX = Limite.guiTexture.pixelInset.position.x;
-						Rect inset = (((Analogico)).guiTexture).pixelInset;
+						Rect inset = Analogico.guiTexture.pixelInset;
 						inset.x = restX;
-						(((Analogico)).guiTexture).pixelInset = inset;
+						Analogico.guiTexture.pixelInset = inset;
 						
 					}
 					{
 						float restY = Limite.guiTexture.pixelInset.position.y;
-						Rect inset = (((Analogico)).guiTexture).pixelInset;
+						Rect inset = Analogico.guiTexture.pixelInset;
 						inset.y = restY;
-						(((Analogico)).guiTexture).pixelInset = inset;
+						Analogico.guiTexture.pixelInset = inset;
 						
 					}
 					AcelAtual = Mathf.Lerp (AcelAtual, 0, Time.deltaTime);
@@ -510,7 +505,7 @@ public class Shida : MonoBehaviour
 							velocidadeVec.y = Velocidade * -1;
 						}
 						
-						((Transform)transform).rigidbody.velocity = new Vector3 (NewPos.x * Velocidade, 0, NewPos.y * Velocidade);
+						transform.rigidbody.velocity = new Vector3 (NewPos.x * Velocidade, 0, NewPos.y * Velocidade);
 						vel = new Vector3 (MaxPos.x, 0, MaxPos.y);
 						transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (rigidbody.velocity), Time.deltaTime * rotspeed);
 					}
@@ -519,24 +514,18 @@ public class Shida : MonoBehaviour
 				}
 			if (Input.GetMouseButtonUp (0) == true) {
 				if (area.guiTexture.HitTest (Input.GetTouch (touchcount).position) == true) {
-					((Transform)transform).rigidbody.velocity = Vector3.zero;
+					transform.rigidbody.velocity = Vector3.zero;
 				}
 			}
 		}
 	}
 	public float Move (float PosMy, float PosAy, float TamA)
 	{
-		float speed;
-		speed = default(float);
-		speed = (PosMy - PosAy) / TamA * MaxAcel;
-		return speed;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	public float Rot (float PosMx, float PosAx, float TamA)
 	{
-		float speed;
-		speed = default(float);
-		speed = (PosMx - PosAx) / TamA * MaxRot;
-		return speed;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 	
 	public Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint)
@@ -586,7 +575,7 @@ public class Shida : MonoBehaviour
 	{
 		yield return new WaitForSeconds (targetMode);
 		energia = energia - 60;
-		GameObject kb = (GameObject)(GameObject)Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+		Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
 		inv = true;
 		Velocidade = 300;
 		rigidbody.velocity = transform.forward * investidavelocity;
@@ -604,7 +593,7 @@ public class Shida : MonoBehaviour
 		int i = 0;
 		while (i < 1) {
 			yield return new WaitForSeconds (0.5f);
-			GameObject kb = (GameObject)(GameObject)Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+			Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
 			i++;
 		}
 		investida = false;
@@ -613,11 +602,10 @@ public class Shida : MonoBehaviour
 	}
 	public IEnumerator KiBlast ()
 	{
-		GameObject kb;
 		control = false;
 		yield return new WaitForSeconds (targetMode);
 		energia = energia - 20;
-		kb = (GameObject)(GameObject)Instantiate (Weapon [weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+		Instantiate (Weapon [weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		yield return new WaitForSeconds (.7f);
 		kame = false;
 		control = true;
@@ -628,7 +616,7 @@ public class Shida : MonoBehaviour
 		yield return new WaitForSeconds (targetMode);
 		energia = energia - 60;
 		yield return new WaitForSeconds (.7f);
-		GameObject kb = (GameObject)(GameObject)Instantiate (kiexpansionatk, transform.position, transform.rotation);
+		Instantiate (kiexpansionatk, transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds (0.3f);
 		kiexp = false;
@@ -642,7 +630,7 @@ public class Shida : MonoBehaviour
 		comboanimtime = comboanimcooldown;
 		Instantiate (socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds (.5f);
-		GameObject sc = (GameObject)(GameObject)Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
+		Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
 		yield return new WaitForSeconds (.5f);
@@ -655,7 +643,7 @@ public class Shida : MonoBehaviour
 		comboanimtime = comboanimcooldown;
 		Instantiate (socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds (.5f);
-		GameObject sc = (GameObject)(GameObject)Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);
+		Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);
 		rotspeed = 5;
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
@@ -671,11 +659,10 @@ public class Shida : MonoBehaviour
 	}
 	public IEnumerator ShadowStep ()
 	{
-		GameObject kb;
 		yield return new WaitForSeconds (targetMode);
 		Physics.IgnoreLayerCollision (8, 9, true);
 		energia = energia - 20;
-		kb = (GameObject)(GameObject)Instantiate (Shadowstepobj, transform.position, transform.rotation);
+		Instantiate (Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds (2);
 		Velocidade = 200;
@@ -686,7 +673,7 @@ public class Shida : MonoBehaviour
 	public void Transformation ()
 	{
 		transformcolldown = tcTime;
-		GameObject gobjaura = (GameObject)(GameObject)Instantiate (aura, transform.position, transform.rotation);
+		Instantiate (aura, transform.position, transform.rotation);
 		transforme = true;
 
 	}

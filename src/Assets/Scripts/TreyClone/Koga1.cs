@@ -121,26 +121,26 @@ public class Koga1 : MonoBehaviour {
 
     void Awake()
     {
-        float c1 = 2.1F;
-        float c2 = 2.2F;
-        float c3 = 2.3F;
-        float c4 = 2.4F;
-        float c5 = 2.5F;
-        float c6 = 2.6F;
-        float c7 = 2.8F;
-        float c8 = 2.9F;
-        float c9 = 2.7F;
+        float combo1 = 2.1F;
+        float combo2 = 2.2F;
+        float combo3 = 2.3F;
+        float combo4 = 2.4F;
+        float comboSasuke2 = 2.5F;
+        float comboSasuke3 = 2.6F;
+        float susaSlash = 2.8F;
+        float susaPower = 2.9F;
+        float stunHit = 2.7F;
         animation["andar_001"].layer = 0;		//Andar
         animation["ComboK"].layer = 2;         //Animação de ataque - SOCO
-        animation["ComboK_001"].layer = (int)c1;  //Animação do segundo soco.
-        animation["ComboK_002"].layer = (int)c2;  //Animação do terceiro soco.
-        animation["ComboK_003"].layer = (int)c3;  //Animação do terceiro soco.
-        animation["ComboK_004"].layer = (int)c4;  //Animação do terceiro soco.
-        animation["ComboSasuke_002"].layer = (int)c5;  //Animação do terceiro soco Sasuke.
-        animation["ComboSasuke_003"].layer = (int)c6;  //Animação do terceiro soco Sasuke.
-        animation["SusaSlash"].layer = (int)c7;      //Animação de ataque - KIBURST
-        animation["SusaPower"].layer = (int)c8;      //Animação de ataque - KIBLAST
-        animation["StunHit"].layer = (int)c9;      //Animação do hit.
+        animation["ComboK_001"].layer = (int)combo1;  //Animação do segundo soco.
+        animation["ComboK_002"].layer = (int)combo2;  //Animação do terceiro soco.
+        animation["ComboK_003"].layer = (int)combo3;  //Animação do terceiro soco.
+        animation["ComboK_004"].layer = (int)combo4;  //Animação do terceiro soco.
+        animation["ComboSasuke_002"].layer = (int)comboSasuke2;  //Animação do terceiro soco Sasuke.
+        animation["ComboSasuke_003"].layer = (int)comboSasuke3;  //Animação do terceiro soco Sasuke.
+        animation["SusaSlash"].layer = (int)susaSlash;      //Animação de ataque - KIBURST
+        animation["SusaPower"].layer = (int)susaPower;      //Animação de ataque - KIBLAST
+        animation["StunHit"].layer = (int)stunHit;      //Animação do hit.
         animation["ShurikenTrow"].layer = 3; 	//Animação de ataque 2 - Shuriken
 
     }
@@ -533,7 +533,6 @@ public class Koga1 : MonoBehaviour {
                             {
                                 animation["andar_001"].speed = 5;
                                 animation.Play("andar_001");
-                                Vector2 PosCliqueAnalogico = toque.position;
 
                                 tocouAnalogico = true;
 
@@ -615,20 +614,12 @@ public class Koga1 : MonoBehaviour {
 
     public float Move(float PosMy, float PosAy, float TamA)
     {
-        float VelAtual;
-
-        VelAtual = (PosMy - PosAy) / TamA * MaxAcel;
-
-        return VelAtual;
+        return (PosMy - PosAy) / TamA * MaxAcel;
     }
 
     public float Rot(float PosMx, float PosAx, float TamA)
     {
-        float VelRot;
-
-        VelRot = (PosMx - PosAx) / TamA * MaxRot;
-
-        return VelRot;
+        return (PosMx - PosAx) / TamA * MaxRot;
     }
 
     public Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
@@ -669,7 +660,7 @@ public class Koga1 : MonoBehaviour {
         while (i < 1)
         {
             yield return new WaitForSeconds(0.5F);
-            GameObject kb = Instantiate(investieffect, targetkiblast.transform.position, transform.rotation) as GameObject;
+            Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
             i++;
         }
         investida = false;
@@ -682,7 +673,7 @@ public class Koga1 : MonoBehaviour {
         control = false;
         yield return new WaitForSeconds(targetMode);
         energia -= 20;
-        GameObject kb = Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation) as GameObject;
+        Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 
         yield return new WaitForSeconds(0.7F);
         kame = false;
@@ -694,7 +685,7 @@ public class Koga1 : MonoBehaviour {
         transformcolldown = 0;
         yield return new WaitForSeconds(targetMode);
         energia -= 60;
-        GameObject kb = Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+        Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
 
         Velocidade = 300;
         yield return new WaitForSeconds(1);
@@ -711,7 +702,7 @@ public class Koga1 : MonoBehaviour {
         comboanimtime = comboanimcooldown;
         Instantiate(socoatkeffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5F);
-        GameObject sc = Instantiate(socoatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+        Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
         rigidbody.velocity = Vector3.zero;
         soco = false;
         yield return new WaitForSeconds(0.5F);
@@ -724,7 +715,7 @@ public class Koga1 : MonoBehaviour {
         comboanimtime = comboanimcooldown;
         Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5F);
-        GameObject sc = Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation) as GameObject;
+        Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
         rotspeed = 5;
         rigidbody.velocity = Vector3.zero;
         soco = false;
@@ -788,7 +779,7 @@ public class Koga1 : MonoBehaviour {
         yield return new WaitForSeconds(targetMode);
         Physics.IgnoreLayerCollision(8,9,true);
         energia -= 20;
-        GameObject kb = Instantiate(Shadowstepobj, transform.position, transform.rotation) as GameObject;
+        Instantiate(Shadowstepobj, transform.position, transform.rotation);
 
         Velocidade = 300;
         yield return new WaitForSeconds(2);
@@ -801,7 +792,7 @@ public class Koga1 : MonoBehaviour {
     void Transformation()
     {
         transformcolldown = tcTime;
-        GameObject ga = Instantiate(aura, transform.position, transform.rotation) as GameObject;
+        Instantiate(aura, transform.position, transform.rotation);
 
         transforme = true;
 
