@@ -86,27 +86,27 @@ public class Hasu1 : MonoBehaviour
     }
     public virtual void Awake()
     {
-        float combo11 = 2.1f;
-        float combo12 = 2.2f;
-        float combo13 = 2.3f;
-        float combo14 = 2.4f;
-        float combo21 = 2.5f;
-        float combo22 = 2.6f;
-        float combo2f = 2.8f;
-        float combokb = 2.9f;
-        float combostun = 2.7f;
+        float combo1 = 2.1f;
+        float combo2 = 2.2f;
+        float combo3 = 2.3f;
+        float combo4 = 2.4f;
+        float comboLee2 = 2.5f;
+        float comboLee3 = 2.6f;
+        float hirudora = 2.8f;
+        float leafHurricane = 2.9f;
+        float stunHit = 2.7f;
         animation["andar_001"].layer = 0;
 
         animation["ComboK"].layer = 2;
-        animation["ComboK_001"].layer = (int)combo11;
-        animation["ComboK_002"].layer = (int)combo12;
-        animation["ComboK_003"].layer = (int)combo13;
-        animation["ComboK_004"].layer = (int)combo14;
-        animation["ComboLee_002"].layer = (int)combo21;
-        animation["ComboLee_003"].layer = (int)combo22;
-        animation["Hirudora"].layer = (int)combo2f;
-        animation["LeafHurricane"].layer = (int)combokb;
-        animation["StunHit"].layer = (int)combostun;
+        animation["ComboK_001"].layer = (int)combo1;
+        animation["ComboK_002"].layer = (int)combo2;
+        animation["ComboK_003"].layer = (int)combo3;
+        animation["ComboK_004"].layer = (int)combo4;
+        animation["ComboLee_002"].layer = (int)comboLee2;
+        animation["ComboLee_003"].layer = (int)comboLee3;
+        animation["Hirudora"].layer = (int)hirudora;
+        animation["LeafHurricane"].layer = (int)leafHurricane;
+        animation["StunHit"].layer = (int)stunHit;
 
         animation["ShurikenTrow"].layer = 3;
 
@@ -168,11 +168,11 @@ public class Hasu1 : MonoBehaviour
                 transformcolldown = 0;
                 transforme = false;
 
-                GameObject anti = null;
-                if (anti == null)
-                    anti = GameObject.Find("Chackra(Clone)");
-                if (anti)
-                    Destroy(anti);
+                GameObject auraClone = null;
+                if (auraClone == null)
+                    auraClone = GameObject.Find("Chackra(Clone)");
+                if (auraClone)
+                    Destroy(auraClone);
             }
         }
         if (combotime > 0)
@@ -332,7 +332,6 @@ public class Hasu1 : MonoBehaviour
 
                 animation["andar_001"].speed = 5;
                 animation.Play("andar_001");
-                Vector2 touchPosition = Input.mousePosition;
 
 
                 tocouAnalogico = true;
@@ -509,7 +508,6 @@ public class Hasu1 : MonoBehaviour
                         {
                             animation["andar_001"].speed = 5;
                             animation.Play("andar_001");
-                            Vector2 touchPosition = Input.GetTouch(i).position;
                             tocouAnalogico = true;
                             PosClique = Input.GetTouch(i).position;
 
@@ -604,16 +602,12 @@ public class Hasu1 : MonoBehaviour
 
     public virtual float Move(float PosMy, float PosAy, float TamA)
     {
-        float z;
-        z = (PosMy - PosAy) / TamA * MaxAcel;
-        return z;
+        return (PosMy - PosAy) / TamA * MaxAcel;
     }
 
     public virtual float Rot(float PosMx, float PosAx, float TamA)
     {
-        float z;
-        z = (PosMx - PosAx) / TamA * MaxRot;
-        return z;
+        return (PosMx - PosAx) / TamA * MaxRot;
     }
 
     public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
@@ -699,8 +693,7 @@ public class Hasu1 : MonoBehaviour
         for (int i = 0; i < 1; i++)
         {
             yield return new WaitForSeconds(1);
-            GameObject kb;
-            kb = (GameObject)Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
+            Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
         }
 
         investida = false;
@@ -714,8 +707,7 @@ public class Hasu1 : MonoBehaviour
 
         yield return new WaitForSeconds(targetMode);
         energia -= 20;
-        GameObject kb;
-        kb = (GameObject)Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+        Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 
         yield return new WaitForSeconds(0.7f);
         kame = false;
@@ -734,8 +726,7 @@ public class Hasu1 : MonoBehaviour
 
 
         yield return new WaitForSeconds(0.3f);
-        GameObject kb;
-        kb = (GameObject)Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+        Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
 
 
         Velocidade = 300;
@@ -755,8 +746,7 @@ public class Hasu1 : MonoBehaviour
         combotime = combocooldown;
         comboanimtime = comboanimcooldown;
         yield return new WaitForSeconds(0.5f);
-        GameObject sc;
-        sc = (GameObject)Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
+        Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
         rigidbody.velocity = Vector3.zero;
         soco = false;
         yield return new WaitForSeconds(0.5f);
@@ -769,8 +759,7 @@ public class Hasu1 : MonoBehaviour
         comboanimtime = comboanimcooldown;
         Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5f);
-        GameObject sc;
-        sc = (GameObject)Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
+        Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
         rotspeed = 5;
         rigidbody.velocity = Vector3.zero;
         soco = false;
@@ -788,8 +777,7 @@ public class Hasu1 : MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         Physics.IgnoreLayerCollision(8, 9, true);
         energia -= 20;
-        GameObject kb;
-        kb = (GameObject)Instantiate(Shadowstepobj, transform.position, transform.rotation);
+        Instantiate(Shadowstepobj, transform.position, transform.rotation);
         Velocidade = 300;
         yield return new WaitForSeconds(2);
         Velocidade = 200;
@@ -801,8 +789,7 @@ public class Hasu1 : MonoBehaviour
     {
 
         transformcolldown = tcTime;
-        GameObject kb;
-        kb = (GameObject)Instantiate(aura, transform.position, transform.rotation);
+        Instantiate(aura, transform.position, transform.rotation);
 
         transforme = true;
 

@@ -140,16 +140,16 @@ weaponSelecionado = PlayerPrefs.GetInt("WeaponSelecionado"); //--- Atribui - val
 //inicilizador da animaÃ§ao 
 public void  Awake (){
 	
-float i3 = 2.8f;
-float i4 = 2.9f;
-float i5 = 2.7f;
+float hirudora = 2.8f;
+float leafHurricane = 2.9f;
+float stunHit = 2.7f;
 		
 		animation["RunNinja"].layer = 1;
 		animation["CombatPose"].layer = 0;
 		animation["Atk"].layer = 2;
-		animation["Hirudora"].layer = (int)i3;
-		animation["LeafHurricane"].layer = (int)i4;
-		animation["StunHit"].layer = (int)i5;
+		animation["Hirudora"].layer = (int)hirudora;
+		animation["LeafHurricane"].layer = (int)leafHurricane;
+		animation["StunHit"].layer = (int)stunHit;
 		animation["ShurikenTrow"].layer = 3;
 }
 
@@ -167,7 +167,6 @@ if(Level > 100){
 }
 
 public void Update () {
-bool bpv = true;
 PlayerPrefs.SetInt("VIDA",(int)vida);
 
 if(vida <= 0){
@@ -198,12 +197,12 @@ energia = 100;
 			if(transformcolldown <= 0){
 				transformcolldown = 0;
 				transforme = false;
-				GameObject c = null;
-				if(c == null){
-					c = GameObject.Find("Chackra(Clone)");
+				GameObject auraClone = null;
+				if(auraClone == null){
+					auraClone = GameObject.Find("Chackra(Clone)");
 				}
-				if(c){
-					Destroy(c);
+				if(auraClone){
+					Destroy(auraClone);
 				}	
 			}
 		}
@@ -275,8 +274,8 @@ if(soco){
 	}
 }	
 		
-Vector2 temp = new Vector2();
-Vector2 temp2 = new Vector2();
+Vector2 dir = new Vector2();
+Vector2 normalizedDir = new Vector2();
 
 //Se estiver utilzando o mouse
 if(Mouse == true){
@@ -300,7 +299,7 @@ if(Mouse == true){
 					}
 				}
 				}
-				if(transforme == bpv){
+				if(transforme == true){
 					kiexp = true;
 					StartCoroutine(kiexpansion());
 				}
@@ -362,7 +361,6 @@ if(Input.GetButtonDown("Shuriken") && !(shadowstep == true) && !(energia <= 20))
 		animation["RunNinja"].speed = 3;
 		animation.Play("RunNinja");
 
-		Vector2 vr = Input.mousePosition;
 		//Pega a vareta no mesmo "ponto" do toque
 		//Bool para o verificador de posi~ao 
 		tocouAnalogico = true;
@@ -386,22 +384,22 @@ if(Input.GetButtonDown("Shuriken") && !(shadowstep == true) && !(energia <= 20))
 		Analogico.guiTexture.pixelInset = insetY;
 
 		//Guarda o valor da posi~ao do clique do analogico em X e Y
-		temp = new Vector2();
-		temp = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-		temp = Vector2.ClampMagnitude(temp, raio);
+		dir = new Vector2();
+		dir = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+		dir = Vector2.ClampMagnitude(dir, raio);
 
 		//Ja faz a internaliza~ao para ser usada no movimento
 
-		temp2 = new Vector2();
+		normalizedDir = new Vector2();
 
-		temp2 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-		temp2 = Vector2.ClampMagnitude(temp2, raio / Screen.width);
+		normalizedDir = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+		normalizedDir = Vector2.ClampMagnitude(normalizedDir, raio / Screen.width);
 
 		//Faz a soma da posi~ao do limite para ficar junto com o circulo...
-		Vector2 temp3 = new Vector2();
-		temp3 = temp + Limite.guiTexture.pixelInset.position;
+		Vector2 newVec = new Vector2();
+		newVec = dir + Limite.guiTexture.pixelInset.position;
 		Rect insetPos = Analogico.guiTexture.pixelInset;
-		insetPos.position = temp3;
+		insetPos.position = newVec;
 		Analogico.guiTexture.pixelInset = insetPos;
 
 
@@ -429,16 +427,16 @@ if(Input.GetButtonDown("Shuriken") && !(shadowstep == true) && !(energia <= 20))
 	}
  else {
 		if(control == true){
-			if(temp.x >0){
+			if(dir.x >0){
 				velocidadeVec.x = Velocidade * 1 ;
 			}
-			if(temp.x <0){
+			if(dir.x <0){
 				velocidadeVec.x = Velocidade * -1 ;
 			}
-			if(temp.y > 0){
+			if(dir.y > 0){
 				velocidadeVec.y = Velocidade * 1 ;
 			}
-			if(temp.y < 0){
+			if(dir.y < 0){
 				velocidadeVec.y = Velocidade * -1 ;
 
 			}
@@ -447,8 +445,8 @@ if(Input.GetButtonDown("Shuriken") && !(shadowstep == true) && !(energia <= 20))
 		//Faz a multiplica~ao dos valores de velocidade do Character Rigidbody pelos valores capturados acima com a soma da Velocidade do jogador (Velocidade)
 		if(control == true){
 
-			transform.rigidbody.velocity = new Vector3(temp2.x * Velocidade, 0, temp2.y * Velocidade);
-			vel = new Vector3(temp.x, 0, temp.y);
+			transform.rigidbody.velocity = new Vector3(normalizedDir.x * Velocidade, 0, normalizedDir.y * Velocidade);
+			vel = new Vector3(dir.x, 0, dir.y);
 			transform.rotation = Quaternion.Lerp(transform.rotation , Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
 			
 		}
@@ -495,7 +493,7 @@ if (Botao.guiTexture.HitTest(Input.GetTouch(i).position)) {
 					}
 				}
 			}
-			if(transforme == bpv){
+			if(transforme == true){
 					kiexp = true;
 					StartCoroutine(kiexpansion());
 				}
@@ -565,7 +563,6 @@ foreach(Touch touch2 in Input.touches){
 				animation.Play("RunNinja");
 
 				//captura o toque
-				Vector2 vr = Input.GetTouch(i2).position;
 				//Pega a vareta no mesmo "ponto" do toque
 				//Bool para o verificador de posi~ao 
 				tocouAnalogico = true;
@@ -589,22 +586,22 @@ foreach(Touch touch2 in Input.touches){
 				Analogico.guiTexture.pixelInset = insetY;
 
 				//Guarda o valor da posi~ao do clique do analogico em X e Y
-				temp = new Vector2();
-				temp = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-				temp = Vector2.ClampMagnitude(temp, raio);
+				dir = new Vector2();
+				dir = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+				dir = Vector2.ClampMagnitude(dir, raio);
 
 				//Ja faz a internaliza~ao para ser usada no movimento
 
-				temp2 = new Vector2();
+				normalizedDir = new Vector2();
 
-				temp2 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-				temp2 = Vector2.ClampMagnitude(temp2, raio / Screen.width);
+				normalizedDir = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+				normalizedDir = Vector2.ClampMagnitude(normalizedDir, raio / Screen.width);
 
 				//Faz a soma da posi~ao do limite para ficar junto com o circulo...
-				Vector2 temp3 = new Vector2();
-				temp3 = temp + Limite.guiTexture.pixelInset.position;
+				Vector2 newVec = new Vector2();
+				newVec = dir + Limite.guiTexture.pixelInset.position;
 				Rect insetPos = Analogico.guiTexture.pixelInset;
-				insetPos.position = temp3;
+				insetPos.position = newVec;
 				Analogico.guiTexture.pixelInset = insetPos;
 
 				Debug.Log(PosLimite);
@@ -639,16 +636,16 @@ foreach(Touch touch2 in Input.touches){
 					else if(control == true){
 						//coloca a velocidade no analogico
 						
-						if(temp.x >0){
+						if(dir.x >0){
 							velocidadeVec.x = Velocidade * 1 ;
 						}
-						if(temp.x <0){
+						if(dir.x <0){
 							velocidadeVec.x = Velocidade * -1 ;
 						}
-						if(temp.y > 0){
+						if(dir.y > 0){
 							velocidadeVec.y = Velocidade * 1 ;
 						}
-						if(temp.y < 0){
+						if(dir.y < 0){
 							velocidadeVec.y = Velocidade * -1 ;
 							
 						}
@@ -656,9 +653,9 @@ foreach(Touch touch2 in Input.touches){
 			//Faz a multiplica~ao dos valores de velocidade do Character Rigidbody pelos valores capturados acima com a soma da Velocidade do jogador (Velocidade)
 			
 
-						transform.rigidbody.velocity = new Vector3(temp2.x * Velocidade, 0, temp2.y * Velocidade);
+						transform.rigidbody.velocity = new Vector3(normalizedDir.x * Velocidade, 0, normalizedDir.y * Velocidade);
 
-						vel = new Vector3(temp.x, 0, temp.y);
+						vel = new Vector3(dir.x, 0, dir.y);
 
 						transform.rotation = Quaternion.Lerp(transform.rotation , Quaternion.LookRotation(transform.rigidbody.velocity), Time.deltaTime * rotspeed);
 
@@ -799,7 +796,7 @@ public IEnumerator Cannon(){
 	int i = 0;
 		while(i<1) {
 		yield return new WaitForSeconds(1);
-		GameObject kb = (GameObject)Instantiate (investieffect, targetkiblast.transform.position ,transform.rotation);
+		Instantiate (investieffect, targetkiblast.transform.position ,transform.rotation);
 		i++;
 		}
 
@@ -818,7 +815,7 @@ public IEnumerator KiBlast () {
 	yield return new WaitForSeconds(targetMode);
 	energia -= 20;
 
-	GameObject kb = (GameObject)Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position ,targetkiblast.transform.rotation);    //instancia o prefab do tiro
+	Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position ,targetkiblast.transform.rotation);    //instancia o prefab do tiro
 
 yield return new WaitForSeconds(0.7f);
 
@@ -833,7 +830,7 @@ public IEnumerator kiexpansion () {
 	yield return new WaitForSeconds(targetMode);
 	energia -= 60;
 	yield return new WaitForSeconds(0.3f);
-	GameObject kb = (GameObject)Instantiate (kiexpansionatk, targetkiblast.transform.position ,transform.rotation);
+	Instantiate (kiexpansionatk, targetkiblast.transform.position ,transform.rotation);
 
 	Velocidade = 300;
 	rigidbody.velocity= transform.forward * investidavelocity * 1.5f;
@@ -853,7 +850,7 @@ public IEnumerator Socoatk() {
 	Instantiate(socoatkFinaleffect,targetkiblast.transform.position, transform.rotation);
 	yield return new WaitForSeconds(0.5f);
 	
-	GameObject sc = (GameObject)Instantiate (socoatk, targetkiblast.transform.position ,transform.rotation);
+	Instantiate (socoatk, targetkiblast.transform.position ,transform.rotation);
 	rigidbody.velocity = Vector3.zero;
 	soco = false;
 	yield return new WaitForSeconds(0.5f);
@@ -870,7 +867,7 @@ public IEnumerator SocoatkFinal()
 	comboanimtime = comboanimcooldown;
 	Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 	yield return new WaitForSeconds(0.5f);
-	GameObject sc = (GameObject)Instantiate (socoatkFinal, targetkiblast.transform.position ,transform.rotation);
+	Instantiate (socoatkFinal, targetkiblast.transform.position ,transform.rotation);
 	rotspeed = 5;
 	rigidbody.velocity = Vector3.zero;
 	soco = false;
@@ -891,7 +888,7 @@ public IEnumerator ShadowStep(){
 	Physics.IgnoreLayerCollision(8, 9, true);
 	energia -= 20;
 
-	GameObject kb = (GameObject)Instantiate (Shadowstepobj, transform.position ,transform.rotation);
+	Instantiate (Shadowstepobj, transform.position ,transform.rotation);
 
 	Velocidade = 300;
 	yield return new WaitForSeconds(2);
@@ -904,7 +901,7 @@ public IEnumerator ShadowStep(){
 public void Transformation () {
 	transformcolldown = tcTime;	
 
-	GameObject ch = (GameObject)Instantiate (aura, transform.position ,transform.rotation);
+	Instantiate (aura, transform.position ,transform.rotation);
 	transforme = true;
 
 }
