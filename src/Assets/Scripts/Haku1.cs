@@ -107,22 +107,22 @@ public class Haku1 : MonoBehaviour
 	
 	virtual public void  Awake ()
 	{
-		float c = 2.1f;
-		float d = 2.2f;
-		float e = 2.3f;
-		float f = 2.4f;
-		float g = 2.5f;
-		float i = 2.6f;
-		float w = 2.7f;	
+		float combo1 = 2.1f;
+		float combo2 = 2.2f;
+		float combo3 = 2.3f;
+		float combo4 = 2.4f;
+		float combo5 = 2.5f;
+		float combo6 = 2.6f;
+		float stunHit = 2.7f;	
 		animation ["andar_001"].layer = 0;
 		animation ["ComboK"].layer = 2;
-		animation ["ComboK_001"].layer = (int)c;
-		animation ["ComboK_002"].layer = (int)d;
-		animation ["ComboK_003"].layer = (int)e;
-		animation ["ComboK_004"].layer = (int)f;
-		animation ["ComboK_005"].layer = (int)g;
-		animation ["ComboK_006"].layer = (int)i;
-		animation ["StunHit"].layer = (int)w;
+		animation ["ComboK_001"].layer = (int)combo1;
+		animation ["ComboK_002"].layer = (int)combo2;
+		animation ["ComboK_003"].layer = (int)combo3;
+		animation ["ComboK_004"].layer = (int)combo4;
+		animation ["ComboK_005"].layer = (int)combo5;
+		animation ["ComboK_006"].layer = (int)combo6;
+		animation ["StunHit"].layer = (int)stunHit;
 		animation ["ShurikenTrow"].layer = 3;	
 	}
 	
@@ -166,11 +166,11 @@ public class Haku1 : MonoBehaviour
 			} else {
 				transformcolldown = 0;
 				transforme = false;
-				GameObject aa = null;
-				if (aa == null)
-					aa = GameObject.Find ("Chackra(Clone)");
-				if ((bool)aa)
-					Destroy (aa);
+				GameObject auraClone = null;
+				if (auraClone == null)
+					auraClone = GameObject.Find ("Chackra(Clone)");
+				if (auraClone)
+					Destroy (auraClone);
 			}
 		}
 		if (combotime <= 0) {
@@ -482,16 +482,12 @@ public class Haku1 : MonoBehaviour
 	
 	virtual public float Move (float PosMy, float PosAy, float TamA)
 	{
-		float result;
-		result = (PosMy - PosAy) / TamA * MaxAcel;
-		return result;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	
 	virtual public float Rot (float PosMx, float PosAx, float TamA)
 	{
-		float result;
-		result = (PosMx - PosAx) / TamA * MaxRot;
-		return result;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 
 	virtual public Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint)
@@ -501,12 +497,9 @@ public class Haku1 : MonoBehaviour
 		} else {
 			dirVector = endPoint - midPoint;
 			dirVector.Normalize ();		
-			Vector2 result = new Vector2();
-			result = dirVector * maxDistance + midPoint;
-			return(result);			
+			return(dirVector * maxDistance + midPoint);			
 		}
-		Vector2 result2 = endPoint;
-		return(result2);		
+		return(endPoint);		
 	}
 
 	virtual public void  OnCollisionEnter (Collision collision)
@@ -615,9 +608,9 @@ public class Haku1 : MonoBehaviour
 		rotspeed = 7;
 		combotime = combocooldown;
 		comboanimtime = comboanimcooldown;
-		var sf = (GameObject)Instantiate (socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
+		Instantiate (socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.5f);
-		var sc = (GameObject)Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);
+		Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation);
 		rotspeed = 5;
 		soco = false;
 	}
@@ -638,7 +631,7 @@ public class Haku1 : MonoBehaviour
 		
 		Physics.IgnoreLayerCollision (8, 9, true);
 		energia -= 20;
-		var kb = (GameObject)Instantiate (Shadowstepobj, transform.position, transform.rotation);
+		Instantiate (Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds (2);
 		Velocidade = 200;
@@ -650,7 +643,7 @@ public class Haku1 : MonoBehaviour
 	virtual public void  Transformation ()
 	{
 		transformcolldown = tcTime;
-		var aurachackra = (GameObject)Instantiate (aura, transform.position, transform.rotation);
+		Instantiate (aura, transform.position, transform.rotation);
 		transforme = true;
 	}
 

@@ -146,14 +146,14 @@ public class Kura : MonoBehaviour
 	}
 	
 	public virtual void Awake(){
-		float ultcombo3 = 2.8f;
-		float ultcombo4 = 2.7f;
+		float flashStepSlash = 2.8f;
+		float stunHit = 2.7f;
 		animation["RunNinja"].layer = 1;
 		animation["CombatPose"].layer = 0;
 		animation["Atk"].layer = 2;
-		animation["FlashStepSlash"].layer = (int)ultcombo3;
-		animation["FlashStepSlash_001"].layer = (int)ultcombo4;
-		animation["StunHit"].layer = (int)ultcombo4;
+		animation["FlashStepSlash"].layer = (int)flashStepSlash;
+		animation["FlashStepSlash_001"].layer = (int)stunHit;
+		animation["StunHit"].layer = (int)stunHit;
 		animation["ShurikenTrow"].layer = 3;
 		
 		
@@ -309,7 +309,6 @@ public class Kura : MonoBehaviour
 				
 				animation["RunNinja"].speed = 3f;
 				animation.Play("RunNinja");
-				Vector2 clickPos = Input.mousePosition;
 				tocouAnalogico = true;
 				PosClique = Input.mousePosition;
 				distancia = Vector2.Distance( PosClique, PosLimite);
@@ -334,9 +333,8 @@ public class Kura : MonoBehaviour
 				normalized = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
 				normalized = Vector2.ClampMagnitude(normalized, raio/Screen.width);
 				
-				Vector2 ms = limitedPixelInsetPos + Limite.guiTexture.pixelInset.position;
 				Rect rec4 = Analogico.guiTexture.pixelInset;
-				rec4.position = ms;
+				rec4.position = limitedPixelInsetPos + Limite.guiTexture.pixelInset.position;
 				Analogico.guiTexture.pixelInset = rec4;
 				
 				Debug.Log(Limite.guiTexture.pixelInset.position);
@@ -470,7 +468,6 @@ public class Kura : MonoBehaviour
 						
 						animation["RunNinja"].speed = 3f;
 						animation.Play("RunNinja");
-						Vector2 clickPos = Input.GetTouch(i).position;
 						tocouAnalogico = true;
 						PosClique = Input.GetTouch(i).position;
 						distancia = Vector2.Distance( PosClique, PosLimite);
@@ -496,9 +493,8 @@ public class Kura : MonoBehaviour
 						normalized = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
 						normalized = Vector2.ClampMagnitude(normalized, raio/Screen.width);
 						
-						Vector2 ms = limitedPixelInsetPos + Limite.guiTexture.pixelInset.position;
 						Rect rec4 = Analogico.guiTexture.pixelInset;
-						rec4.position = ms;
+						rec4.position = limitedPixelInsetPos + Limite.guiTexture.pixelInset.position;
 						Analogico.guiTexture.pixelInset = rec4;
 						
 						Debug.Log(PosLimite);
@@ -559,15 +555,11 @@ public class Kura : MonoBehaviour
 	}
 	
 	public virtual float Move (float PosMy, float PosAy, float TamA){
-		float ultcombo3 = default(float);
-		ultcombo3 = (PosMy - PosAy) / TamA * MaxAcel;
-		return ultcombo3;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	
 	public virtual float Rot (float PosMx, float PosAx, float TamA){
-		float ultcombo3 = default(float);
-		ultcombo3 = (PosMx - PosAx) / TamA * MaxRot;
-		return ultcombo3;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 	
 	
@@ -648,7 +640,7 @@ public class Kura : MonoBehaviour
 
 		for (int i = 0; i < 1; ++i){
 			yield return new WaitForSeconds(0.3f);
-			GameObject kb = Instantiate(investieffect, targetkiblast.transform.position, transform.rotation) as GameObject;
+			Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
 		}
 
 		investida = false;
@@ -665,7 +657,7 @@ public class Kura : MonoBehaviour
 		control = false;
 		yield return new WaitForSeconds(targetMode);
 		energia -= 20;
-		GameObject kb = Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation) as GameObject;
+		Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		yield return new WaitForSeconds(0.7f);
 		kame = false;
 		control = true;
@@ -676,8 +668,8 @@ public class Kura : MonoBehaviour
 
 		yield return new WaitForSeconds(targetMode);
 		energia -= 60;
-		GameObject kb = Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation)as GameObject;
-		GameObject kb1 = Instantiate(kiexpansionatk1, targetkiblast.transform.position, transform.rotation)as GameObject;
+		Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+		Instantiate(kiexpansionatk1, targetkiblast.transform.position, transform.rotation);
 		Velocidade = 300;
 
 		rigidbody.velocity = transform.forward * investidavelocity * 3;
@@ -697,7 +689,7 @@ public class Kura : MonoBehaviour
 
 	yield return new WaitForSeconds(0.5f);
 
-	GameObject sc = Instantiate(socoatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+	Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
 	
 	rigidbody.velocity = Vector3.zero;
 		
@@ -715,7 +707,7 @@ public class Kura : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		GameObject sc = Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation) as GameObject;
+		Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
 		rotspeed = 5;
 		rigidbody.velocity = Vector3.zero;
 		
@@ -735,7 +727,7 @@ public class Kura : MonoBehaviour
 		yield return new WaitForSeconds(targetMode);
 		Physics.IgnoreLayerCollision(8,9,true);
 		energia -= 20;
-		GameObject kb = Instantiate(Shadowstepobj, transform.position, transform.rotation) as GameObject;
+		Instantiate(Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300;
 		
 
@@ -752,7 +744,7 @@ public class Kura : MonoBehaviour
 
 	public virtual void Transformation () {
 		transformcolldown = tcTime;
-		GameObject kb = Instantiate(aura, transform.position, transform.rotation) as GameObject;
+		Instantiate(aura, transform.position, transform.rotation);
 
 		transforme = true;
 	}

@@ -108,15 +108,15 @@ public class Yume : MonoBehaviour {
 
 	void Awake () {
 		
-		float aniInvestida=2.8f;
-		float aniCombo1=2.9f;
-		float aniAtk=2.7f;
+		float dance=2.8f;
+		float shurikenSClone=2.9f;
+		float stunHit=2.7f;
 		animation["RunNinja"].layer=1;
 		animation["CombatPose"].layer=0;
 		animation["Atk"].layer=2;
-		animation["Dance"].layer=(int)aniInvestida;
-		animation["ShurikenSClone"].layer=(int)aniCombo1;
-		animation["StunHit"].layer=(int)aniAtk;
+		animation["Dance"].layer=(int)dance;
+		animation["ShurikenSClone"].layer=(int)shurikenSClone;
+		animation["StunHit"].layer=(int)stunHit;
 		animation["ShurikenTrow"].layer=3;	
 	
 	}
@@ -136,7 +136,6 @@ public class Yume : MonoBehaviour {
 	
 	void Update () {
 		
-	bool testoBool=true;
 	PlayerPrefs.SetInt("VIDA",(int)vida);
 	
 	if(vida<0)vida=0;
@@ -232,7 +231,7 @@ public class Yume : MonoBehaviour {
 		StartCoroutine(SocoatkFinal());
 	}
 	}
-		if(transforme==testoBool){
+		if(transforme==true){
 		kiexp=true;
 		StartCoroutine(kiexpansion());
 		}
@@ -286,7 +285,6 @@ Vector2 relPosW = Vector2.zero;
  	animation["RunNinja"].speed=3;
  	animation.Play ("RunNinja");
 //Pra apenas uma tela
-Vector2 tamanho = Input.mousePosition;
 tocouAnalogico = true;
 PosClique = Input.mousePosition;
  
@@ -372,7 +370,7 @@ if (tocouAnalogico == false){
 				StartCoroutine(SocoatkFinal());
 			}
 			}
-			if(transforme==testoBool){
+			if(transforme==true){
 			kiexp=true;
 			StartCoroutine(kiexpansion());
 			}
@@ -417,7 +415,6 @@ if (tocouAnalogico == false){
 	animation["RunNinja"].speed=3;
 	animation.Play ("RunNinja");
 	//Pra apenas uma tela
-	Vector2 tamanho = Input.GetTouch(touchCount).position;
 	tocouAnalogico = true;
 	PosClique = Input.GetTouch(touchCount).position;
 	//Quando vc clica, confere se o analogico tocou o canto esquerdo
@@ -486,14 +483,10 @@ if (tocouAnalogico == false){
 	}
 
 	public  float Move(float PosMy, float PosAy, float TamA){
-	float Result;
-	Result=((PosMy - PosAy)/TamA)*MaxAcel;
-	return Result;
+	return ((PosMy - PosAy)/TamA)*MaxAcel;
 	}
 	public float Rot(float PosMx, float PosAx, float TamA){
-	float Result;
-	Result=((PosMx - PosAx)/TamA)*MaxRot;
-	return Result;
+	return ((PosMx - PosAx)/TamA)*MaxRot;
 	}
 	
 	public  Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint) {
@@ -568,7 +561,7 @@ if (tocouAnalogico == false){
 	energia-=60;
 	for(int i=0;i<1;i++){
 	yield return new WaitForSeconds(0.7f);
-	GameObject kb = (GameObject)Instantiate(investieffect,targetkiblast.transform.position,transform.rotation);
+	Instantiate(investieffect,targetkiblast.transform.position,transform.rotation);
 	}
 	investida=false;
 	yield return new WaitForSeconds(0.3f);
@@ -579,7 +572,7 @@ if (tocouAnalogico == false){
 	control=false;
 	yield return new WaitForSeconds(targetMode);
 	energia-=20;
-	GameObject kb = (GameObject)Instantiate(Weapon[weaponSelecionado],targetkiblast.transform.position,targetkiblast.transform.rotation);
+	Instantiate(Weapon[weaponSelecionado],targetkiblast.transform.position,targetkiblast.transform.rotation);
 	yield return new WaitForSeconds(0.7f);
 	kame=false;
 	control=true;
@@ -592,7 +585,7 @@ if (tocouAnalogico == false){
 	yield return new WaitForSeconds(targetMode);
 	energia-=60;
 	yield return new WaitForSeconds(0.5f);
-	GameObject kb = (GameObject)Instantiate(kiexpansionatk,targetkiblast.transform.position,transform.rotation);
+	Instantiate(kiexpansionatk,targetkiblast.transform.position,transform.rotation);
 	Velocidade=300;
 	yield return new WaitForSeconds(0.5f);
 	kiexp=false;
@@ -607,7 +600,7 @@ if (tocouAnalogico == false){
 	
 	Instantiate(socoatkeffect,targetkiblast.transform.position,transform.rotation);
 	yield return new WaitForSeconds(0.7f);
-	GameObject sc = (GameObject)Instantiate(socoatk,targetkiblast.transform.position,transform.rotation);
+	Instantiate(socoatk,targetkiblast.transform.position,transform.rotation);
 	rigidbody.velocity=Vector3.zero;
 	soco=false;
 	yield return new WaitForSeconds(0.5f);
@@ -621,7 +614,7 @@ if (tocouAnalogico == false){
 	yield return new WaitForSeconds(1);
 	Instantiate(socoatkFinaleffect,targetkiblast.transform.position,transform.rotation);
 	yield return new WaitForSeconds(0f);
-	GameObject sc = (GameObject)Instantiate(socoatkFinal,targetkiblast.transform.position,transform.rotation);
+	Instantiate(socoatkFinal,targetkiblast.transform.position,transform.rotation);
 	rotspeed=5;
 	rigidbody.velocity=Vector3.zero;
 	soco=false;
@@ -641,7 +634,7 @@ if (tocouAnalogico == false){
 	yield return new WaitForSeconds(targetMode);
 	Physics.IgnoreLayerCollision(8,9, true);
 	energia-=20;
-	GameObject kb = (GameObject)Instantiate(Shadowstepobj,transform.position,transform.rotation);
+	Instantiate(Shadowstepobj,transform.position,transform.rotation);
 	Velocidade=300;
 	yield return new WaitForSeconds(2);
 	Velocidade=200;
@@ -651,7 +644,7 @@ if (tocouAnalogico == false){
 	}
 	public void Transformation(){
 	transformcolldown=tcTime;
-	GameObject Transformed = (GameObject)Instantiate(aura,transform.position,transform.rotation);
+	Instantiate(aura,transform.position,transform.rotation);
 	transforme=true;
 	
 	}

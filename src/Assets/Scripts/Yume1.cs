@@ -111,27 +111,27 @@ public class Yume1 : MonoBehaviour {
 	}
 	
 	public virtual void Awake (){
-		float anim = 2.1f;
-		float anim2 = 2.2f;
-		float anim3 = 2.3f;
-		float anim4 = 2.4f;
-		float anim5 = 2.5f;
-		float anim6 = 2.6f;
-		float anim7 = 2.8f;
-		float anim8 = 2.9f;
-		float anim9 = 2.7f;
+		float combo1 = 2.1f;
+		float combo2 = 2.2f;
+		float combo3 = 2.3f;
+		float combo4 = 2.4f;
+		float comboTenten2 = 2.5f;
+		float comboTenten4 = 2.6f;
+		float dance = 2.8f;
+		float shurikenSClone = 2.9f;
+		float stunHit = 2.7f;
 		
 		animation["andar_001"].layer = 0;
 		animation["ComboK"].layer = 2;
-		animation["ComboK_001"].layer = (int)anim; 
-		animation["ComboK_002"].layer = (int)anim2;
-		animation["ComboK_003"].layer = (int)anim3;
-		animation["ComboK_004"].layer = (int)anim4;
-		animation["ComboTenten_002"].layer = (int)anim5;
-		animation["ComboTenten_004"].layer = (int)anim6;
-		animation["Dance"].layer = (int)anim7;
-		animation["ShurikenSClone"].layer = (int)anim8;
-		animation["StunHit"].layer = (int)anim9;
+		animation["ComboK_001"].layer = (int)combo1; 
+		animation["ComboK_002"].layer = (int)combo2;
+		animation["ComboK_003"].layer = (int)combo3;
+		animation["ComboK_004"].layer = (int)combo4;
+		animation["ComboTenten_002"].layer = (int)comboTenten2;
+		animation["ComboTenten_004"].layer = (int)comboTenten4;
+		animation["Dance"].layer = (int)dance;
+		animation["ShurikenSClone"].layer = (int)shurikenSClone;
+		animation["StunHit"].layer = (int)stunHit;
 		animation["ShurikenTrow"].layer = 3;
 	}
 	
@@ -151,7 +151,6 @@ public class Yume1 : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		bool aux = true;
 		
 		PlayerPrefs.SetInt("VIDA",(int)vida);
 		
@@ -181,10 +180,10 @@ public class Yume1 : MonoBehaviour {
 				transformcolldown = 0;
 				transforme = false;
 				
-				GameObject atk = GameObject.Find("Chackra(Clone)");
+				GameObject auraClone = GameObject.Find("Chackra(Clone)");
 				
-				if(atk)
-				Destroy(atk);
+				if(auraClone)
+				Destroy(auraClone);
 			}
 		}
 		
@@ -270,7 +269,7 @@ public class Yume1 : MonoBehaviour {
 					StartCoroutine (SocoatkFinal());
 					}
 				}
-					if(transforme == aux){
+					if(transforme == true){
 					kiexp = true;
 					StartCoroutine(kiexpansion());
 					
@@ -445,7 +444,7 @@ public class Yume1 : MonoBehaviour {
 						StartCoroutine (SocoatkFinal());
 						}
 					}
-						if(transforme == aux){
+						if(transforme == true){
 						kiexp = true;
 						StartCoroutine(kiexpansion());
 						}
@@ -678,7 +677,7 @@ public class Yume1 : MonoBehaviour {
 		for(int i = 0;i < 1;i++){
 			yield return new WaitForSeconds(0.7f);
 		
-		GameObject kb = (GameObject)Instantiate(investieffect,targetkiblast.transform.position, transform.rotation);
+		Instantiate(investieffect,targetkiblast.transform.position, transform.rotation);
 		}
 		investida = false;
 		yield return new WaitForSeconds(0.3f);
@@ -689,7 +688,7 @@ public class Yume1 : MonoBehaviour {
 		control = false;
 		yield return new WaitForSeconds(targetMode);
 		energia -= 20;
-		GameObject kb = (GameObject)Instantiate(Weapon[weaponSelecionado],targetkiblast.transform.position, targetkiblast.transform.rotation);
+		Instantiate(Weapon[weaponSelecionado],targetkiblast.transform.position, targetkiblast.transform.rotation);
 		
 		yield return new WaitForSeconds(0.7f);
 		kame = false;
@@ -702,7 +701,7 @@ public class Yume1 : MonoBehaviour {
 		yield return new WaitForSeconds(targetMode);
 		energia -= 60;
 		yield return new WaitForSeconds(0.5f);
-		GameObject kb = (GameObject)Instantiate(kiexpansionatk,targetkiblast.transform.position, transform.rotation);
+		Instantiate(kiexpansionatk,targetkiblast.transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds(0.5f);
 		kiexp = false;
@@ -722,7 +721,7 @@ public class Yume1 : MonoBehaviour {
 		Instantiate(socoatkeffect,targetkiblast.transform.position, transform.rotation);
 		
 		yield return new WaitForSeconds(0.7f);
-		GameObject sc = (GameObject)Instantiate(socoatk,targetkiblast.transform.position, transform.rotation);
+		Instantiate(socoatk,targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
 		 
@@ -745,7 +744,7 @@ public class Yume1 : MonoBehaviour {
 		Instantiate(socoatkFinaleffect,targetkiblast.transform.position, transform.rotation);
 		
 		yield return new WaitForSeconds(0f);
-		GameObject sc = (GameObject)Instantiate(socoatkFinal,targetkiblast.transform.position, transform.rotation);
+		Instantiate(socoatkFinal,targetkiblast.transform.position, transform.rotation);
 		
 		rotspeed = 5;
 		rigidbody.velocity = Vector3.zero;
@@ -765,7 +764,7 @@ public class Yume1 : MonoBehaviour {
 		yield return new WaitForSeconds(targetMode);
 		Physics.IgnoreLayerCollision(8,9,true);
 		energia -= 20;
-		GameObject kb = (GameObject)Instantiate(Shadowstepobj,transform.position, transform.rotation);
+		Instantiate(Shadowstepobj,transform.position, transform.rotation);
 		Velocidade = 300;
 		yield return new WaitForSeconds(2);
 		Velocidade = 200;
@@ -779,7 +778,7 @@ public class Yume1 : MonoBehaviour {
 	public virtual void Transformation(){
 		transformcolldown = tcTime;
 		
-		GameObject atk = (GameObject)Instantiate(aura,transform.position, transform.rotation);
+		Instantiate(aura,transform.position, transform.rotation);
 		
 		transforme = true;
 	}
