@@ -83,14 +83,11 @@ public class PlayerController4 : MonoBehaviour
 		}
 		
 		dist = Vector3.Distance(pos, transform.position);
-		var dir = pos - transform.position;
 		
 		
 		if (dist > 1)
 		{
 			anim.Play("Run");
-			
-			var targetRotation = Quaternion.LookRotation(pos - transform.position);
 			
 			transform.position = Vector3.MoveTowards(transform.position, pos, Time.deltaTime * PlayerSpeed);
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(pos - transform.position), Time.deltaTime * PlayerSpeed);

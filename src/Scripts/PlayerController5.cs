@@ -149,23 +149,23 @@ public class PlayerController5 : MonoBehaviour
 	
 	public void Awake()
 	{
-		float a = 2.1f;
-		float b = 2.2f;
-		float c = 2.3f;
-		float d = 2.4f;
-		float e = 2.5f;
-		float f = 2.6f;
-		float g = 2.7f;
+		float combo1 = 2.1f;
+		float combo2 = 2.2f;
+		float combo3 = 2.3f;
+		float combo4 = 2.4f;
+		float combo5 = 2.5f;
+		float iceSlide = 2.6f;
+		float stunHit = 2.7f;
 		
 		animation["andar_001"].layer = 0;
         animation["ComboHaku"].layer = 2;
-		animation["ComboHaku_001"].layer = (int)a;
-		animation["ComboK_002"].layer = (int)b;
-        animation["ComboK_003"].layer = (int)c;
-        animation["ComboK_004"].layer = (int)d;
-        animation["ComboK_005"].layer = (int)e;
-		animation["HakuIceSlide"].layer = (int)f;
-		animation["StunHit"].layer = (int)g;
+		animation["ComboHaku_001"].layer = (int)combo1;
+		animation["ComboK_002"].layer = (int)combo2;
+        animation["ComboK_003"].layer = (int)combo3;
+        animation["ComboK_004"].layer = (int)combo4;
+        animation["ComboK_005"].layer = (int)combo5;
+		animation["HakuIceSlide"].layer = (int)iceSlide;
+		animation["StunHit"].layer = (int)stunHit;
         animation["ShurikenTrow"].layer = 3;
 	}
 	
@@ -179,7 +179,6 @@ public class PlayerController5 : MonoBehaviour
 	
 	public void Update()
 	{
-		bool bis = true;
 		
 		//Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida-Vida
 		
@@ -216,13 +215,13 @@ public class PlayerController5 : MonoBehaviour
 				transformcolldown = 0;
 				transforme = false;
 				
-				GameObject buff1 = null;
+				GameObject auraClone = null;
 				
-				if(buff1 == null)
-				buff1 = GameObject.Find ("Chackra(Clone)");
+				if(auraClone == null)
+				auraClone = GameObject.Find ("Chackra(Clone)");
 				
-				if(buff1)
-					Destroy (buff1);
+				if(auraClone)
+					Destroy (auraClone);
 			}
 		}
 		
@@ -320,7 +319,7 @@ public class PlayerController5 : MonoBehaviour
 					}
 				}
 				
-				if(transforme == bis)
+				if(transforme == true)
 				{
 					kiexp =	true;
 					StartCoroutine(kiexpansion());
@@ -397,15 +396,12 @@ public class PlayerController5 : MonoBehaviour
 			}
 			
 			dist1 = Vector3.Distance(pos, transform.position);
-			var dir = pos - transform.position;
 			
 			
 			if(dist1 > 1)
 			{
 				animation.Play("andar_001");
 				animation["andar_001"].speed = 3;
-				
-				var targetRotation = Quaternion.LookRotation(pos - transform.position);
 				
 				transform.position = Vector3.MoveTowards(transform.position, pos, Time.deltaTime * Velocidade);
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(pos - transform.position), Time.deltaTime * Velocidade);
@@ -466,7 +462,7 @@ public class PlayerController5 : MonoBehaviour
 						
 					}
 					
-					if(transforme == bis)
+					if(transforme == true)
 					{
 						kiexp =	true;
 						StartCoroutine(kiexpansion());
@@ -497,20 +493,12 @@ public class PlayerController5 : MonoBehaviour
 
 	public float Move(float PosMy, float PosAy, float TamA)
 	{
-		float a;
-
-		a = (PosMy - PosAy) / TamA * MaxAcel;
-		
-		return a;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	
 	public float Rot(float PosMx, float PosAx, float TamA)
 	{
-		float a;
-		
-		a = (PosMx - PosAx) / TamA * MaxRot;
-		
-		return a;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 	
 	
@@ -604,7 +592,7 @@ public class PlayerController5 : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		var kb = Instantiate(investieffect, targetkiblast.transform.position, transform.rotation) as GameObject;
+		Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
 		
 		investida = false;
 		
@@ -623,7 +611,7 @@ public class PlayerController5 : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.3f);
 		
-		var kb = Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation) as GameObject;
+		Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		
 		yield return new WaitForSeconds(0.7f);
 		
@@ -641,7 +629,7 @@ public class PlayerController5 : MonoBehaviour
 		
 		yield return new WaitForSeconds(1);
 		
-		var kb = Instantiate(kiexpansionatk, transform.position, transform.rotation) as GameObject;
+		Instantiate(kiexpansionatk, transform.position, transform.rotation);
 		
 		kiexp = false;
 		
@@ -662,7 +650,7 @@ public class PlayerController5 : MonoBehaviour
 
 		yield return new WaitForSeconds(0.25f);
 		
-		var sc = Instantiate(socoatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+		Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
 		
 		rigidbody.velocity = Vector3.zero;
 		
@@ -695,7 +683,7 @@ public class PlayerController5 : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.05f);
 		
-		var sc = Instantiate(socoatkFinal, transform.position, transform.rotation) as GameObject;
+		Instantiate(socoatkFinal, transform.position, transform.rotation);
 		
 		rotspeed = 5;
 			
@@ -725,7 +713,7 @@ public class PlayerController5 : MonoBehaviour
 		
 		energia -= 20;
 		
-		var kb = Instantiate(Shadowstepobj, transform.position, transform.rotation) as GameObject;
+		Instantiate(Shadowstepobj, transform.position, transform.rotation);
 		
 		Velocidade = 300;
 		
@@ -744,7 +732,7 @@ public class PlayerController5 : MonoBehaviour
 	{
 		transformcolldown = tcTime;
 		
-		var kb = Instantiate(aura, transform.position, transform.rotation) as GameObject;
+		Instantiate(aura, transform.position, transform.rotation);
 		
 		transforme = true;
 	}

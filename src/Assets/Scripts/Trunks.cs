@@ -141,18 +141,18 @@ public class Trunks:MonoBehaviour
 
     public virtual void Awake()
     {
-        var value = (float)2.4f;
-        var value2 = (float)2.5f;
-        var value3 = (float)2.6f;
-        var value4 = (float)2.7f;
+        var combo4 = 2.4f;
+        var combo5 = 2.5f;
+        var combo6 = 2.6f;
+        var stunHit = 2.7f;
 
         animation["RunNinja"].layer = 1;
         animation["CombatPose"].layer = 0;
         animation["Atk"].layer = 2;
-        animation["ComboK_004"].layer = (int)value;
-        animation["ComboK_005"].layer = (int)value2;
-        animation["ComboK_006"].layer = (int)value3;
-        animation["StunHit"].layer = (int)value4;
+        animation["ComboK_004"].layer = (int)combo4;
+        animation["ComboK_005"].layer = (int)combo5;
+        animation["ComboK_006"].layer = (int)combo6;
+        animation["StunHit"].layer = (int)stunHit;
         animation["ShurikenTrow"].layer = 3;
         
         
@@ -180,7 +180,6 @@ public class Trunks:MonoBehaviour
 
     public virtual void  Update ()
 	{
-        bool introu = true;
 
         PlayerPrefs.SetInt("VIDA", (int)vida);
 		if (vida < 0)
@@ -206,12 +205,12 @@ public class Trunks:MonoBehaviour
 				
 					transformcolldown = 0;
 					transforme=false;
-					GameObject cg;
-					cg=null;
-				if(cg == null)
-					cg = GameObject.Find("Chackra(Clone)");
-			 if(cg)
-				 Destroy(cg);
+					GameObject auraClone;
+					auraClone=null;
+				if(auraClone == null)
+					auraClone = GameObject.Find("Chackra(Clone)");
+			 if(auraClone)
+				 Destroy(auraClone);
 			}
 		}
 
@@ -316,7 +315,7 @@ public class Trunks:MonoBehaviour
 							
 					}
 				
-				if(transforme == introu)
+				if(transforme == true)
 				{
 					kiexp = true;
 					StartCoroutine(kiexpansion());
@@ -369,8 +368,6 @@ public class Trunks:MonoBehaviour
                 animation["RunNinja"].speed = 3;
                 animation.Play("RunNinja");
 
-				Vector2 pts;
-				pts = Input.mousePosition;
 
                 tocouAnalogico = true;
 				
@@ -386,10 +383,10 @@ public class Trunks:MonoBehaviour
                 inset.y = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
                 Analogico.guiTexture.pixelInset = inset;
 
-                pos1 = (Vector2)Analogico.guiTexture.pixelInset.position - (Vector2)Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
+                pos1 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
                 pos1 = Vector2.ClampMagnitude(pos1, raio);
 
-                pos2 = (Vector2)Analogico.guiTexture.pixelInset.position - (Vector2)Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
+                pos2 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
                 pos2 = Vector2.ClampMagnitude(pos2, raio / Screen.width);
 
 
@@ -403,15 +400,9 @@ public class Trunks:MonoBehaviour
 
             if (!tocouAnalogico)
             {
-				float fpts;
-				float spts;
-				
-                fpts = Limite.guiTexture.pixelInset.position.x;
-                spts = Limite.guiTexture.pixelInset.position.y;
-
                 Rect inset = Analogico.guiTexture.pixelInset;
-                inset.x = fpts;
-                inset.y = spts;
+                inset.x = Limite.guiTexture.pixelInset.position.x;
+                inset.y = Limite.guiTexture.pixelInset.position.y;
                 Analogico.guiTexture.pixelInset = inset;
 
 
@@ -444,18 +435,18 @@ public class Trunks:MonoBehaviour
         }
         else
         {
-			Touch[] teque;
+			Touch[] toques;
 			int i = 0;
-			teque = Input.touches;
+			toques = Input.touches;
 				
-			for (; i < teque.Length; i++) {
+			for (; i < toques.Length; i++) {
 				
 				for(var touchcount1 =0; touchcount1 <Input.touchCount; touchcount1 ++){
 
 
 					if(Botao.guiTexture.HitTest(Input.GetTouch(touchcount1).position))
 						if(Input.GetTouch(touchcount1).phase == TouchPhase.Began)
-							if(Botao.guiTexture.HitTest(teque[i].position)==true && shadowstep==false && energia > 20 && control == true){
+							if(Botao.guiTexture.HitTest(toques[i].position)==true && shadowstep==false && energia > 20 && control == true){
 								if(transforme == false) 
 								{
 									kame = true;
@@ -472,7 +463,7 @@ public class Trunks:MonoBehaviour
 				
 				if(Botao3.guiTexture.HitTest(Input.GetTouch(touchcount1).position))
 					if(Input.GetTouch(touchcount1).phase == TouchPhase.Began)
-						if(Botao3.guiTexture.HitTest(teque[i].position)==true && shadowstep==false && soco == false && comboanimtime <= 0){
+						if(Botao3.guiTexture.HitTest(toques[i].position)==true && shadowstep==false && soco == false && comboanimtime <= 0){
 							if(transforme == false) {
 								combocont++;
 								
@@ -488,7 +479,7 @@ public class Trunks:MonoBehaviour
 								
 							}
 							
-							if(transforme == introu)
+							if(transforme == true)
 							{
 								kiexp = true;
 								StartCoroutine(kiexpansion());
@@ -498,7 +489,7 @@ public class Trunks:MonoBehaviour
 					
 					if(Botao2.guiTexture.HitTest(Input.GetTouch(touchcount1).position))
 						if(Input.GetTouch(touchcount1).phase == TouchPhase.Began)
-							if(Botao2.guiTexture.HitTest(teque[i].position)==true && shadowstep==false && energia > 60 && control == true && transforme==false){
+							if(Botao2.guiTexture.HitTest(toques[i].position)==true && shadowstep==false && energia > 60 && control == true && transforme==false){
 								Transformation();
 								transforme = true;
 								
@@ -508,7 +499,7 @@ public class Trunks:MonoBehaviour
 					
 					if(Botao4.guiTexture.HitTest(Input.GetTouch(touchcount1).position))
 						if(Input.GetTouch(touchcount1).phase == TouchPhase.Began)
-                    		if(Botao4.guiTexture.HitTest(teque[i].position)==true && shadowstep==false && energia > 20 && control == true){
+                    		if(Botao4.guiTexture.HitTest(toques[i].position)==true && shadowstep==false && energia > 20 && control == true){
                         	shadowstep = true;
                         StartCoroutine(ShadowStep());
                     	}
@@ -527,7 +518,7 @@ public class Trunks:MonoBehaviour
             Vector2 pos1 = Vector2.zero;
             Vector2 pos2 = Vector2.zero;
 			
-			foreach (Touch teque2 in teque)
+			foreach (Touch toque in toques)
 			{
 				for(var touchcount =0; touchcount <Input.touchCount; touchcount ++){
 				if (Input.GetMouseButton(0))//verificar se ouve algum toque na tela
@@ -540,8 +531,6 @@ public class Trunks:MonoBehaviour
 
                 animation["RunNinja"].speed = 3;
                 animation.Play("RunNinja");
-	            Vector2 pts;
-	            pts = Input.GetTouch (touchcount).position;
 	
 	                tocouAnalogico = true;
 	                PosClique = Input.GetTouch(touchcount).position;
@@ -557,10 +546,10 @@ public class Trunks:MonoBehaviour
 	                Analogico.guiTexture.pixelInset = inset;
 	
 	
-	                pos1 = (Vector2)Analogico.guiTexture.pixelInset.position - (Vector2)Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
+	                pos1 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
 	                pos1 = Vector2.ClampMagnitude(pos1, raio);//pegando o retorno da distancia
 	
-	                pos2 = (Vector2)Analogico.guiTexture.pixelInset.position - (Vector2)Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
+	                pos2 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;//pegando distancia entre o analogico e o limite do analogico
 	                pos2 = Vector2.ClampMagnitude(pos2, raio / Screen.width);//Normalizando valor da Velocidade, para depois usar
 	
 	
@@ -583,15 +572,9 @@ public class Trunks:MonoBehaviour
 
                 if (!tocouAnalogico)
                 {
-					float mpts;
-					float mpts2;
-					
-	                mpts = Limite.guiTexture.pixelInset.position.x;
-                    mpts2 = Limite.guiTexture.pixelInset.position.y;
-
                     Rect inset = Analogico.guiTexture.pixelInset;
-                    inset.x =mpts;
-                    inset.y =mpts2;
+                    inset.x =Limite.guiTexture.pixelInset.position.x;
+                    inset.y =Limite.guiTexture.pixelInset.position.y;
                     Analogico.guiTexture.pixelInset = inset;
 
 
@@ -616,10 +599,7 @@ public class Trunks:MonoBehaviour
                    
                     transform.rigidbody.velocity = new Vector3(pos2.x * Velocidade, 0, pos2.y * Velocidade);//desloca o personagem baseado na posição do analogico, mais a velocidade
                     vel = new Vector3(pos1.x, 0, pos1.y);
-						float xpts = transform.position.x;
-						float ypts = 0;
-						Vector3 zpts = transform.position;
-                    transform.position = new Vector3(xpts, ypts, zpts.z);
+                    transform.position = new Vector3(transform.position.x, 0, transform.position.z);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
 
                 }
@@ -635,19 +615,17 @@ public class Trunks:MonoBehaviour
 
     public virtual float Move (float PosMy, float PosAy, float TamA)
 	{
-		float pts;
-        return pts=(PosMy - PosAy) / TamA * MaxAcel;
+        return (PosMy - PosAy) / TamA * MaxAcel;
     }
 
     public virtual float Rot (float PosMx, float PosAx, float TamA)
 	{
-		float pts;
-        return pts=(PosMx - PosAx) / TamA * MaxRot;
+        return (PosMx - PosAx) / TamA * MaxRot;
     }
 
     public virtual Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint)
         {
-		Vector2 pts = endPoint;
+		Vector2 constrainedPos = endPoint;
 		dist = Vector2.Distance(midPoint, endPoint);
 		
         if (Vector2.Distance(midPoint, endPoint) > maxDistance)
@@ -655,11 +633,11 @@ public class Trunks:MonoBehaviour
             dirVector = (endPoint - midPoint);
             dirVector.Normalize();
 
-            pts = (dirVector * maxDistance + midPoint);
-            return pts;
+            constrainedPos = (dirVector * maxDistance + midPoint);
+            return constrainedPos;
         }
         else
-        return pts;
+        return constrainedPos;
         }
 
     public virtual void OnCollisionEnter(Collision collision)
@@ -738,8 +716,7 @@ public class Trunks:MonoBehaviour
 		int i = 0;
 		while(i < 2){
 			yield return new WaitForSeconds(0.5f);
-			GameObject kb2;
-			kb2 = (GameObject)Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
+			Instantiate(investieffect, targetkiblast.transform.position, transform.rotation);
         	i++;
 		}
 		
@@ -759,8 +736,7 @@ public class Trunks:MonoBehaviour
 
         energia -= 20;
         yield return new WaitForSeconds(0.3f);
-		GameObject kb;
-        kb = (GameObject)Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+        Instantiate(Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
         yield return new WaitForSeconds(0.7f);
         kame = false;
         control = true;
@@ -774,8 +750,7 @@ public class Trunks:MonoBehaviour
         
 
         energia -= 60;
-		GameObject kb;
-        kb = (GameObject)Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+        Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
 	    Velocidade = 300;
 		rigidbody.velocity = transform.forward*investidavelocity*1.5f;
         yield return new WaitForSeconds(1);
@@ -794,8 +769,7 @@ public class Trunks:MonoBehaviour
 		
         Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5f);
-		GameObject sc;
-        sc = (GameObject)Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
+        Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
         rigidbody.velocity = Vector3.zero;
         soco = false;
 		yield return new WaitForSeconds(0.5f);
@@ -810,8 +784,7 @@ public class Trunks:MonoBehaviour
 
         Instantiate(socoatkFinaleffect, targetkiblast.transform.position, transform.rotation);
         yield return new WaitForSeconds(0.5f);
-		GameObject sc;
-        sc = (GameObject)Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
+        Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
 
 		rotspeed = 5;
         soco = false;
@@ -831,8 +804,7 @@ public class Trunks:MonoBehaviour
         yield return new WaitForSeconds(targetMode);
         Physics.IgnoreLayerCollision(8, 9, true);
         energia -= 20;
-		GameObject kb;
-        kb = (GameObject)Instantiate(Shadowstepobj, transform.position, transform.rotation);
+        Instantiate(Shadowstepobj, transform.position, transform.rotation);
         Velocidade = 300;
         yield return new WaitForSeconds(2);
         Velocidade = 200;
@@ -846,8 +818,7 @@ public class Trunks:MonoBehaviour
     public virtual void Transformation()
     {
         transformcolldown = tcTime;
-        GameObject kb;
-        kb = (GameObject)Instantiate(aura, transform.position, transform.rotation);
+        Instantiate(aura, transform.position, transform.rotation);
         transforme = true;
     }
 

@@ -229,14 +229,12 @@ public class Trunkst : MonoBehaviour{
 			PosLimite.y = Screen.height/2 +  Limite.guiTexture.pixelInset.position.y + Limite.guiTexture.pixelInset.height/2;
 			raio = Limite.guiTexture.pixelInset.width/2;
 			
-			Vector2 tempPos = Vector2.zero;
-			Vector2 tempPosNormal = Vector2.zero;
+			Vector2 posAnalogico = Vector2.zero;
+			Vector2 posNormalizada = Vector2.zero;
 			
 			if(Input.GetMouseButton(0)){
 				
 				GetComponent<Animation>().CrossFade ("voo");
-				
-				Vector2 mousePos = Input.mousePosition;
 				
 				tocouAnalogico = true;
 				
@@ -257,17 +255,16 @@ public class Trunkst : MonoBehaviour{
 				analogicoInset.y = PosClique.y - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
 				Analogico.guiTexture.pixelInset = analogicoInset;
 				
-				tempPos = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-				tempPos = Vector2.ClampMagnitude(tempPos, raio);
+				posAnalogico = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+				posAnalogico = Vector2.ClampMagnitude(posAnalogico, raio);
 				
 				
-				tempPosNormal = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-				tempPosNormal = Vector2.ClampMagnitude(tempPosNormal, raio / Screen.width);
+				posNormalizada = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+				posNormalizada = Vector2.ClampMagnitude(posNormalizada, raio / Screen.width);
 				
 				
-				Vector2 tempPos2 = tempPos + Limite.guiTexture.pixelInset.position;
 				analogicoInset = Analogico.guiTexture.pixelInset;
-				analogicoInset.position = tempPos2;
+				analogicoInset.position = posAnalogico + Limite.guiTexture.pixelInset.position;
 				Analogico.guiTexture.pixelInset = analogicoInset;
 				
 				Debug.Log (PosLimite);
@@ -282,20 +279,12 @@ public class Trunkst : MonoBehaviour{
 			
 			if(tocouAnalogico == false){
 				
-				float tempPos1;
-				
-				tempPos1 = Limite.guiTexture.pixelInset.position.x;
-				
 				Rect analogicoReset = Analogico.guiTexture.pixelInset;
-				analogicoReset.x = tempPos1;
+				analogicoReset.x = Limite.guiTexture.pixelInset.position.x;
 				Analogico.guiTexture.pixelInset = analogicoReset;
 				
-				float tempPos3;
-				
-				tempPos3 = Limite.guiTexture.pixelInset.position.y;
-				
 				analogicoReset = Analogico.guiTexture.pixelInset;
-				analogicoReset.y = tempPos3;
+				analogicoReset.y = Limite.guiTexture.pixelInset.position.y;
 				Analogico.guiTexture.pixelInset = analogicoReset;
 				
 				
@@ -306,22 +295,22 @@ public class Trunkst : MonoBehaviour{
 			else if (control)  {
 				
 				
-				if(tempPos.x > 0)
+				if(posAnalogico.x > 0)
 					velocidadeVec.x = Velocidade*1;
 				
-				if(tempPos.x < 0)
+				if(posAnalogico.x < 0)
 					velocidadeVec.x = Velocidade*-1;
 				
-				if(tempPos.y > 0)
+				if(posAnalogico.y > 0)
 					velocidadeVec.y = Velocidade*1;
 				
-				if(tempPos.y < 0)
+				if(posAnalogico.y < 0)
 					velocidadeVec.y = Velocidade*-1;
 				
 				
-				transform.GetComponent<Rigidbody>().velocity = new Vector3(tempPosNormal.x*Velocidade, 0, tempPosNormal.y*Velocidade);
+				transform.GetComponent<Rigidbody>().velocity = new Vector3(posNormalizada.x*Velocidade, 0, posNormalizada.y*Velocidade);
 				
-				vel = new Vector3(tempPos.x, 0, tempPos.y);
+				vel = new Vector3(posAnalogico.x, 0, posAnalogico.y);
 				
 				transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 				
@@ -369,8 +358,8 @@ public class Trunkst : MonoBehaviour{
 			PosLimite.y = Screen.height/2 +  Limite.guiTexture.pixelInset.position.y + Limite.guiTexture.pixelInset.height/2;
 			raio = Limite.guiTexture.pixelInset.width/2;
 			
-			Vector2 tempPos4 = Vector2.zero;
-			Vector2 tempPosNormal1 = Vector2.zero;
+			Vector2 posAnalogico = Vector2.zero;
+			Vector2 posNormalizada = Vector2.zero;
 			
 			foreach (Touch touch in Input.touches) {
 				for(int fingerCount1 = 0; fingerCount1 < Input.touchCount; fingerCount1++){
@@ -379,8 +368,6 @@ public class Trunkst : MonoBehaviour{
 				if(area.guiTexture.HitTest(Input.GetTouch(fingerCount1).position)){
 					
 					GetComponent<Animation>().CrossFade ("voo");
-					
-					Vector2 mousePos1 = Input.GetTouch(fingerCount1).position;
 					
 					tocouAnalogico = true;
 					
@@ -401,17 +388,16 @@ public class Trunkst : MonoBehaviour{
 					analogicoInset1.y = PosClique.y - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
 					Analogico.guiTexture.pixelInset = analogicoInset1;
 					
-					tempPos4 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-					tempPos4 = Vector2.ClampMagnitude(tempPos4, raio);
+					posAnalogico = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					posAnalogico = Vector2.ClampMagnitude(posAnalogico, raio);
 					
 					
-					tempPosNormal1 = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-					tempPosNormal1 = Vector2.ClampMagnitude(tempPosNormal1, raio / Screen.width);
+					posNormalizada = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					posNormalizada = Vector2.ClampMagnitude(posNormalizada, raio / Screen.width);
 					
 					
-					Vector2 tempPos5 = tempPos4 + Limite.guiTexture.pixelInset.position;
 					analogicoInset1 = Analogico.guiTexture.pixelInset;
-					analogicoInset1.position = tempPos5;
+					analogicoInset1.position = posAnalogico + Limite.guiTexture.pixelInset.position;
 					Analogico.guiTexture.pixelInset = analogicoInset1;
 					
 					Debug.Log (PosLimite);
@@ -427,20 +413,12 @@ public class Trunkst : MonoBehaviour{
 				
 				if(tocouAnalogico == false){
 					
-					float tempPos6;
-					
-					tempPos6 = Limite.guiTexture.pixelInset.position.x;
-					
 					Rect analogicoReset1 = Analogico.guiTexture.pixelInset;
-					analogicoReset1.x = tempPos6;
+					analogicoReset1.x = Limite.guiTexture.pixelInset.position.x;
 					Analogico.guiTexture.pixelInset = analogicoReset1;
 					
-					float tempPos7;
-					
-					tempPos7 = Limite.guiTexture.pixelInset.position.y;
-					
 					analogicoReset1 = Analogico.guiTexture.pixelInset;
-					analogicoReset1.y = tempPos7;
+					analogicoReset1.y = Limite.guiTexture.pixelInset.position.y;
 					Analogico.guiTexture.pixelInset = analogicoReset1;
 					
 					
@@ -450,21 +428,21 @@ public class Trunkst : MonoBehaviour{
 				}
 				else if(control){
 					
-					if(tempPos4.x > 0)
+					if(posAnalogico.x > 0)
 						velocidadeVec.x = Velocidade*1;
 					
-					if(tempPos4.x < 0)
+					if(posAnalogico.x < 0)
 						velocidadeVec.x = Velocidade*-1;
 					
-					if(tempPos4.y > 0)
+					if(posAnalogico.y > 0)
 						velocidadeVec.y = Velocidade*1;
 					
-					if(tempPos4.y < 0)
+					if(posAnalogico.y < 0)
 						velocidadeVec.y = Velocidade*-1;
 					
-					transform.GetComponent<Rigidbody>().velocity = new Vector3(tempPosNormal1.x*Velocidade, 0, tempPosNormal1.y*Velocidade);
+					transform.GetComponent<Rigidbody>().velocity = new Vector3(posNormalizada.x*Velocidade, 0, posNormalizada.y*Velocidade);
 					
-					vel = new Vector3(tempPos4.x, 0, tempPos4.y);
+					vel = new Vector3(posAnalogico.x, 0, posAnalogico.y);
 					
 					transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 					
@@ -476,21 +454,15 @@ public class Trunkst : MonoBehaviour{
 	
 	//Move for y
 	public virtual float Move(float PosMy, float PosAy, float TamA){
-		float fMove;
-		
 		//Move
-		fMove = (PosMy - PosAy)/TamA * MaxAcel;
-		return fMove;
+		return (PosMy - PosAy)/TamA * MaxAcel;
 		
 	}
 	
 	//Rot for x
 	public virtual float Rot (float PosMx, float PosAx, float TamA){
-		float fRot;
-		
 		//Rot
-		fRot = (PosMx - PosAx)/TamA * MaxRot;
-		return fRot;
+		return (PosMx - PosAx)/TamA * MaxRot;
 	}
 	
 	
@@ -576,7 +548,7 @@ public class Trunkst : MonoBehaviour{
 		
 		yield return new WaitForSeconds(targetMode);
 		energia -= 60;
-		GameObject kb = Instantiate(kiexpansionatk, transform.position, transform.rotation) as GameObject;
+		Instantiate(kiexpansionatk, transform.position, transform.rotation);
 		yield return new WaitForSeconds(1);
 		
 		kiexp = false;
@@ -587,7 +559,7 @@ public class Trunkst : MonoBehaviour{
 	public virtual IEnumerator Socoatk (){
 		
 		yield return new WaitForSeconds(0.5f);
-		GameObject sc = Instantiate(socoatk, targetkiblast.transform.position, transform.rotation) as GameObject;
+		Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
 		soco = false;
 		
 	}
