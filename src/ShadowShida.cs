@@ -15,7 +15,7 @@ public class ShadowShida : MonoBehaviour
 	public virtual void Update()
 	{
 		animation.Play("RunNinja");
-		animation["RunNinja"].speed = (float)3;
+		animation["RunNinja"].speed = 3;
 	}
 
 	public virtual void Main()

@@ -539,7 +539,7 @@ public class Haku1 : MonoBehaviour
 	{
 		yield return new WaitForSeconds (targetMode);
 		energia -= 60;
-		var kb = (GameObject)Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+		Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
 		
 		inv = true;
 		Velocidade = 300;
@@ -557,7 +557,7 @@ public class Haku1 : MonoBehaviour
 		control = false;
 		energia -= 60;
 		yield return new WaitForSeconds (0.5f);
-		var kb = (GameObject)Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
+		Instantiate (investieffect, targetkiblast.transform.position, transform.rotation);
 		investida = false;
 		yield return new WaitForSeconds (0.3f);
 		control = true;
@@ -569,7 +569,7 @@ public class Haku1 : MonoBehaviour
 		yield return new WaitForSeconds (targetMode);
 		energia -= 20;
 		yield return new WaitForSeconds (0.3f);
-		var kb = (GameObject)Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
+		Instantiate (Weapon[weaponSelecionado], targetkiblast.transform.position, targetkiblast.transform.rotation);
 		yield return new WaitForSeconds (0.7f);
 		kame = false;
 		control = true;
@@ -580,7 +580,7 @@ public class Haku1 : MonoBehaviour
 		transformcolldown = 0;
 		yield return new WaitForSeconds (targetMode);
 		energia -= 60;
-		var kb = (GameObject)Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+		Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation);
 		Velocidade = 300;		
 		rigidbody.velocity = (transform.forward * investidavelocity * 1.5f);
 		
@@ -596,7 +596,7 @@ public class Haku1 : MonoBehaviour
 		combotime = combocooldown;
 		comboanimtime = comboanimcooldown;
 		yield return new WaitForSeconds (0.5f);
-		var sc = (GameObject)Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
+		Instantiate (socoatk, targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
 		yield return new WaitForSeconds (0.5f);
