@@ -112,20 +112,19 @@ public AudioSource coinsound;
 
 /* ANIM LAYERS*/
 
-    float Shurekenlayer = 3;
-    float FlyingRasentalayer = 2.8f;
-    float stunlayer = 2.7f;
-    float Launchlayer = 3.5f;
+    float flyingRasenLayer = 2.8f;
+    float stunHitLayer = 2.7f;
+    float launchLayer = 3.5f;
 
     	animation["RunNinja"].layer = 1;
     	animation["CombatPose"].layer = 0;
     	animation["Atk2"].layer = 2;
     	animation["AtkSp_002"].layer = 3;
     	animation["flyingAtk"].layer = 6;
-    	animation["FlyingRasen"].layer = (int)FlyingRasentalayer;
-    	animation["StunHit"].layer = (int)stunlayer;
-    	animation["ShurikenTrow"].layer = (int)Shurekenlayer;
-    	animation["Lauch"].layer = (int)Launchlayer;
+    	animation["FlyingRasen"].layer = (int)flyingRasenLayer;
+    	animation["StunHit"].layer = (int)stunHitLayer;
+    	animation["ShurikenTrow"].layer = 3;
+    	animation["Lauch"].layer = (int)launchLayer;
     	animation["flying"].layer =1;
 }
 
@@ -240,10 +239,10 @@ public GameObject horse;
 
 		if(airControl)
 		{
-			float dano = rigidbody.velocity.y - Time.deltaTime * gravidade;
-			Vector3 damp = rigidbody.velocity;
-			damp.y = dano;
-			rigidbody.velocity = damp;
+			float fallSpeed = rigidbody.velocity.y - Time.deltaTime * gravidade;
+			Vector3 fallVelocity = rigidbody.velocity;
+			fallVelocity.y = fallSpeed;
+			rigidbody.velocity = fallVelocity;
 		}
 		
 if(montado)
@@ -431,8 +430,8 @@ if(!Bmontado)
 			animation.CrossFade("AtkSp_002");
 		}
 	
-		Vector2 posx = new Vector2(0,0);
-		Vector2 posy = new Vector2(0,0);
+		Vector2 stickOffset = new Vector2(0,0);
+		Vector2 stickDirection = new Vector2(0,0);
 	
 		if(Mouse)
 		{
@@ -631,17 +630,17 @@ if(!Bmontado)
 			
 				
 				//ENGINEERS TRICK, CREATE VECTOR2 que sao X e Y, e depois dizer que sao iguais aos Pixelsets
- posx = new Vector2(0,0);
- posx = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
-posx = Vector2.ClampMagnitude(posx, raio);
+ stickOffset = new Vector2(0,0);
+ stickOffset = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
+stickOffset = Vector2.ClampMagnitude(stickOffset, raio);
 		
- posy = new Vector2(0,0);
- posy = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
-posy = Vector2.ClampMagnitude(posy, raio/Screen.width); 
+ stickDirection = new Vector2(0,0);
+ stickDirection = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
+stickDirection = Vector2.ClampMagnitude(stickDirection, raio/Screen.width); 
 		
 			
 				pixelInset = Analogico.guiTexture.pixelInset;
-				pixelInset.position = new Vector2(posx.x + Limite.guiTexture.pixelInset.position.x, posx.y + Limite.guiTexture.pixelInset.position.y);
+				pixelInset.position = new Vector2(stickOffset.x + Limite.guiTexture.pixelInset.position.x, stickOffset.y + Limite.guiTexture.pixelInset.position.y);
 				Analogico.guiTexture.pixelInset = pixelInset;
 				
 				//player rotate
@@ -668,19 +667,19 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			}
 			else if(control == true)
 			{
-		if(posx.x > 0)
+		if(stickOffset.x > 0)
 		{
 		velocidadeVec.x = Velocidade*1;
 		}
-		if(posx.x < 0)
+		if(stickOffset.x < 0)
 		{
 		velocidadeVec.x = Velocidade*-1;
 		}
-		if(posx.y > 0)
+		if(stickOffset.y > 0)
 		{
 		velocidadeVec.y = Velocidade *1;
 		}
-		if(posx.y < 0)
+		if(stickOffset.y < 0)
 		{
 		velocidadeVec.y = Velocidade * -1;
 		}
@@ -688,7 +687,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		// if in the air, he will still face forward while current moving
 		if(grounded == false)
 		{
-		transform.rigidbody.velocity = new Vector3(posy.x*Velocidade, rigidbody.velocity.y, posy.y * Velocidade);
+		transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade, rigidbody.velocity.y, stickDirection.y * Velocidade);
 		
 		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime*rotspeed);
 			Quaternion rota = transform.rotation;
@@ -701,8 +700,8 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		}
 			if(control == true)
 		{
-		transform.rigidbody.velocity = new Vector3(posy.x*Velocidade, rigidbody.velocity.y, posy.y * Velocidade);
-		vel = new Vector3(posx.x, 0.0f, posx.y);
+		transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade, rigidbody.velocity.y, stickDirection.y * Velocidade);
+		vel = new Vector3(stickOffset.x, 0.0f, stickOffset.y);
                movement = new Vector3(transform.position.x, 0.0f, transform.position.z);
 		
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime*rotspeed);
@@ -722,7 +721,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		animation.Stop("RunNinja");
 			animation.CrossFade("flying");
 			control = false;
-			transform.rigidbody.velocity = new Vector3(posy.x*Velocidade, jumpforce, posy.y * Velocidade);
+			transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade, jumpforce, stickDirection.y * Velocidade);
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime*rotspeed);
 	
 			Quaternion rota = transform.rotation;
@@ -736,10 +735,10 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		{
 		if(control == false)
 		{
-			float gravie = gravidade * Time.deltaTime;
-				Vector3 gg = rigidbody.velocity;
-				gg.y = gravie;
-				rigidbody.velocity = gg;
+			float fallStep = gravidade * Time.deltaTime;
+				Vector3 fallVelocity = rigidbody.velocity;
+				fallVelocity.y = fallStep;
+				rigidbody.velocity = fallVelocity;
 		}
 		}
 		
@@ -749,7 +748,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			rigidbody.constraints = RigidbodyConstraints.None;
 		gameObject.rigidbody.constraints =  RigidbodyConstraints.FreezeRotation|RigidbodyConstraints.FreezeRotationX|RigidbodyConstraints.FreezeRotationZ;
 			Vector3 fwforce = (postofly - transform.position).normalized * 25;
-			transform.rigidbody.velocity =new Vector3(posy.x*Velocidade, jumpforce, posy.y * Velocidade) +fwforce;
+			transform.rigidbody.velocity =new Vector3(stickDirection.x*Velocidade, jumpforce, stickDirection.y * Velocidade) +fwforce;
 			
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(fwforce),Time.deltaTime*rotspeed);
 			
@@ -996,17 +995,17 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 
 			
 				
- posx = new Vector2(0,0);
- posx = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
-posx = Vector2.ClampMagnitude(posx, raio);
+ stickOffset = new Vector2(0,0);
+ stickOffset = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
+stickOffset = Vector2.ClampMagnitude(stickOffset, raio);
 		
- posy = new Vector2(0,0);
- posy = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
-posy = Vector2.ClampMagnitude(posy, raio/Screen.width); 
+ stickDirection = new Vector2(0,0);
+ stickDirection = Analogico.guiTexture.pixelInset.position-Limite.guiTexture.pixelInset.position;
+stickDirection = Vector2.ClampMagnitude(stickDirection, raio/Screen.width); 
 		
 			
 				pixelInset = Analogico.guiTexture.pixelInset;
-				pixelInset.position = new Vector2(posx.x + Limite.guiTexture.pixelInset.position.x, posx.y + Limite.guiTexture.pixelInset.position.y);
+				pixelInset.position = new Vector2(stickOffset.x + Limite.guiTexture.pixelInset.position.x, stickOffset.y + Limite.guiTexture.pixelInset.position.y);
 				Analogico.guiTexture.pixelInset = pixelInset;
 				
 				
@@ -1041,19 +1040,19 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			}
 			else if(control == true)
 			{
-			if(posx.x > 0)
+			if(stickOffset.x > 0)
 		{
 		velocidadeVec.x = Velocidade*1;
 		}
-		if(posx.x < 0)
+		if(stickOffset.x < 0)
 		{
 		velocidadeVec.x = Velocidade*-1;
 		}
-		if(posx.y > 0)
+		if(stickOffset.y > 0)
 		{
 		velocidadeVec.y = Velocidade *1;
 		}
-		if(posx.y < 0)
+		if(stickOffset.y < 0)
 		{
 		velocidadeVec.y = Velocidade * -1;
 		}
@@ -1076,8 +1075,8 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		{	
 			
 		
-			transform.rigidbody.velocity = new Vector3(posy.x*Velocidade, rigidbody.velocity.y, posy.y * Velocidade);
-		vel = new Vector3(posx.x, 0.0f, posx.y);
+			transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade, rigidbody.velocity.y, stickDirection.y * Velocidade);
+		vel = new Vector3(stickOffset.x, 0.0f, stickOffset.y);
                movement = new Vector3(transform.position.x, 0.0f, transform.position.z);
 		
 				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime*rotspeed);
@@ -1098,7 +1097,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		animation.Stop("RunNinja");
 			animation.CrossFade("flying");
 			control = false;
-			transform.rigidbody.velocity = new Vector3(posy.x*Velocidade, jumpforce, posy.y * Velocidade);
+			transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade, jumpforce, stickDirection.y * Velocidade);
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime*rotspeed);
 	
 			Quaternion rota = transform.rotation;
@@ -1112,10 +1111,10 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		{
 			if(control == false)
 		{
-			float gravie = gravidade * Time.deltaTime;
-				Vector3 gg = rigidbody.velocity;
-				gg.y = gravie;
-				rigidbody.velocity = gg;
+			float fallStep = gravidade * Time.deltaTime;
+				Vector3 fallVelocity = rigidbody.velocity;
+				fallVelocity.y = fallStep;
+				rigidbody.velocity = fallVelocity;
 		}
 		}
 		
@@ -1141,7 +1140,7 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 			rigidbody.constraints = RigidbodyConstraints.None;
 		gameObject.rigidbody.constraints =  RigidbodyConstraints.FreezeRotation|RigidbodyConstraints.FreezeRotationX|RigidbodyConstraints.FreezeRotationZ;
 			Vector3 fwforce = (postofly - transform.position).normalized * 25;
-			transform.rigidbody.velocity =new Vector3(posy.x*Velocidade, jumpforce, posy.y * Velocidade) +fwforce;
+			transform.rigidbody.velocity =new Vector3(stickDirection.x*Velocidade, jumpforce, stickDirection.y * Velocidade) +fwforce;
 			
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(fwforce),Time.deltaTime*rotspeed);
 			
@@ -1156,17 +1155,12 @@ posy = Vector2.ClampMagnitude(posy, raio/Screen.width);
 		
 	 public float Move(float PosMy, float PosAy, float TamA)
 	 {
-float retur;
-		retur = (((PosMy - PosAy) / TamA) * MaxAcel);
-		return retur;
+		return (((PosMy - PosAy) / TamA) * MaxAcel);
 	 }
 
 	 public float Rot(float PosMx, float PosAx, float TamA)
 	 {
-float retur;
-
-		retur = (((PosMx - PosAx) / TamA) * MaxRot);
-		return retur;
+		return (((PosMx - PosAx) / TamA) * MaxRot);
 	 }
 	
 	
@@ -1176,17 +1170,17 @@ float retur;
 	    dist = Vector2.Distance(midPoint, endPoint);
 	
 	   
-	Vector2 retur = new Vector2(0,0);
+	Vector2 constrainedPos = new Vector2(0,0);
         if (Vector2.Distance(midPoint, endPoint) > maxDistance)
         {
             dirVector = endPoint - midPoint;
 			
             dirVector.Normalize();
            
-			retur = dirVector * maxDistance + midPoint;
+			constrainedPos = dirVector * maxDistance + midPoint;
 		}
 
-return retur;
+return constrainedPos;
     }
 	
 	
@@ -1332,10 +1326,9 @@ Bike = hit.gameObject.transform.parent.gameObject;
 	public void OnCollisionStay(Collision collision)
 {
 if(collision.gameObject.tag == "Enemy"){
-		int fm = 0;
-				Vector3 gg = rigidbody.velocity;
-				gg.y = fm;
-				rigidbody.velocity = gg;
+				Vector3 velocity = rigidbody.velocity;
+				velocity.y = 0;
+				rigidbody.velocity = velocity;
 		}
 }
 	public void OnCollisionEnter(Collision collision)
@@ -1343,10 +1336,9 @@ if(collision.gameObject.tag == "Enemy"){
 
 
 	if(collision.gameObject.tag == "Enemy"){
-		int fm = 0;
-				Vector3 gg = rigidbody.velocity;
-				gg.y = fm;
-				rigidbody.velocity = gg;
+				Vector3 velocity = rigidbody.velocity;
+				velocity.y = 0;
+				rigidbody.velocity = velocity;
 		}
 
 
@@ -1416,13 +1408,13 @@ transformcolldown=0;
 yield return new WaitForSeconds(targetMode);
 control = false;
 energia-=60;
-int cc=0;
+int i=0;
 
-while(cc<1)
+while(i<1)
 {
 yield return new WaitForSeconds(0.7f);
-GameObject kb =(GameObject)Instantiate (investieffect, targetkiblast.transform.position, targetkiblast.transform.rotation);
-cc+=1;				
+Instantiate (investieffect, targetkiblast.transform.position, targetkiblast.transform.rotation);
+i+=1;				
 }
 investida = false;
 yield return new WaitForSeconds(0.3f);
@@ -1451,7 +1443,7 @@ energia-=60;
 
 
 yield return new WaitForSeconds(0.3f);
-GameObject kb = (GameObject)Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation); 
+Instantiate (kiexpansionatk, targetkiblast.transform.position, transform.rotation); 
 Velocidade = 300;
 yield return new WaitForSeconds(0.5f);
 kiexp = false;
@@ -1469,7 +1461,7 @@ public IEnumerator Socoatk()
 	yield return new WaitForSeconds(0.25f);
 	Instantiate (SocoEffect, targetkiblast.transform.position, transform.rotation); 
 	yield return new WaitForSeconds(0.3f);
-	GameObject sc = (GameObject)Instantiate (socoatk, targetkiblast.transform.position, transform.rotation); 
+	Instantiate (socoatk, targetkiblast.transform.position, transform.rotation); 
 	
 	soco = false;
 	yield return new WaitForSeconds(0.5f);
@@ -1483,7 +1475,7 @@ public IEnumerator SocoatkFinal()
 
 	Instantiate (SocoEffect, targetkiblast.transform.position, transform.rotation); 
 	yield return new WaitForSeconds(0.5f);
-	GameObject sc = (GameObject)Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation); 
+	Instantiate (socoatkFinal, targetkiblast.transform.position, transform.rotation); 
 	rotspeed = 5;
 	rigidbody.velocity = Vector3.zero;
 	soco = false;
@@ -1511,7 +1503,7 @@ energia -=10;
 	
 	yield return new WaitForSeconds(.25f);
 	rigidbody.velocity = transform.forward * 30;
-	GameObject sc = (GameObject)Instantiate (AtkSpObj, targetkiblast.transform.position, transform.rotation); 
+	Instantiate (AtkSpObj, targetkiblast.transform.position, transform.rotation); 
 
 	
 	yield return new WaitForSeconds(1f);
@@ -1545,7 +1537,7 @@ yield return new WaitForSeconds(targetMode);
 	Physics.IgnoreLayerCollision (8, 9, true);
 	energia -=20;
 	
-	GameObject kb =(GameObject)Instantiate (Shadowstepobj, transform.position, transform.rotation);
+	Instantiate (Shadowstepobj, transform.position, transform.rotation);
 	
 	Velocidade = 300;
 		
@@ -1563,7 +1555,7 @@ public void Transformation()
 {
 	transformcolldown = tcTime;
 	
-GameObject kb =(GameObject)Instantiate (aura, transform.position, transform.rotation);
+Instantiate (aura, transform.position, transform.rotation);
 transforme = true;
 	
 		

@@ -2,14 +2,6 @@ using UnityEngine;
 
 using System.Collections;
 
-#pragma warning disable 219
-
-#pragma warning restore 219
-
-#pragma warning disable 168
-
-#pragma warning restore 168
-
 [System.Serializable]
 public class Shingeki3 : MonoBehaviour
 {
@@ -150,9 +142,9 @@ public class Shingeki3 : MonoBehaviour
   }
   
   public virtual void  Awake (){ 
-    float  LayerHit = 2.8f;
-    float  StunLayer = 2.7f;
-    float  LayerDrogadinho = 3.5f;
+    float  flyingRasenLayer = 2.8f;
+    float  stunHitLayer = 2.7f;
+    float  launchLayer = 3.5f;
     animation["RunNinja"].layer = 1;
     animation["RunNinjaStop"].layer = 4;
     animation["CombatPose"].layer = 0;
@@ -161,10 +153,10 @@ public class Shingeki3 : MonoBehaviour
     animation["flyingStop"].layer = 2;
     animation["AtkSp_002"].layer = 3;
     animation["flyingAtk"].layer = 6;
-    animation["FlyingRasen"].layer = (int) LayerHit;
-    animation["StunHit"].layer = (int) StunLayer;
+    animation["FlyingRasen"].layer = (int) flyingRasenLayer;
+    animation["StunHit"].layer = (int) stunHitLayer;
     animation["ShurikenTrow"].layer = 3;
-    animation["Lauch"].layer = (int) LayerDrogadinho;
+    animation["Lauch"].layer = (int) launchLayer;
     animation["flying"].layer = 1;
     return;
   }
@@ -188,9 +180,9 @@ public class Shingeki3 : MonoBehaviour
   
   public virtual void  Update (){ 
     PlayerPrefs.SetInt("VIDA",  (int) vida);
-    RaycastHit Raytile = default(RaycastHit);
-    Vector2 v = Vector2.zero;
-    Vector2 mov = Vector2.zero;
+    RaycastHit hit = default(RaycastHit);
+    Vector2 stickOffset = Vector2.zero;
+    Vector2 stickDirection = Vector2.zero;
     Rect inset;
     Quaternion trava;
     
@@ -198,7 +190,7 @@ public class Shingeki3 : MonoBehaviour
       transform.position = new Vector3(transform.position.x,35,transform.position.z);
     }
     
-    if ( Physics.Raycast(Downray.transform.position,Downray.transform.forward,out Raytile,raysize) ) grounded = true;
+    if ( Physics.Raycast(Downray.transform.position,Downray.transform.forward,out hit,raysize) ) grounded = true;
     else grounded = false;
     Debug.DrawRay(Downray.transform.position,Downray.transform.forward * raysize,Color.red);
     
@@ -297,13 +289,13 @@ public class Shingeki3 : MonoBehaviour
       if ( transformcolldown <= 0 ) {          
         transformcolldown = 0;        
         transforme = false;           
-        GameObject aura = null;        
-        if ( aura == null ) {             
-          aura = GameObject.Find("Chackra(Clone)");
+        GameObject auraClone = null;        
+        if ( auraClone == null ) {             
+          auraClone = GameObject.Find("Chackra(Clone)");
         }                             
         
-        if ( aura ) {                     
-          Destroy(aura);              
+        if ( auraClone ) {                     
+          Destroy(auraClone);              
         }                             
       }                                 
     }                                 
@@ -420,9 +412,9 @@ public class Shingeki3 : MonoBehaviour
       }                                 
       
       if ( hookshoot ) {                    // Grudar
-        bool grudadoHolder = hookshoot.GetComponent<Hook>().grudou;
-        if ( grudadoHolder && !(distan <= 3) && Input.GetButton("Hook") ) if ( !(transform.position.y >= hookshoot.transform.position.y) ) grudado = true;
-        if ( grudadoHolder && !(distan <= 3) && Input.GetButton("Hook") ) if ( !(transform.position.y <= hookshoot.transform.position.y) ) grudadoDown = true;
+        bool hookAttached = hookshoot.GetComponent<Hook>().grudou;
+        if ( hookAttached && !(distan <= 3) && Input.GetButton("Hook") ) if ( !(transform.position.y >= hookshoot.transform.position.y) ) grudado = true;
+        if ( hookAttached && !(distan <= 3) && Input.GetButton("Hook") ) if ( !(transform.position.y <= hookshoot.transform.position.y) ) grudadoDown = true;
         if ( Input.GetButtonUp("Hook") ) {
           Destroy(hookshoot);
           grudado = false;
@@ -478,14 +470,14 @@ public class Shingeki3 : MonoBehaviour
         Analogico.guiTexture.pixelInset = inset;
         
         //Clamp no pixel inset(LIMITE DA IMAGEM DO ANALOGICO)
-        v = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-        v = Vector2.ClampMagnitude(v,raio);
+        stickOffset = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+        stickOffset = Vector2.ClampMagnitude(stickOffset,raio);
         
-        mov = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-        mov = Vector2.ClampMagnitude(mov,raio / Screen.width);
+        stickDirection = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+        stickDirection = Vector2.ClampMagnitude(stickDirection,raio / Screen.width);
         
         inset = Analogico.guiTexture.pixelInset;
-        inset.position = v + Limite.guiTexture.pixelInset.position;
+        inset.position = stickOffset + Limite.guiTexture.pixelInset.position;
         Analogico.guiTexture.pixelInset = inset;
         AcelAtual = Mathf.Lerp(AcelAtual,Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height / 2),Time.deltaTime);
         RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width / 2),Time.deltaTime);
@@ -503,20 +495,20 @@ public class Shingeki3 : MonoBehaviour
         RotAtual = Mathf.Lerp(RotAtual,0,Time.deltaTime);
       }                               
       else if ( control ) {                 
-        if ( v.x > 0 ) {                  
+        if ( stickOffset.x > 0 ) {                  
           velocidadeVec.x = Velocidade * 1;
         }                               
-        if ( v.x < 0 ) {                  
+        if ( stickOffset.x < 0 ) {                  
           velocidadeVec.x = Velocidade * -1;
         }                               
-        if ( v.y > 0 ) {                  
+        if ( stickOffset.y > 0 ) {                  
           velocidadeVec.y = Velocidade * 1;
         }                               
-        if ( v.y < 0 ) {                  
+        if ( stickOffset.y < 0 ) {                  
           velocidadeVec.y = Velocidade * -1;
         }                               
         if ( !grounded ) {                
-          transform.rigidbody.velocity = new Vector3(mov.x * Velocidade,rigidbody.velocity.y,mov.y * Velocidade);
+          transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade,rigidbody.velocity.y,stickDirection.y * Velocidade);
           transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime * rotspeed);
           trava = transform.rotation;
           trava.z = 0;                    // Trava a colisão de padrao em x e z
@@ -528,8 +520,8 @@ public class Shingeki3 : MonoBehaviour
         
         if ( control ) {                  
           if ( airDash == false ) {     
-            transform.rigidbody.velocity = new Vector3(mov.x * Velocidade,rigidbody.velocity.y,mov.y * Velocidade);
-            vel = new Vector3(v.x,0,v.y);
+            transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade,rigidbody.velocity.y,stickDirection.y * Velocidade);
+            vel = new Vector3(stickOffset.x,0,stickOffset.y);
             
             transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime * rotspeed);
             trava = transform.rotation;
@@ -547,7 +539,7 @@ public class Shingeki3 : MonoBehaviour
         animation.Stop("RunNinja");       
         animation.CrossFade("flying");    
         control = false;                  
-        transform.rigidbody.velocity = new Vector3(mov.x * Velocidade,jumpforce,mov.y * Velocidade);
+        transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade,jumpforce,stickDirection.y * Velocidade);
         transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime * rotspeed);
         trava = transform.rotation;
         trava.z = 0;                      // Trava a colisão de padrao em x e z
@@ -568,9 +560,9 @@ public class Shingeki3 : MonoBehaviour
         rigidbody.constraints = RigidbodyConstraints.None;
         gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
         
-        Vector3 pulo = (postofly - transform.position).normalized * 25;
+        Vector3 hookPull = (postofly - transform.position).normalized * 25;
         transform.rigidbody.velocity = transform.forward * 5 + transform.up * 15;
-        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(pulo),Time.deltaTime * rotspeed);
+        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(hookPull),Time.deltaTime * rotspeed);
         trava = transform.rotation;
         trava.z = 0;                      // Trava a colisão de padrao em x e z
         transform.rotation = trava;
@@ -592,9 +584,9 @@ public class Shingeki3 : MonoBehaviour
       }                               
       
       if ( puxar ) {
-        Vector3 puxado = (destinationPosition - transform.position).normalized * 25;
-        transform.rigidbody.velocity = puxado;
-        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(puxado),Time.deltaTime * rotspeed);
+        Vector3 ropePull = (destinationPosition - transform.position).normalized * 25;
+        transform.rigidbody.velocity = ropePull;
+        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(ropePull),Time.deltaTime * rotspeed);
         trava = transform.rotation;
         trava.z = 0;                      // Trava a colisão de padrao em x e z
         transform.rotation = trava;
@@ -615,9 +607,9 @@ public class Shingeki3 : MonoBehaviour
             }                              
             
             if ( hookshoot ) {            // Grudar
-              bool grudadoHolder = hookshoot.GetComponent<Hook>().grudou;
-              if ( grudadoHolder && !(distan <= 3) ) if ( (Input.GetTouch(touchcount).phase == TouchPhase.Stationary && Botao2.GetComponent<GUITexture>().HitTest(touch.position)) ) if ( !(transform.position.y >= hookshoot.transform.position.y) ) grudado = true;
-              if ( grudadoHolder && !(distan <= 3) ) if ( (Input.GetTouch(touchcount).phase == TouchPhase.Stationary && Botao2.GetComponent<GUITexture>().HitTest(touch.position)) ) if ( !(transform.position.y <= hookshoot.transform.position.y) ) grudadoDown = true;
+              bool hookAttached = hookshoot.GetComponent<Hook>().grudou;
+              if ( hookAttached && !(distan <= 3) ) if ( (Input.GetTouch(touchcount).phase == TouchPhase.Stationary && Botao2.GetComponent<GUITexture>().HitTest(touch.position)) ) if ( !(transform.position.y >= hookshoot.transform.position.y) ) grudado = true;
+              if ( hookAttached && !(distan <= 3) ) if ( (Input.GetTouch(touchcount).phase == TouchPhase.Stationary && Botao2.GetComponent<GUITexture>().HitTest(touch.position)) ) if ( !(transform.position.y <= hookshoot.transform.position.y) ) grudadoDown = true;
               if ( Input.GetTouch(touchcount).phase == TouchPhase.Ended && Botao2.GetComponent<GUITexture>().HitTest(touch.position) ) {
                 Destroy(hookshoot);
                 grudado = false;
@@ -658,17 +650,17 @@ public class Shingeki3 : MonoBehaviour
           Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch (touchcount).position);
           
           //HOOK
-          if ( AreaDeToqueHook[0].GetComponent<GUITexture>().HitTest(Input.GetTouch (touchcount).position) ) if ( Input.GetTouch(touchcount).phase == TouchPhase.Began && AreaDeToqueHook[0].GetComponent<GUITexture>().HitTest(touch.position) && !triggermont && energia >= 3 && !puxar && Physics.Raycast(ray,out Raytile,Mathf.Infinity,layerMask) ) {
-            destinationPosition = Raytile.point;
+          if ( AreaDeToqueHook[0].GetComponent<GUITexture>().HitTest(Input.GetTouch (touchcount).position) ) if ( Input.GetTouch(touchcount).phase == TouchPhase.Began && AreaDeToqueHook[0].GetComponent<GUITexture>().HitTest(touch.position) && !triggermont && energia >= 3 && !puxar && Physics.Raycast(ray,out hit,Mathf.Infinity,layerMask) ) {
+            destinationPosition = hit.point;
             tempolancarcorda = cooldowncorda;
-            Debug.Log(Raytile.collider.name);
+            Debug.Log(hit.collider.name);
             Instantiate(hookk,destinationPosition,transform.rotation);
           }                                     
           
-          if ( AreaDeToqueHook[1].GetComponent<GUITexture>().HitTest(Input.GetTouch (touchcount).position) ) if ( Input.GetTouch(touchcount).phase == TouchPhase.Began && AreaDeToqueHook[1].GetComponent<GUITexture>().HitTest(touch.position) && !triggermont && energia >= 3 && !puxar && Physics.Raycast(ray,out Raytile,Mathf.Infinity,layerMask) ) {
-            destinationPosition = Raytile.point;
+          if ( AreaDeToqueHook[1].GetComponent<GUITexture>().HitTest(Input.GetTouch (touchcount).position) ) if ( Input.GetTouch(touchcount).phase == TouchPhase.Began && AreaDeToqueHook[1].GetComponent<GUITexture>().HitTest(touch.position) && !triggermont && energia >= 3 && !puxar && Physics.Raycast(ray,out hit,Mathf.Infinity,layerMask) ) {
+            destinationPosition = hit.point;
             tempolancarcorda = cooldowncorda;
-            Debug.Log(Raytile.collider.name);
+            Debug.Log(hit.collider.name);
             Instantiate(hookk,destinationPosition,transform.rotation);
           }                                     
           touchcount++;
@@ -734,14 +726,14 @@ public class Shingeki3 : MonoBehaviour
             Analogico.guiTexture.pixelInset = inset;
             
             //Clamp no pixel inset(LIMITE DA IMAGEM DO ANALOGICO)
-            v = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-            v = Vector2.ClampMagnitude(v,raio);
+            stickOffset = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+            stickOffset = Vector2.ClampMagnitude(stickOffset,raio);
             
-            mov = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-            mov = Vector2.ClampMagnitude(mov,raio / Screen.width);
+            stickDirection = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+            stickDirection = Vector2.ClampMagnitude(stickDirection,raio / Screen.width);
             
             inset = Analogico.guiTexture.pixelInset;
-            inset.position = v + Limite.guiTexture.pixelInset.position;
+            inset.position = stickOffset + Limite.guiTexture.pixelInset.position;
             Analogico.guiTexture.pixelInset = inset;
             
             
@@ -767,20 +759,20 @@ public class Shingeki3 : MonoBehaviour
           RotAtual = Mathf.Lerp(RotAtual,0,Time.deltaTime);
         }                             
         else if ( control ) {             
-          if ( v.x > 0 ) {              
+          if ( stickOffset.x > 0 ) {              
             velocidadeVec.x = Velocidade * 1;
           }                           
-          if ( v.x < 0 ) {              
+          if ( stickOffset.x < 0 ) {              
             velocidadeVec.x = Velocidade * -1;
           }                           
-          if ( v.y > 0 ) {              
+          if ( stickOffset.y > 0 ) {              
             velocidadeVec.y = Velocidade * 1;
           }                           
-          if ( v.y < 0 ) {              
+          if ( stickOffset.y < 0 ) {              
             velocidadeVec.y = Velocidade * -1;
           }                           
           if ( !grounded ) {            
-            transform.rigidbody.velocity = new Vector3(mov.x * Velocidade,rigidbody.velocity.y,mov.y * Velocidade);
+            transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade,rigidbody.velocity.y,stickDirection.y * Velocidade);
             
             transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime * rotspeed);
             trava = transform.rotation;
@@ -793,9 +785,9 @@ public class Shingeki3 : MonoBehaviour
           
           if ( control ) {              
             if ( airDash == false ) { 
-              transform.rigidbody.velocity = new Vector3(mov.x * Velocidade,rigidbody.velocity.y,mov.y * Velocidade);
+              transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade,rigidbody.velocity.y,stickDirection.y * Velocidade);
               
-              vel = new Vector3(v.x,0,v.y);
+              vel = new Vector3(stickOffset.x,0,stickOffset.y);
               transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime * rotspeed);
               
               trava = transform.rotation;
@@ -825,7 +817,7 @@ public class Shingeki3 : MonoBehaviour
         animation.Stop("RunNinja");   
         animation.CrossFade("flying");
         control = false;              
-        transform.rigidbody.velocity = new Vector3(mov.x * Velocidade,jumpforce,mov.y * Velocidade);
+        transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade,jumpforce,stickDirection.y * Velocidade);
         transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(rigidbody.velocity + transform.forward),Time.deltaTime * rotspeed);
         trava = transform.rotation;
         trava.z = 0;                    // Trava a colisão de padrao em x e z
@@ -845,9 +837,9 @@ public class Shingeki3 : MonoBehaviour
         rigidbody.constraints = RigidbodyConstraints.None;
         gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
         
-        Vector3 pulo = (postofly - transform.position).normalized * 25;
+        Vector3 hookPull = (postofly - transform.position).normalized * 25;
         transform.rigidbody.velocity = transform.forward * 5 + transform.up * 15;
-        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(pulo),Time.deltaTime * rotspeed);
+        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(hookPull),Time.deltaTime * rotspeed);
         trava = transform.rotation;
         trava.z = 0;                    // Trava a colisão de padrao em x e z
         transform.rotation = trava;
@@ -869,9 +861,9 @@ public class Shingeki3 : MonoBehaviour
       }                               
       
       if ( puxar ) {
-        Vector3 puxado = (destinationPosition - transform.position).normalized * 20;
-        transform.rigidbody.velocity = transform.up * 10 + puxado;
-        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(puxado),Time.deltaTime * rotspeed);
+        Vector3 ropePull = (destinationPosition - transform.position).normalized * 20;
+        transform.rigidbody.velocity = transform.up * 10 + ropePull;
+        transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.LookRotation(ropePull),Time.deltaTime * rotspeed);
         trava = transform.rotation;
         trava.z = 0;                    // Trava a colisão de padrao em x e z
         transform.rotation = trava;
@@ -885,15 +877,11 @@ public class Shingeki3 : MonoBehaviour
   
   //Aqui movimenta.
   public virtual float  Move (float  PosMy , float  PosAy , float  TamA ){ 
-    float DirecaoAcel;
-    DirecaoAcel = (PosMy - PosAy) / TamA * MaxAcel;
-    return DirecaoAcel;
+    return (PosMy - PosAy) / TamA * MaxAcel;
   }
   
   public virtual float  Rot (float  PosMx , float  PosAx , float  TamA ){ 
-    float DirecaoRot;
-    DirecaoRot = (PosMx - PosAx) / TamA * MaxRot;
-    return DirecaoRot;
+    return (PosMx - PosAx) / TamA * MaxRot;
   }
   
   public virtual Vector2  GetConstrainedPosition (Vector2  midPoint , Vector2  endPoint ){ 
@@ -928,7 +916,7 @@ public class Shingeki3 : MonoBehaviour
     int i = 0;
     while (i < 1) {
       yield return new WaitForSeconds(0.7f);
-      GameObject kbHolder = (GameObject)Instantiate(investieffect,targetkiblast.transform.position,targetkiblast.transform.rotation);
+      Instantiate(investieffect,targetkiblast.transform.position,targetkiblast.transform.rotation);
       i++;
     }
     investida = false;
@@ -999,7 +987,7 @@ public class Shingeki3 : MonoBehaviour
     Instantiate(AtkSpEffect,targetkiblast.transform.position,transform.rotation);
     yield return new WaitForSeconds(0.25f);
     rigidbody.velocity = transform.forward * 30;
-    GameObject sc = (GameObject)Instantiate(AtkSpObj,targetkiblast.transform.position,transform.rotation);
+    Instantiate(AtkSpObj,targetkiblast.transform.position,transform.rotation);
     yield return new WaitForSeconds(1);
     atkSp = false;
     control = true;
@@ -1032,7 +1020,7 @@ public class Shingeki3 : MonoBehaviour
     yield return new WaitForSeconds(targetMode);
     Physics.IgnoreLayerCollision(8,9,true);
     energia = energia - 20;
-    GameObject kb = (GameObject)Instantiate(Shadowstepobj,transform.position,transform.rotation);
+    Instantiate(Shadowstepobj,transform.position,transform.rotation);
     Velocidade = 300;
     yield return new WaitForSeconds(2);
     Velocidade = 200;
@@ -1043,7 +1031,7 @@ public class Shingeki3 : MonoBehaviour
   
   public virtual void  Transformation (){ 
     transformcolldown = tcTime;
-    GameObject trans = (GameObject)Instantiate(aura,transform.position,transform.rotation);
+    Instantiate(aura,transform.position,transform.rotation);
     transforme = true;
   }
   

@@ -16,7 +16,7 @@ public class AtksCollisionTrigger1 : UnityEngine.MonoBehaviour
     {
         if (this.rotplayer)
         {
-            this.player.transform.rotation = UnityEngine.Quaternion.LookRotation(this.rigidbody.velocity * (float)(-1) + this.transform.forward * (float)(-1));
+            this.player.transform.rotation = UnityEngine.Quaternion.LookRotation(this.rigidbody.velocity * -1 + this.transform.forward * -1);
             UnityEngine.Quaternion rotation = this.player.transform.rotation;
             rotation.z = 0;
             this.player.transform.rotation = rotation;
@@ -41,7 +41,7 @@ public class AtksCollisionTrigger1 : UnityEngine.MonoBehaviour
     public virtual void impacto()
     {
         this.player.GetComponent<Impact>().impacto();
-        this.player.rigidbody.velocity = this.transform.forward * (float)15 + this.transform.up * (float)5;
+        this.player.rigidbody.velocity = this.transform.forward * 15 + this.transform.up * 5;
     }
     public virtual void Main()
     {

@@ -9,7 +9,7 @@ public class CallHorse : MonoBehaviour
     public virtual void Start()
     {
         horse = GameObject.Find("Horse1");
-        if ( (bool)horse )
+        if ( horse )
         {
             button.active = true;
         }

@@ -72,7 +72,7 @@ public class Citizen : MonoBehaviour
 
             perigo = true;
             areaderisco.active = true;
-            if ((bool)mira)
+            if (mira)
             {
                 ((MiraDanger)mira.GetComponent(typeof(MiraDanger))).EmPerigo = true;
             }
@@ -90,7 +90,7 @@ public class Citizen : MonoBehaviour
             Object.Destroy(dFace, 1f);
             perigo = false;
             areaderisco.active = false;
-            if ((bool)mira)
+            if (mira)
             {
                 ((MiraDanger)mira.GetComponent(typeof(MiraDanger))).EmPerigo = false;
             }
@@ -106,7 +106,7 @@ public class Citizen : MonoBehaviour
     {
         Citizensmortos++;
         PlayerPrefs.SetInt("Citizensmortos", Citizensmortos);
-        if ((bool)mira)
+        if (mira)
         {
             ((MiraDanger)mira.GetComponent(typeof(MiraDanger))).EmPerigo = false;
         }

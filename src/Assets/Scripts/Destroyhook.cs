@@ -9,7 +9,7 @@ public class Destroyhook : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        yield return new WaitForSeconds((float)timdestroy);
+        yield return new WaitForSeconds(timdestroy);
         if( !naogrudou) {
             Object.Destroy(gameObject);
         }

@@ -30,24 +30,21 @@ public class HorseAnim : MonoBehaviour
             player = GameObject.FindGameObjectWithTag("Player");
         }
 
-        if ( (bool)player ) { dist = Vector3.Distance(transform.position, player.transform.position); }
+        if ( player ) { dist = Vector3.Distance(transform.position, player.transform.position); }
         if (movtoPlayer) {
             animation.CrossFade("Galope");
             animation.Stop("Horseparado");
             Vector3 direction = (player.transform.position - transform.position).normalized*speed;
             transform.position = Vector3.Lerp(transform.position, player.transform.position, speed*Time.deltaTime);
-            int y = 0;
             Vector3 horsePosition = transform.position;
-            horsePosition.y = y;
+            horsePosition.y = 0;
             transform.position = horsePosition;
             transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(direction), Time.deltaTime*rotspeed);
-            int z = 0;
             Quaternion horseRotation = transform.rotation;
-            horseRotation.z = z;
+            horseRotation.z = 0;
             transform.rotation = horseRotation;
-            int aa = 0;
             horseRotation = transform.rotation;
-            horseRotation.x = aa;
+            horseRotation.x = 0;
             transform.rotation = horseRotation;
         }
 
@@ -84,22 +81,22 @@ public class HorseAnim : MonoBehaviour
             CallHorse();
         }
 
-        int b = 0;
+        int t = 0;
         Touch[] touchArray = Input.touches;
-        int c = touchArray.Length;
-        while (b<c) {
-            int a = 0;
-            while (a<Input.touchCount) {
-                if ( ((GUIElement)callButton.guiTexture).HitTest((Vector3)Input.GetTouch(a).position) ) { if (Input.GetTouch(a).phase == TouchPhase.Began && ((GUIElement)callButton.guiTexture).HitTest((Vector3)touchArray[b].position) ) {
+        int total = touchArray.Length;
+        while (t<total) {
+            int i = 0;
+            while (i<Input.touchCount) {
+                if ( callButton.guiTexture.HitTest(Input.GetTouch(i).position) ) { if (Input.GetTouch(i).phase == TouchPhase.Began && callButton.guiTexture.HitTest(touchArray[t].position) ) {
                     p = true;
                     animation.Stop("Galope");
                     CallHorse();
                 } }
 
-                ++a;
+                ++i;
             }
 
-            ++b;
+            ++t;
         }
     }
 

@@ -19,13 +19,11 @@ public class Impact : MonoBehaviour
     {
         if (rotplayer) {
             player.transform.rotation = Quaternion.LookRotation(rigidbody.velocity*-1+transform.forward*-1);
-            int a = 0;
             Quaternion playerRotation = player.transform.rotation;
-            playerRotation.z = a;
+            playerRotation.z = 0;
             player.transform.rotation = playerRotation;
-            int b = 0;
             playerRotation = player.transform.rotation;
-            playerRotation.x = b;
+            playerRotation.x = 0;
             player.transform.rotation = playerRotation;
         }
 

@@ -162,9 +162,9 @@ public class Shingeki1 : MonoBehaviour {
 	public virtual void Awake ()
 	{
 		{
-			var  i = 2.8f;
-			var  j = 2.7f;
-			var  k = 3.5f;
+			var  flyingRasenLayer = 2.8f;
+			var  stunHitLayer = 2.7f;
+			var  launchLayer = 3.5f;
 
 			this.animation["RunNinja"].layer = 1;
 
@@ -176,13 +176,13 @@ public class Shingeki1 : MonoBehaviour {
 
 			this.animation["flyingAtk"].layer	=	6;
 
-			this.animation["FlyingRasen"].layer	=	(int) i;
+			this.animation["FlyingRasen"].layer	=	(int) flyingRasenLayer;
 
-			this.animation["StunHit"].layer	=	(int) j;
+			this.animation["StunHit"].layer	=	(int) stunHitLayer;
 
 			this.animation["ShurikenTrow"].layer	=	3;
 
-			this.animation["Lauch"].layer	=	(int) k;
+			this.animation["Lauch"].layer	=	(int) launchLayer;
 
 			this.animation["flying"].layer	=	1;
 		}
@@ -415,15 +415,15 @@ public class Shingeki1 : MonoBehaviour {
 
 				transforme	=	false;
 
-				GameObject  t = null;
+				GameObject  auraClone = null;
 
-				if(t	==	null)
+				if(auraClone	==	null)
 				{
-					t	=	GameObject.Find("Chackra(Clone)");
+					auraClone	=	GameObject.Find("Chackra(Clone)");
 				}
-				if(t)
+				if(auraClone)
 				{
-					Destroy(t);
+					Destroy(auraClone);
 				}
 			}
 
@@ -563,9 +563,9 @@ public class Shingeki1 : MonoBehaviour {
 
 		if(Mouse)
 		{
-			Vector2 newPos = Vector2.zero;
+			Vector2 stickOffset = Vector2.zero;
 
-			Vector2 newPos2 = Vector2.zero;
+			Vector2 stickDirection = Vector2.zero;
 
 			if(Input.GetMouseButtonUp(0))
 			{
@@ -617,9 +617,9 @@ public class Shingeki1 : MonoBehaviour {
 			
 			if(hookshoot)
 			{	
-				var  boo	=	hookshoot.GetComponent<Hook>().grudou;
+				var  hookAttached	=	hookshoot.GetComponent<Hook>().grudou;
 
-				if(boo)
+				if(hookAttached)
 				{
 					if(distan	<=	3)
 					{
@@ -691,7 +691,6 @@ public class Shingeki1 : MonoBehaviour {
 					animation.Play("BikeMont");
 				}
 
-				Vector2	teste	=	Input.mousePosition;
 
 				tocouAnalogico = true;
 				
@@ -714,19 +713,19 @@ public class Shingeki1 : MonoBehaviour {
 					Analogico.guiTexture.pixelInset = insetAnalogico;
 				
 
-					newPos = Vector2.zero;
+					stickOffset = Vector2.zero;
 			
-					newPos =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-					newPos =	Vector2.ClampMagnitude(newPos, raio);
+					stickOffset =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					stickOffset =	Vector2.ClampMagnitude(stickOffset, raio);
 					
-					newPos2 = Vector2.zero;
+					stickDirection = Vector2.zero;
 		
-					newPos2 =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-					newPos2 =	Vector2.ClampMagnitude(newPos2, raio / Screen.width);
+					stickDirection =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+					stickDirection =	Vector2.ClampMagnitude(stickDirection, raio / Screen.width);
 			
 				
 					insetAnalogico = Analogico.guiTexture.pixelInset;
-					insetAnalogico.position =	newPos + Limite.guiTexture.pixelInset.position;
+					insetAnalogico.position =	stickOffset + Limite.guiTexture.pixelInset.position;
 					Analogico.guiTexture.pixelInset = insetAnalogico;
 				
 					AcelAtual	=	Mathf.Lerp	(	AcelAtual,									
@@ -763,16 +762,16 @@ public class Shingeki1 : MonoBehaviour {
 			
 			else if (control == true)
 			{ 
-				if(newPos.x > 0) { velocidadeVec.x=Velocidade*1; }
-				if(newPos.x < 0) { velocidadeVec.x=Velocidade*-1; }
+				if(stickOffset.x > 0) { velocidadeVec.x=Velocidade*1; }
+				if(stickOffset.x < 0) { velocidadeVec.x=Velocidade*-1; }
 				
-				if(newPos.y > 0) { velocidadeVec.y=Velocidade*1; }
-				if(newPos.y < 0) { velocidadeVec.y=Velocidade*-1; } 
+				if(stickOffset.y > 0) { velocidadeVec.y=Velocidade*1; }
+				if(stickOffset.y < 0) { velocidadeVec.y=Velocidade*-1; } 
 				
 				if(!grounded)
 				{
 					
-					this.transform.rigidbody.velocity = new Vector3(newPos2.x*Velocidade,this.rigidbody.velocity.y,newPos2.y*Velocidade);
+					this.transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade,this.rigidbody.velocity.y,stickDirection.y*Velocidade);
 						
 					this.transform.rotation = Quaternion.Lerp(	this.transform.rotation, 
 						                                  			Quaternion.LookRotation(	this.rigidbody.velocity + this.transform.forward),
@@ -782,9 +781,9 @@ public class Shingeki1 : MonoBehaviour {
 				
 				if(control == true)
 				{
-					this.transform.rigidbody.velocity = new Vector3(newPos2.x*Velocidade,this.rigidbody.velocity.y,newPos2.y*Velocidade);
+					this.transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade,this.rigidbody.velocity.y,stickDirection.y*Velocidade);
 					
-					vel = new Vector3(newPos.x,0,newPos.y);
+					vel = new Vector3(stickOffset.x,0,stickOffset.y);
 					
 					this.transform.rotation = Quaternion.Lerp(	this.transform.rotation, 
 						                                 			Quaternion.LookRotation(this.rigidbody.velocity + this.transform.forward),
@@ -804,9 +803,9 @@ public class Shingeki1 : MonoBehaviour {
 				
 				control	=	false;
 
-				this.transform.rigidbody.velocity = new Vector3(	newPos2.x*Velocidade,
+				this.transform.rigidbody.velocity = new Vector3(	stickDirection.x*Velocidade,
 				                                                    	jumpforce,
-				                                                    	newPos2.y*Velocidade
+				                                                    	stickDirection.y*Velocidade
 				                                                );
 
 				this.transform.rotation = Quaternion.Lerp(	this.transform.rotation, 
@@ -833,15 +832,15 @@ public class Shingeki1 : MonoBehaviour {
 				
 				this.gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 				
-				Vector3  enpuxa	=	(postofly - this.transform.position).normalized * 25;
+				Vector3  hookPull	=	(postofly - this.transform.position).normalized * 25;
 				
-				this.transform.rigidbody.velocity =  new Vector3(	newPos2.x*Velocidade,
+				this.transform.rigidbody.velocity =  new Vector3(	stickDirection.x*Velocidade,
 				                                                    	jumpforce,
-				                                                    	newPos2.y*Velocidade
-				                                                 ) + enpuxa;
+				                                                    	stickDirection.y*Velocidade
+				                                                 ) + hookPull;
 				
 				this.transform.rotation =  Quaternion.Lerp(	this.transform.rotation, 
-				                                           		Quaternion.LookRotation(enpuxa),									                                     
+				                                           		Quaternion.LookRotation(hookPull),									                                     
 				                                           		Time.deltaTime*rotspeed);
 			}
 				
@@ -849,9 +848,9 @@ public class Shingeki1 : MonoBehaviour {
 		
 		else
 		{
-			Vector2 newPos = Vector2.zero;
+			Vector2 stickOffset = Vector2.zero;
 
-			Vector2 newPos2 = Vector2.zero;
+			Vector2 stickDirection = Vector2.zero;
 			
 			foreach (Touch  boq in Input.touches)
 			{
@@ -870,9 +869,9 @@ public class Shingeki1 : MonoBehaviour {
 						
 						if(hookshoot)
 						{	
-							var  boo	=	hookshoot.GetComponent<Hook>().grudou;
+							var  hookAttached	=	hookshoot.GetComponent<Hook>().grudou;
 							
-							if(boo)
+							if(hookAttached)
 							{
 								if(distan	<=	3)
 								{
@@ -985,7 +984,6 @@ public class Shingeki1 : MonoBehaviour {
 						animation.Play("BikeMont");
 					}
 
-						Vector2	teste	=	Input.GetTouch(i).position;
 
 					tocouAnalogico = true;
 					
@@ -1007,19 +1005,19 @@ public class Shingeki1 : MonoBehaviour {
 						insetAnalogico.y = newY;
 						Analogico.guiTexture.pixelInset = insetAnalogico;						
 
-						newPos = Vector2.zero;
+						stickOffset = Vector2.zero;
 			
-						newPos =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-						newPos =	Vector2.ClampMagnitude(newPos, raio);
+						stickOffset =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+						stickOffset =	Vector2.ClampMagnitude(stickOffset, raio);
 						
-						newPos2 = Vector2.zero;
+						stickDirection = Vector2.zero;
 		
-						newPos2 =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
-						newPos2 =	Vector2.ClampMagnitude(newPos2, raio / Screen.width);
+						stickDirection =	Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
+						stickDirection =	Vector2.ClampMagnitude(stickDirection, raio / Screen.width);
 				
 					
 						insetAnalogico = Analogico.guiTexture.pixelInset;
-						insetAnalogico.position =	newPos + Limite.guiTexture.pixelInset.position;
+						insetAnalogico.position =	stickOffset + Limite.guiTexture.pixelInset.position;
 						Analogico.guiTexture.pixelInset = insetAnalogico;
 						
 						Debug.Log(PosLimite);
@@ -1062,16 +1060,16 @@ public class Shingeki1 : MonoBehaviour {
 				
 				else if (control == true)
 				{ 
-					if(newPos.x > 0) { velocidadeVec.x=Velocidade*1; }
-					if(newPos.x < 0) { velocidadeVec.x=Velocidade*-1; }
+					if(stickOffset.x > 0) { velocidadeVec.x=Velocidade*1; }
+					if(stickOffset.x < 0) { velocidadeVec.x=Velocidade*-1; }
 					
-					if(newPos.y > 0) { velocidadeVec.y=Velocidade*1; }
-					if(newPos.y < 0) { velocidadeVec.y=Velocidade*-1; } 
+					if(stickOffset.y > 0) { velocidadeVec.y=Velocidade*1; }
+					if(stickOffset.y < 0) { velocidadeVec.y=Velocidade*-1; } 
 					
 					if(!grounded)
 					{
 						
-						this.transform.rigidbody.velocity = new Vector3(newPos2.x*Velocidade,this.rigidbody.velocity.y,newPos2.y*Velocidade);
+						this.transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade,this.rigidbody.velocity.y,stickDirection.y*Velocidade);
 							
 						this.transform.rotation = Quaternion.Lerp(	this.transform.rotation, 
 							                                  			Quaternion.LookRotation(	this.rigidbody.velocity + this.transform.forward),
@@ -1082,9 +1080,9 @@ public class Shingeki1 : MonoBehaviour {
 					
 					if(control == true)
 					{
-						this.transform.rigidbody.velocity = new Vector3(newPos2.x*Velocidade,this.rigidbody.velocity.y,newPos2.y*Velocidade);
+						this.transform.rigidbody.velocity = new Vector3(stickDirection.x*Velocidade,this.rigidbody.velocity.y,stickDirection.y*Velocidade);
 						
-						vel = new Vector3(newPos.x,0,newPos.y);
+						vel = new Vector3(stickOffset.x,0,stickOffset.y);
 						
 						this.transform.rotation = Quaternion.Lerp(	this.transform.rotation, 
 							                                 			Quaternion.LookRotation(this.rigidbody.velocity + this.transform.forward),
@@ -1123,9 +1121,9 @@ public class Shingeki1 : MonoBehaviour {
 				
 				control	=	false;
 
-				this.transform.rigidbody.velocity = new Vector3(	newPos2.x*Velocidade,
+				this.transform.rigidbody.velocity = new Vector3(	stickDirection.x*Velocidade,
 				                                                    	jumpforce,
-				                                                    	newPos2.y*Velocidade
+				                                                    	stickDirection.y*Velocidade
 				                                                );
 
 				this.transform.rotation = Quaternion.Lerp(	this.transform.rotation, 
@@ -1152,15 +1150,15 @@ public class Shingeki1 : MonoBehaviour {
 				
 				this.gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 				
-				Vector3  enpuxa	=	(postofly - this.transform.position).normalized * 25;
+				Vector3  hookPull	=	(postofly - this.transform.position).normalized * 25;
 				
-				this.transform.rigidbody.velocity =  new Vector3(	newPos2.x*Velocidade,
+				this.transform.rigidbody.velocity =  new Vector3(	stickDirection.x*Velocidade,
 				                                                    	jumpforce,
-				                                                    	newPos2.y*Velocidade
-				                                                 ) + enpuxa;
+				                                                    	stickDirection.y*Velocidade
+				                                                 ) + hookPull;
 				
 				this.transform.rotation =  Quaternion.Lerp(	this.transform.rotation, 
-				                                           		Quaternion.LookRotation(enpuxa),									                                     
+				                                           		Quaternion.LookRotation(hookPull),									                                     
 				                                           		Time.deltaTime*rotspeed);
 			}
 			
@@ -1185,27 +1183,19 @@ public class Shingeki1 : MonoBehaviour {
 
 	public virtual float Move (float PosMy, float PosAy, float TamA)
 	{
-		float  tret;
-
-		tret	=	(((PosMy)-(PosAy))/(TamA))*(MaxAcel);
-
-		return tret;
+		return (((PosMy)-(PosAy))/(TamA))*(MaxAcel);
 	}
 	
 	public virtual float Rot (float PosMx, float PosAx, float TamA)
 	{
-		float  rrot;
-
-		rrot	=	(((PosMx)-(PosAx))/(TamA))*(MaxRot);
-
-		return rrot;
+		return (((PosMx)-(PosAx))/(TamA))*(MaxRot);
 	}
 
 	public virtual Vector2 GetConstrainedPosition (Vector2 midPoint, Vector2 endPoint)
 	{
 		dist = Vector2.Distance(midPoint, endPoint);
 		
-		Vector2  t = Vector2.zero;
+		Vector2  constrainedPos = Vector2.zero;
 		
 		if(Vector2.Distance(midPoint,endPoint)	<=	maxDistance)
 		{
@@ -1219,10 +1209,10 @@ public class Shingeki1 : MonoBehaviour {
 
 				dirVector.Normalize();
 
-				t = dirVector * maxDistance + midPoint;
+				constrainedPos = dirVector * maxDistance + midPoint;
 		}
 
-		return t;
+		return constrainedPos;
 	}
 
 	

@@ -19,14 +19,12 @@ player = GameObject.FindGameObjectWithTag("Player");
 transform.LookAt(player.transform.position);
 
 
-var rotationX = 0;
 var newRotationx = transform.rotation;
-newRotationx.x = rotationX;
+newRotationx.x = 0;
 transform.rotation = newRotationx;
 
-var rotationZ = 0;
 var newRotationz = transform.rotation;
-newRotationz.z = rotationZ;
+newRotationz.z = 0;
 transform.rotation = newRotationz;
 
 
