@@ -268,29 +268,29 @@ public class Shingeki4 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		float value = 2.8f;
-		float value2 = 2.7f;
-		float value3 = 3.5f;
-		base.animation["RunNinja"].layer = 1;
-		base.animation["RunNinjaStop"].layer = 4;
-		base.animation["CombatPose"].layer = 0;
-		base.animation["Atk2"].layer = 2;
-		base.animation["flyingAtk_001"].layer = 2;
-		base.animation["flyingStop"].layer = 2;
-		base.animation["AtkSp_002"].layer = 3;
-		base.animation["flyingAtk"].layer = 6;
-		base.animation["FlyingRasen"].layer = (int)value;
-		base.animation["StunHit"].layer = (int)value2;
-		base.animation["ShurikenTrow"].layer = 3;
-		base.animation["Lauch"].layer = (int)value3;
-		base.animation["flying"].layer = 1;
+		float flyingRasenLayer = 2.8f;
+		float stunHitLayer = 2.7f;
+		float launchLayer = 3.5f;
+		animation["RunNinja"].layer = 1;
+		animation["RunNinjaStop"].layer = 4;
+		animation["CombatPose"].layer = 0;
+		animation["Atk2"].layer = 2;
+		animation["flyingAtk_001"].layer = 2;
+		animation["flyingStop"].layer = 2;
+		animation["AtkSp_002"].layer = 3;
+		animation["flyingAtk"].layer = 6;
+		animation["FlyingRasen"].layer = (int)flyingRasenLayer;
+		animation["StunHit"].layer = (int)stunHitLayer;
+		animation["ShurikenTrow"].layer = 3;
+		animation["Lauch"].layer = (int)launchLayer;
+		animation["flying"].layer = 1;
 	}
 
 	public virtual void FixedUpdate()
 	{
 		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
 		if (inimigosmortos > inimigosmortos1) LevelExpUp();
-		distan = Vector3.Distance(base.transform.position, postofly);
+		distan = Vector3.Distance(transform.position, postofly);
 		if (!(distan >= 3f))
 		{
 			grudado = false;
@@ -312,9 +312,9 @@ public class Shingeki4 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("VIDA", (int)vida);
 		RaycastHit rayHit;
-		if (base.transform.position.y > 35f)
+		if (transform.position.y > 35f)
 		{
-			base.transform.position = new Vector3(base.transform.position.x, 35f, base.transform.position.z);
+			transform.position = new Vector3(transform.position.x, 35f, transform.position.z);
 		}
 		if (Physics.Raycast(Downray.transform.position, Downray.transform.forward, out rayHit, raysize))
 		{
@@ -355,8 +355,8 @@ public class Shingeki4 : MonoBehaviour
 		}
 		if (!grounded)
 		{
-			base.animation.Stop("RunNinja");
-			base.animation.CrossFade("flying");
+			animation.Stop("RunNinja");
+			animation.CrossFade("flying");
 		}
 		if (airControl)
 		{
@@ -376,7 +376,7 @@ public class Shingeki4 : MonoBehaviour
 			Velocidade = 300f;
 			rotspeed = 3f;
 		}
-		if (!montado && (bool)horse)
+		if (!montado && horse)
 		{
 			horse.GetComponent<HorseAnim>().andando = false;
 			horse.GetComponent<parentiador>().enabled = false;
@@ -388,7 +388,7 @@ public class Shingeki4 : MonoBehaviour
 			Velocidade = 300f;
 			rotspeed = 4f;
 		}
-		if (!Bmontado && (bool)Bike)
+		if (!Bmontado && Bike)
 		{
 			Bike.GetComponent<BikeAnim>().andando = false;
 			Bike.GetComponent<parentiador>().enabled = false;
@@ -435,7 +435,7 @@ public class Shingeki4 : MonoBehaviour
 				{
 					chakra = GameObject.Find("Chackra(Clone)");
 				}
-				if ((bool)chakra)
+				if (chakra)
 				{
 					UnityEngine.Object.Destroy(chakra);
 				}
@@ -462,23 +462,23 @@ public class Shingeki4 : MonoBehaviour
 		{
 			combocont = 0;
 		}
-		if (base.rigidbody.velocity == Vector3.zero)
+		if (rigidbody.velocity == Vector3.zero)
 		{
-			base.animation.CrossFade("CombatPose");
+			animation.CrossFade("CombatPose");
 			if (montado)
 			{
-				base.animation.CrossFade("HorseMont_001");
-				base.animation.Stop("CombatPose");
+				animation.CrossFade("HorseMont_001");
+				animation.Stop("CombatPose");
 			}
 			if (Bmontado)
 			{
-				base.animation.CrossFade("BikeMont_001");
-				base.animation.Stop("CombatPose");
+				animation.CrossFade("BikeMont_001");
+				animation.Stop("CombatPose");
 			}
 		}
 		else
 		{
-			base.animation.Stop("CombatPose");
+			animation.Stop("CombatPose");
 		}
 		if (Stun)
 		{
@@ -490,11 +490,11 @@ public class Shingeki4 : MonoBehaviour
 		}
 		if (disparo)
 		{
-			base.animation.CrossFade("Lauch");
+			animation.CrossFade("Lauch");
 		}
 		if (kiexp)
 		{
-			base.animation.CrossFade("ShadowKakemane");
+			animation.CrossFade("ShadowKakemane");
 		}
 		if (shadowstep)
 		{
@@ -506,28 +506,28 @@ public class Shingeki4 : MonoBehaviour
 			{
 				if (grounded)
 				{
-					base.animation.CrossFade("Atk2");
+					animation.CrossFade("Atk2");
 				}
 				if (!grounded)
 				{
-					base.animation.CrossFade("Atk2");
+					animation.CrossFade("Atk2");
 				}
 			}
 			if (combocont == 2)
 			{
-				base.animation.CrossFade("ComboLee_003");
+				animation.CrossFade("ComboLee_003");
 				rigidbody.velocity = transform.forward * 20f;
 			}
 			if (combocont == 3)
 			{
-				base.animation.CrossFade("ComboK_003");
+				animation.CrossFade("ComboK_003");
 			}
 		}
 		if (atkSp)
 		{
 			control = false;
-			base.animation["AtkSp_002"].speed = 2f;
-			base.animation.CrossFade("AtkSp_002");
+			animation["AtkSp_002"].speed = 2f;
+			animation.CrossFade("AtkSp_002");
 		}
 		if (Mouse)
 		{
@@ -547,7 +547,7 @@ public class Shingeki4 : MonoBehaviour
 				}
 				if (grounded)
 				{
-					base.animation.CrossFade("RunNinjaStop");
+					animation.CrossFade("RunNinjaStop");
 				}
 			}
 			if (Input.GetButtonDown("Attack") && !soco && !(energia < 5f) && !triggermont && !(comboanimtime > 0f) && !transforme)
@@ -576,14 +576,14 @@ public class Shingeki4 : MonoBehaviour
 				disparo = true;
 				StartCoroutine(HookShoot());
 			}
-			if ((bool)hookshoot)
+			if (hookshoot)
 			{
 				bool grudou = hookshoot.GetComponent<Hook>().grudou;
-				if (grudou && !(distan <= 3f) && Input.GetButton("Hook") && !(base.transform.position.y >= hookshoot.transform.position.y))
+				if (grudou && !(distan <= 3f) && Input.GetButton("Hook") && !(transform.position.y >= hookshoot.transform.position.y))
 				{
 					grudado = true;
 				}
-				if (grudou && !(distan <= 3f) && Input.GetButton("Hook") && !(base.transform.position.y <= hookshoot.transform.position.y))
+				if (grudou && !(distan <= 3f) && Input.GetButton("Hook") && !(transform.position.y <= hookshoot.transform.position.y))
 				{
 					grudadoDown = true;
 				}
@@ -614,22 +614,22 @@ public class Shingeki4 : MonoBehaviour
 			raio = Limite.guiTexture.pixelInset.width / 2f;
 			if (Input.GetMouseButton(0) && area.HitTest(Input.mousePosition))
 			{
-				base.animation["RunNinja"].speed = 3f;
+				animation["RunNinja"].speed = 3f;
 				if (!horse && !Bike)
 				{
-					base.animation.Play("RunNinja");
+					animation.Play("RunNinja");
 				}
 				if (montado)
 				{
 					horse.GetComponent<HorseAnim>().andando = true;
-					base.animation["HorseMont"].speed = 3f;
-					base.animation.Play("HorseMont");
+					animation["HorseMont"].speed = 3f;
+					animation.Play("HorseMont");
 				}
 				if (Bmontado)
 				{
 					Bike.GetComponent<BikeAnim>().andando = true;
-					base.animation["BikeMont"].speed = 2f;
-					base.animation.Play("BikeMont");
+					animation["BikeMont"].speed = 2f;
+					animation.Play("BikeMont");
 				}
 				tocouAnalogico = true;
 				PosClique = Input.mousePosition;
@@ -707,8 +707,8 @@ public class Shingeki4 : MonoBehaviour
 			}
 			if (Jump)
 			{
-				base.animation.Stop("RunNinja");
-				base.animation.CrossFade("flying");
+				animation.Stop("RunNinja");
+				animation.CrossFade("flying");
 				control = false;
 				transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade, jumpforce, stickDirection.y * Velocidade);
 				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward), Time.deltaTime * rotspeed);
@@ -727,7 +727,7 @@ public class Shingeki4 : MonoBehaviour
 			}
 			if (grudado)
 			{
-				base.animation.CrossFade("flying");
+				animation.CrossFade("flying");
 				rigidbody.constraints = RigidbodyConstraints.None;
 				gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 				hookDirection = (postofly - transform.position).normalized * 25f;
@@ -781,14 +781,14 @@ public class Shingeki4 : MonoBehaviour
 							disparo = true;
 							StartCoroutine(HookShoot());
 						}
-						if ((bool)hookshoot)
+						if (hookshoot)
 						{
 							bool grudou = hookshoot.GetComponent<Hook>().grudou;
-							if (grudou && !(distan <= 3f) && Input.GetTouch(i).phase == TouchPhase.Stationary && Botao2.guiTexture.HitTest(touch.position) && !(base.transform.position.y >= hookshoot.transform.position.y))
+							if (grudou && !(distan <= 3f) && Input.GetTouch(i).phase == TouchPhase.Stationary && Botao2.guiTexture.HitTest(touch.position) && !(transform.position.y >= hookshoot.transform.position.y))
 							{
 								grudado = true;
 							}
-							if (grudou && !(distan <= 3f) && Input.GetTouch(i).phase == TouchPhase.Stationary && Botao2.guiTexture.HitTest(touch.position) && !(base.transform.position.y <= hookshoot.transform.position.y))
+							if (grudou && !(distan <= 3f) && Input.GetTouch(i).phase == TouchPhase.Stationary && Botao2.guiTexture.HitTest(touch.position) && !(transform.position.y <= hookshoot.transform.position.y))
 							{
 								grudadoDown = true;
 							}
@@ -895,23 +895,23 @@ public class Shingeki4 : MonoBehaviour
 					{
 						continue;
 					}
-					base.animation["RunNinja"].speed = 3f;
+					animation["RunNinja"].speed = 3f;
 					if (!horse && !Bike)
 					{
-						base.animation.Play("RunNinja");
+						animation.Play("RunNinja");
 					}
 					if (montado)
 					{
 						horse.GetComponent<HorseAnim>().andando = true;
 						horse.GetComponent<HorseAnim>().andando = true;
-						base.animation["HorseMont"].speed = 3f;
-						base.animation.Play("HorseMont");
+						animation["HorseMont"].speed = 3f;
+						animation.Play("HorseMont");
 					}
 					if (Bmontado)
 					{
 						Bike.GetComponent<BikeAnim>().andando = true;
-						base.animation["BikeMont"].speed = 2f;
-						base.animation.Play("BikeMont");
+						animation["BikeMont"].speed = 2f;
+						animation.Play("BikeMont");
 					}
 					tocouAnalogico = true;
 					PosClique = Input.GetTouch(k).position;
@@ -1003,13 +1003,13 @@ public class Shingeki4 : MonoBehaviour
 					}
 					if (grounded)
 					{
-						base.animation.CrossFade("RunNinjaStop");
+						animation.CrossFade("RunNinjaStop");
 					}
 				}
 			if (Jump)
 			{
-				base.animation.Stop("RunNinja");
-				base.animation.CrossFade("flying");
+				animation.Stop("RunNinja");
+				animation.CrossFade("flying");
 				control = false;
 				transform.rigidbody.velocity = new Vector3(stickDirection.x * Velocidade, jumpforce, stickDirection.y * Velocidade);
 				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward), Time.deltaTime * rotspeed);
@@ -1028,7 +1028,7 @@ public class Shingeki4 : MonoBehaviour
 			}
 			if (grudado)
 			{
-				base.animation.CrossFade("flying");
+				animation.CrossFade("flying");
 				rigidbody.constraints = RigidbodyConstraints.None;
 				gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 				hookDirection = (postofly - transform.position).normalized * 25f;
@@ -1070,16 +1070,12 @@ public class Shingeki4 : MonoBehaviour
 
 	public virtual float Move(float PosMy, float PosAy, float TamA)
 	{
-		float result = default(float);
-		result = (PosMy - PosAy) / TamA * MaxAcel;
-		return result;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 
 	public virtual float Rot(float PosMx, float PosAx, float TamA)
 	{
-		float result = default(float);
-		result = (PosMx - PosAx) / TamA * MaxRot;
-		return result;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 
 	public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
@@ -1103,7 +1099,7 @@ public class Shingeki4 : MonoBehaviour
 	{
 		if (hit.gameObject.tag == "EnemyAtaqueColisor")
 		{
-			base.animation.CrossFade("StunHit");
+			animation.CrossFade("StunHit");
 			StartCoroutine(StunHit());
 			vida -= 1f;
 		}
@@ -1198,7 +1194,7 @@ public class Shingeki4 : MonoBehaviour
 		}
 		if (collision.gameObject.tag == "EnemyAtaqueColisor")
 		{
-			base.animation.CrossFade("StunHit");
+			animation.CrossFade("StunHit");
 			StartCoroutine(StunHit());
 			vida -= 1f;
 		}
@@ -1254,7 +1250,7 @@ public class Shingeki4 : MonoBehaviour
 		while (i < 1)
 		{
 			yield return new WaitForSeconds(0.7f);
-			GameObject kb = (GameObject)UnityEngine.Object.Instantiate(investieffect, targetkiblast.transform.position, targetkiblast.transform.rotation);
+			UnityEngine.Object.Instantiate(investieffect, targetkiblast.transform.position, targetkiblast.transform.rotation);
 			i++;
 		}
 		investida = false;
@@ -1278,7 +1274,7 @@ public class Shingeki4 : MonoBehaviour
 		yield return new WaitForSeconds(targetMode);
 		energia -= 60f;
 		yield return new WaitForSeconds(0.3f);
-		GameObject kb = (GameObject)UnityEngine.Object.Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(kiexpansionatk, targetkiblast.transform.position, transform.rotation);
 		Velocidade = 300f;
 		yield return new WaitForSeconds(0.5f);
 		kiexp = false;
@@ -1294,7 +1290,7 @@ public class Shingeki4 : MonoBehaviour
 		comboanimtime = comboanimcooldown;
 		energia -= 5f;
 		yield return new WaitForSeconds(0.4f);
-		GameObject sc = (GameObject)UnityEngine.Object.Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(socoatk, targetkiblast.transform.position, transform.rotation);
 		UnityEngine.Object.Instantiate(SocoEffect, targetkiblast.transform.position, transform.rotation);
 		soco = false;
 		yield return new WaitForSeconds(0.5f);
@@ -1308,7 +1304,7 @@ public class Shingeki4 : MonoBehaviour
 		comboanimtime = comboanimcooldown;
 		UnityEngine.Object.Instantiate(SocoEffect, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds(0.5f);
-		GameObject sc = (GameObject)UnityEngine.Object.Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(socoatkFinal, targetkiblast.transform.position, transform.rotation);
 		rotspeed = 5f;
 		rigidbody.velocity = Vector3.zero;
 		soco = false;
@@ -1331,11 +1327,11 @@ public class Shingeki4 : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		UnityEngine.Object.Instantiate(AtkSpEffect, targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = transform.forward * -5f;
-		GameObject sc = (GameObject)UnityEngine.Object.Instantiate(AtkSpObj, targetkiblast.transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(AtkSpObj, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds(0.4f);
 		UnityEngine.Object.Instantiate(AtkSpEffect, targetkiblast.transform.position, transform.rotation);
 		rigidbody.velocity = transform.forward * -5f;
-		GameObject sc1 = (GameObject)UnityEngine.Object.Instantiate(AtkSpObj, targetkiblast.transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(AtkSpObj, targetkiblast.transform.position, transform.rotation);
 		yield return new WaitForSeconds(0.1f);
 		atkSp = false;
 		control = true;
@@ -1359,7 +1355,7 @@ public class Shingeki4 : MonoBehaviour
 		airDash = true;
 		UnityEngine.Object.Instantiate(DashSmoke, fumaca.position, transform.rotation);
 		yield return new WaitForSeconds(0.25f);
-		base.animation.CrossFade("flyingStop");
+		animation.CrossFade("flyingStop");
 		airDash = false;
 		rigidbody.velocity = rigidbody.velocity / 2f;
 		control = true;
@@ -1371,7 +1367,7 @@ public class Shingeki4 : MonoBehaviour
 		yield return new WaitForSeconds(targetMode);
 		Physics.IgnoreLayerCollision(8, 9, true);
 		energia -= 20f;
-		GameObject kb = (GameObject)UnityEngine.Object.Instantiate(Shadowstepobj, transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(Shadowstepobj, transform.position, transform.rotation);
 		Velocidade = 300f;
 		yield return new WaitForSeconds(2f);
 		Velocidade = 200f;
@@ -1383,7 +1379,7 @@ public class Shingeki4 : MonoBehaviour
 	public virtual void Transformation()
 	{
 		transformcolldown = tcTime;
-		GameObject auraInstance = (GameObject)UnityEngine.Object.Instantiate(aura, transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(aura, transform.position, transform.rotation);
 		transforme = true;
 	}
 

@@ -553,7 +553,7 @@ public class Shingeki2 : MonoBehaviour
 					animation.Play("BikeMont");
 				}
 				tocouAnalogico = true;
-				PosClique = ((Vector2)(Input.mousePosition));
+				PosClique = Input.mousePosition;
 				distancia = (Vector2.Distance(PosClique, PosLimite));
 				a = Limite.guiTexture.pixelInset.width / 2;
 				b = Limite.guiTexture.pixelInset.height / 2;
@@ -934,14 +934,12 @@ public class Shingeki2 : MonoBehaviour
 	
 	public float Move ( float PosMy ,  float PosAy ,  float TamA  )
 	{
-		float acceleration = (PosMy - PosAy) / TamA * MaxAcel;
-		return acceleration;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	
 	public float Rot ( float PosMx ,  float PosAx ,  float TamA  )
 	{
-		float rotation = (PosMx - PosAx) / TamA * MaxRot;
-		return rotation;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 	
 	public Vector2 GetConstrainedPosition ( Vector2 midPoint ,  Vector2 endPoint  )
