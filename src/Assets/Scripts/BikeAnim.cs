@@ -8,8 +8,8 @@ public class BikeAnim : MonoBehaviour
 
     public virtual void Start()
     {
-        animation["bikeaction_001"].speed = (float)1;
-        animation["bikeaction"].speed = (float)2;
+        animation["bikeaction_001"].speed = 1;
+        animation["bikeaction"].speed = 2;
     }
 
     public virtual void Update()

@@ -9,8 +9,8 @@ public class HorseAnim : MonoBehaviour
     public GUITexture callButton;
     public bool movtoPlayer = false;
     public GameObject player;
-    public float speed = (float)5;
-    public float rotspeed = (float)5;
+    public float speed = 5;
+    public float rotspeed = 5;
     public float dist;
     public bool p = false;
     public GameObject GetObj;
@@ -21,7 +21,7 @@ public class HorseAnim : MonoBehaviour
         callButton = GameObject.Find("CallHorseButton").guiTexture;
         player = GameObject.FindGameObjectWithTag("Player");
         animation["Horseparado"].speed = 0.3f;
-        animation["Galope"].speed = (float)3;
+        animation["Galope"].speed = 3;
     }
 
     public virtual void Update()

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class HorseWalk : MonoBehaviour
 {
-    public float tim1 = (float)0;
+    public float tim1 = 0;
     public bool tocar = false;
     public AudioSource audio1;
     public GameObject horse;
@@ -29,7 +29,7 @@ public class HorseWalk : MonoBehaviour
             }
 
             if (!(tim1 <= 0.3f )) {
-                tim1 = (float)0;
+                tim1 = 0;
             }
 
             if (tocar && !audio1.isPlaying ) {

@@ -6,8 +6,8 @@ public class Impact : MonoBehaviour
 {
     public GameObject player;
     public bool rotplayer = false;
-    public float impacttime = (float)0;
-    public float cooldown = (float)0.5f;
+    public float impacttime = 0;
+    public float cooldown = 0.5f;
     public int PlayerSelecionado = (int)0;
 
     public virtual void Start()
@@ -37,7 +37,7 @@ public class Impact : MonoBehaviour
             if (!(impacttime >= 0 )) {
                 ((Shingeki3)player.GetComponent(typeof(Shingeki3))).enabled = true;
                 rotplayer = false;
-                impacttime = (float)0;
+                impacttime = 0;
             }
         }
 
@@ -51,7 +51,7 @@ public class Impact : MonoBehaviour
             if (!(impacttime >= 0 )) {
                 ((Shingeki3)player.GetComponent(typeof(Shingeki3))).enabled = true;
                 rotplayer = false;
-                impacttime = (float)0;
+                impacttime = 0;
             }
         }
 
@@ -65,7 +65,7 @@ public class Impact : MonoBehaviour
             if (!(impacttime >= 0 )) {
                 ((Shingeki3)player.GetComponent(typeof(Shingeki3))).enabled = true;
                 rotplayer = false;
-                impacttime = (float)0;
+                impacttime = 0;
             }
         }
 
@@ -79,7 +79,7 @@ public class Impact : MonoBehaviour
             if (!(impacttime >= 0 )) {
                 ((Shingeki4)player.GetComponent(typeof(Shingeki4))).enabled = true;
                 rotplayer = false;
-                impacttime = (float)0;
+                impacttime = 0;
             }
         }
 
@@ -93,7 +93,7 @@ public class Impact : MonoBehaviour
             if (!(impacttime >= 0 )) {
                 ((Shingeki3)player.GetComponent(typeof(Shingeki3))).enabled = true;
                 rotplayer = false;
-                impacttime = (float)0;
+                impacttime = 0;
             }
         }
 
@@ -107,7 +107,7 @@ public class Impact : MonoBehaviour
             if (!(impacttime >= 0 )) {
                 ((Shingeki3)player.GetComponent(typeof(Shingeki3))).enabled = true;
                 rotplayer = false;
-                impacttime = (float)0;
+                impacttime = 0;
             }
         }
     }
