@@ -7,7 +7,7 @@ public class MovTitan1 : MonoBehaviour
 	public virtual void Start()
 	{
 		playerpos = GameObject.FindGameObjectWithTag("Player").transform;
-		rigidbody.velocity = (new Vector3(((float)0), ((float)0), ((float)0)) - transform.position).normalized * moveSpeed;
+		rigidbody.velocity = (new Vector3((0), (0), (0)) - transform.position).normalized * moveSpeed;
 	}
 	public virtual void Awake()
 	{
@@ -67,12 +67,11 @@ public class MovTitan1 : MonoBehaviour
 		}
 		if (ball == true)
 		{
-			Vector3 Balla = rigidbody.velocity.normalized * moveSpeed * 3;
-			rigidbody.velocity = Balla;
+			Vector3 velball = rigidbody.velocity.normalized * moveSpeed * 3;
+			rigidbody.velocity = velball;
 		}
 		if (playerpos && !object.Equals(playerpos.position, myTransform.position))
 		{
-			Quaternion Rotation = Quaternion.LookRotation(playerpos.position - myTransform.position);
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity + transform.forward), (Time.deltaTime * rotspeed));
 			Quaternion rotationZ = transform.rotation;
 			rotationZ.z = 0.0f;
@@ -256,8 +255,8 @@ public class MovTitan1 : MonoBehaviour
 
 	public virtual void kill()
 	{
-		var temp = EspCoinPrefabs[Random.Range(0, EspCoinPrefabs.Length)];
-		Instantiate(temp, new Vector3(transform.position.x, (0.5f), transform.position.z), Quaternion.Euler((float)0, (float)0, (float)0));
+		var Esp = EspCoinPrefabs[Random.Range(0, EspCoinPrefabs.Length)];
+		Instantiate(Esp, new Vector3(transform.position.x, (0.5f), transform.position.z), Quaternion.Euler(0, 0, 0));
 		enemiesmortos++;
 		PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);
 		Destroy(gameObject);

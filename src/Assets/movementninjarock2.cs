@@ -85,7 +85,7 @@ public class movementninjarock2 : MonoBehaviour
 		this.Player = GameObject.FindGameObjectWithTag("Player").transform;
 		this.animation["Run"].layer = (int)0;
 		this.animation["Jut"].layer = (int)3;
-		this.animation["Jut"].speed = (float)1;
+		this.animation["Jut"].speed = 1;
 	}
 
 	public virtual void Start()
@@ -105,7 +105,7 @@ public class movementninjarock2 : MonoBehaviour
 
 		if (ball)
 		{
-			Vector3 a = this.rigidbody.velocity.normalized * moveSpeed * (float)3;
+			Vector3 a = this.rigidbody.velocity.normalized * moveSpeed * 3;
 			this.rigidbody.velocity = a;
 		}
 
@@ -178,7 +178,7 @@ public class movementninjarock2 : MonoBehaviour
 		if (!(moveSpeed <= 1))
 		{
 			this.animation.Play("Run");
-			this.animation["Run"].speed = (float)3;
+			this.animation["Run"].speed = 3;
 		}
 
 		if (Player)
@@ -207,7 +207,7 @@ public class movementninjarock2 : MonoBehaviour
 	public virtual IEnumerator atacar()
 	{
 		this.ataque = true;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		this.ataque = false;
 	}
 
@@ -291,7 +291,7 @@ public class movementninjarock2 : MonoBehaviour
 
 		if (collision.gameObject.name == "GroundedUp")
 		{
-			this.rigidbody.velocity = new Vector3(this.rigidbody.velocity.x, (float)0, (float)-30);
+			this.rigidbody.velocity = new Vector3(this.rigidbody.velocity.x, 0, -30);
 		}
 
 		if (collision.gameObject.name == "GroundedRight")
@@ -306,7 +306,7 @@ public class movementninjarock2 : MonoBehaviour
 
 		if (collision.gameObject.name == "GroundedDown")
 		{
-			this.rigidbody.velocity = new Vector3(this.rigidbody.velocity.x, (float)0, (float)30);
+			this.rigidbody.velocity = new Vector3(this.rigidbody.velocity.x, 0, 30);
 		}
 	}
 
@@ -316,7 +316,7 @@ public class movementninjarock2 : MonoBehaviour
 
 	public virtual IEnumerator active()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		this.collider.enabled = true;
 	}
 
@@ -342,7 +342,7 @@ public class movementninjarock2 : MonoBehaviour
 		podeatacar = true;
 		yield return new WaitForSeconds(0.5f);
 		this.moveSpeed = speed;
-		yield return new WaitForSeconds((float)0);
+		yield return new WaitForSeconds(0);
 		this.leghtchangeposition = false;
 		podeatacar = false;
 	}
@@ -356,7 +356,7 @@ public class movementninjarock2 : MonoBehaviour
 			yield return new WaitForSeconds(0.7f);
 			if (!confusion)
 			{
-				GameObject clone = Object.Instantiate(doton, target.transform.position, target.transform.rotation) as GameObject;
+				Object.Instantiate(doton, target.transform.position, target.transform.rotation);
 			}
 
 			this.leghtchangeposition = false;
@@ -377,7 +377,7 @@ public class movementninjarock2 : MonoBehaviour
 	public virtual void MenosVida()
 	{
 		GameObject clone = EspCoinPrefabs[UnityEngine.Random.Range(0, Extensions.get_length(EspCoinPrefabs))] as GameObject;
-		UnityEngine.Object.Instantiate(clone, new Vector3(this.transform.position.x, 7, this.transform.position.z), Quaternion.Euler((float)0, (float)0, (float)0));
+		UnityEngine.Object.Instantiate(clone, new Vector3(this.transform.position.x, 7, this.transform.position.z), Quaternion.Euler(0, 0, 0));
 		enemiesmortos++;
 		PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);
 	}

@@ -80,9 +80,8 @@ public class spawnenemyMissions : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int index = 0;
-		while (index < ((Array)enemies).Length)
+		while (index < enemies.Length)
 		{
 			ac = index + 1;
 			if (index == 0)
@@ -92,7 +91,7 @@ public class spawnenemyMissions : MonoBehaviour
 			index++;
 			continue;
 		}
-		if (Spawnbool == flag)
+		if (Spawnbool == true)
 		{
 			if (index == 0 && !emSpawn)
 			{
@@ -102,7 +101,7 @@ public class spawnenemyMissions : MonoBehaviour
 			}
 		}
 		int index2 = 0;
-		while (index2 < ((Array)enemies).Length)
+		while (index2 < enemies.Length)
 		{
 			ac2 = index2 + 1;
 			if (index2 == aai)
@@ -112,7 +111,7 @@ public class spawnenemyMissions : MonoBehaviour
 			index2++;
 			continue;
 		}
-		if (Spawnbool2 == flag)
+		if (Spawnbool2 == true)
 		{
 			if (index2 == aai)
 			{
@@ -133,9 +132,9 @@ public class spawnenemyMissions : MonoBehaviour
 			for (int i = 0; i < amountEnemies; i++)
 			{
 				yield return new WaitForSeconds(UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
-				GameObject original = enemyPrefabs[UnityEngine.Random.Range(0, Extensions.get_length((Array)enemyPrefabs))];
-				Transform transform = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length((Array)spawnPoints))];
-				Instantiate(original, transform.position, this.Mira.rotation);
+				GameObject enemyPrefab = enemyPrefabs[UnityEngine.Random.Range(0, Extensions.get_length(enemyPrefabs))];
+				Transform spawnPoint = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length(spawnPoints))];
+				Instantiate(enemyPrefab, spawnPoint.position, this.Mira.rotation);
 			}
 		}
 		if (dificuldade == 2)
@@ -143,9 +142,9 @@ public class spawnenemyMissions : MonoBehaviour
 			for (int j = 0; j < amountEnemies; j++)
 			{
 				yield return new WaitForSeconds(UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
-				GameObject original2 = enemyPrefabs2[UnityEngine.Random.Range(0, Extensions.get_length((Array)enemyPrefabs2))];
-				Transform transform2 = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length((Array)spawnPoints))];
-				Instantiate(original2, transform2.position, this.Mira.rotation);
+				GameObject enemyPrefab = enemyPrefabs2[UnityEngine.Random.Range(0, Extensions.get_length(enemyPrefabs2))];
+				Transform spawnPoint = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length(spawnPoints))];
+				Instantiate(enemyPrefab, spawnPoint.position, this.Mira.rotation);
 			}
 		}
 		if (dificuldade == 3)
@@ -153,9 +152,9 @@ public class spawnenemyMissions : MonoBehaviour
 			for (int k = 0; k < amountEnemies; k++)
 			{
 				yield return new WaitForSeconds(UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
-				GameObject original3 = enemyPrefabs3[UnityEngine.Random.Range(0, Extensions.get_length((Array)enemyPrefabs3))];
-				Transform transform3 = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length((Array)spawnPoints))];
-				Instantiate(original3, transform3.position, this.Mira.rotation);
+				GameObject enemyPrefab = enemyPrefabs3[UnityEngine.Random.Range(0, Extensions.get_length(enemyPrefabs3))];
+				Transform spawnPoint = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length(spawnPoints))];
+				Instantiate(enemyPrefab, spawnPoint.position, this.Mira.rotation);
 			}
 		}
 		emSpawn = false;
@@ -168,9 +167,9 @@ public class spawnenemyMissions : MonoBehaviour
 		int num = amountEnemies - aai;
 		while (num > 0)
 		{
-			GameObject original = enemyPrefabs[UnityEngine.Random.Range(0, Extensions.get_length((Array)enemyPrefabs))];
-			Transform transform = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length((Array)spawnPoints))];
-			Instantiate(original, transform.position, this.Mira.rotation);
+			GameObject enemyPrefab = enemyPrefabs[UnityEngine.Random.Range(0, Extensions.get_length(enemyPrefabs))];
+			Transform spawnPoint = spawnPoints[UnityEngine.Random.Range(0, Extensions.get_length(spawnPoints))];
+			Instantiate(enemyPrefab, spawnPoint.position, this.Mira.rotation);
 			Debug.Log("AA1");
 			num--;
 			continue;

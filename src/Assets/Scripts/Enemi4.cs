@@ -48,27 +48,26 @@ public class Enemi4 : UnityEngine.MonoBehaviour
     }
     public virtual void Update()
     {
-        bool by = true;
         this.enemiesmortos = UnityEngine.PlayerPrefs.GetInt("inimigosmortos");
         this.rigidbody.velocity = (this.destinationPosition - this.transform.position).normalized * this.moveSpeed * 1.5f;
         this.transform.rotation = UnityEngine.Quaternion.LookRotation(this.rigidbody.velocity.normalized);
-        if (this.leghtchangeposition == by)
+        if (this.leghtchangeposition == true)
         {
             this.rigidbody.velocity = (this.destinationPosition - this.transform.position).normalized * this.moveSpeed * 1.5f;
             this.ball = false;
         }
         if (this.olharplayer)
         {
-            this.rigidbody.velocity = (this.destinationPosition - this.transform.position).normalized * this.moveSpeed * (float)5;
+            this.rigidbody.velocity = (this.destinationPosition - this.transform.position).normalized * this.moveSpeed * 5;
             this.ball = false;
         }
-        if (this.atacando == by)
+        if (this.atacando == true)
         {
         }
-        if (this.anadardirPlayer == by)
+        if (this.anadardirPlayer == true)
         {
         }
-        if (this.attackanim == by)
+        if (this.attackanim == true)
         {
             this.animation.Play("ShurikenTrow");
             this.moveSpeed = 0.1f;
@@ -88,13 +87,13 @@ public class Enemi4 : UnityEngine.MonoBehaviour
         if (!(this.moveSpeed < 5))
         {
             this.animation.CrossFade("andar_001");
-            this.animation["andar_001"].speed = (float)3;
+            this.animation["andar_001"].speed = 3;
         }
         this.z = this.rigidbody.velocity.z;
         if (this.ball)
         {
             UnityEngine.Vector3 ab;
-            ab = this.rigidbody.velocity.normalized * this.moveSpeed * (float)3;
+            ab = this.rigidbody.velocity.normalized * this.moveSpeed * 3;
             this.rigidbody.velocity = ab;
         }
         if (!(this.moveSpeed <= 5))
@@ -126,7 +125,7 @@ public class Enemi4 : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator atacar()
     {
         this.ataque = true;
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new UnityEngine.WaitForSeconds(1);
         this.ataque = false;
     }
     public virtual void OnTriggerEnter(UnityEngine.Collider hit)
@@ -163,7 +162,7 @@ public class Enemi4 : UnityEngine.MonoBehaviour
         }
         if (collision.gameObject.name == "GroundedUp")
         {
-            this.rigidbody.velocity = new UnityEngine.Vector3(this.rigidbody.velocity.x, (float)0, (float)(-30));
+            this.rigidbody.velocity = new UnityEngine.Vector3(this.rigidbody.velocity.x, 0, -30);
             UnityEngine.Debug.Log("U");
         }
         if (collision.gameObject.name == "GroundedRight")
@@ -178,12 +177,12 @@ public class Enemi4 : UnityEngine.MonoBehaviour
         }
         if (collision.gameObject.name == "GroundedDown")
         {
-            this.rigidbody.velocity = new UnityEngine.Vector3(this.rigidbody.velocity.x, (float)0, (float)30);
+            this.rigidbody.velocity = new UnityEngine.Vector3(this.rigidbody.velocity.x, 0, 30);
             UnityEngine.Debug.Log("D");
         }
         if (collision.gameObject.name == "Kiblast(Clone)")
         {
-            this.rigidbody.velocity = collision.transform.forward * (float)2;
+            this.rigidbody.velocity = collision.transform.forward * 2;
             UnityEngine.Debug.Log("aaaahhh");
         }
     }
@@ -192,13 +191,13 @@ public class Enemi4 : UnityEngine.MonoBehaviour
     }
     public virtual System.Collections.IEnumerator active()
     {
-        yield return new UnityEngine.WaitForSeconds((float)3);
+        yield return new UnityEngine.WaitForSeconds(3);
         this.collider.enabled = true;
     }
     public virtual System.Collections.IEnumerator Hit()
     {
         this.atacando = true;
-        yield return new UnityEngine.WaitForSeconds((float)5);
+        yield return new UnityEngine.WaitForSeconds(5);
         this.atacando = false;
     }
     public virtual System.Collections.IEnumerator andardirecaoplayer()
@@ -217,21 +216,21 @@ public class Enemi4 : UnityEngine.MonoBehaviour
         this.podeatacar = true;
         yield return new UnityEngine.WaitForSeconds(0.5f);
         this.moveSpeed = 5;
-        yield return new UnityEngine.WaitForSeconds((float)0);
+        yield return new UnityEngine.WaitForSeconds(0);
         this.leghtchangeposition = false;
         this.podeatacar = false;
     }
     public virtual System.Collections.IEnumerator KiBlast()
     {
         this.attackanim = true;
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new UnityEngine.WaitForSeconds(1);
         UnityEngine.GameObject clone;
         clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Kiblast, this.target.transform.position, this.target.transform.rotation);
         clone.transform.position = this.target.transform.position;
-        clone.rigidbody.AddForce(clone.transform.forward * (float)100);
+        clone.rigidbody.AddForce(clone.transform.forward * 100);
         this.olharplayer = false;
-        yield return new UnityEngine.WaitForSeconds((float)1);
-        this.transform.Rotate(0, this.transform.rotation.y + 30, (float)0);
+        yield return new UnityEngine.WaitForSeconds(1);
+        this.transform.Rotate(0, this.transform.rotation.y + 30, 0);
         this.attackanim = false;
         this.moveSpeed = 5;
         this.ball = true;

@@ -260,7 +260,7 @@ public IEnumerator  atacar (){
 		yield return new WaitForSeconds(0.7f);
 if (confusion != true) {
 
-		var clone = Instantiate(doton, target.transform.position, target.transform.rotation);
+		Instantiate(doton, target.transform.position, target.transform.rotation);
 }
 		leghtchangeposition = false;
 			yield return new WaitForSeconds(0.3f);

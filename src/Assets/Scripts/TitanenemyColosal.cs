@@ -82,7 +82,7 @@ public class TitanenemyColosal : MonoBehaviour
           podeatk = false;
  		}
         void Update()
-        { bool bit = true;
+        {
           t = rigidbody.velocity;
           
           if (enemyatktimercancel > 0) enemyatktimercancel -= Time.deltaTime;
@@ -90,7 +90,7 @@ public class TitanenemyColosal : MonoBehaviour
           if (enemyatktimercancel < 0) podeatk = false;
         
           enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-		  if (kunfuma == bit)
+		  if (kunfuma == true)
 			  {
 			   enemyatktimercancel = 2;
 			  if (randonsegundoattack == 1) 
@@ -114,24 +114,23 @@ public class TitanenemyColosal : MonoBehaviour
 		      }
 		    if (normalrotation == true) transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation (new Vector3 (rigidbody.velocity.x, 0, rigidbody.velocity.z)), Time.deltaTime * 100);
 	        
-	       if (leghtchangeposition == bit)
+	       if (leghtchangeposition == true)
 		      {
 		      normalrotation = false;
 		      transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(destinationPosition.x - transform.position.x,0,destinationPosition.z - transform.position.z)), 2 * Time.deltaTime);
 		      rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 3;
-		      { var a = 0;
-		      var b = rigidbody.velocity;
-		      b.y = a;
+		      { var b = rigidbody.velocity;
+		      b.y = 0;
 		      rigidbody.velocity = b;
 		      };
 		      ball = false;
 		      }
-		    if (leghtchangeposition != bit) normalrotation = true;
-		    if(atacando == bit)
+		    if (leghtchangeposition != true) normalrotation = true;
+		    if(atacando == true)
 		      { animation.Play("ColossalWalk");
 		      animation["ColossalWalk"].speed = 3;
 		      }
-            if(andardirAtena == bit){}
+            if(andardirAtena == true){}
          
             if (inimigovida == 0)
             { 
@@ -147,7 +146,7 @@ public class TitanenemyColosal : MonoBehaviour
             Physics.IgnoreLayerCollision(10, 10, true);
             
             z=rigidbody.velocity.z;
-            if(ball == bit)
+            if(ball == true)
               {
               Vector3 b = rigidbody.velocity.normalized * moveSpeed * 3;
               rigidbody.velocity = b;
@@ -156,7 +155,7 @@ public class TitanenemyColosal : MonoBehaviour
             if (Player == null) Player = GameObject.FindGameObjectWithTag("Player").transform;
             
             //destination
-            if(ataque == bit)
+            if(ataque == true)
             { if (destinationDistance < 50.0f) animation.Play("ColossalWalk"); }
             if (moveSpeed > 1)
               { 
@@ -177,7 +176,6 @@ public class TitanenemyColosal : MonoBehaviour
               {
               }
             destinationPosition = loc;
-            Vector3 d = loc;
  			
      		if(Pontofraco == null)
       		{

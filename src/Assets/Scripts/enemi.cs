@@ -61,14 +61,13 @@ public class enemi : MonoBehaviour
 	}
 	
 	public  void  Update (){
-		bool equal=true;
 		enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
 		transform.rotation=Quaternion.LookRotation(rigidbody.velocity.normalized);
-		if(leghtchangeposition==equal){
+		if(leghtchangeposition==true){
 			rigidbody.velocity = (destinationPosition- transform.position).normalized * moveSpeed*1;
 			ball=false;
 		}
-		if(olharplayer==equal){
+		if(olharplayer==true){
 			rigidbody.velocity = (destinationPosition- transform.position).normalized * moveSpeed*3;
 			ball=false;
 		}
@@ -77,8 +76,7 @@ public class enemi : MonoBehaviour
 		if (inimigovida==0){
 			GameObject Drop;
 			Drop = EspCoinPrefabs[UnityEngine.Random.Range(0,EspCoinPrefabs.Length)];
-			GameObject Clones;
-			Clones=(GameObject)Instantiate(Drop,transform.position, transform.rotation);
+			Instantiate(Drop,transform.position, transform.rotation);
 			MenosVida();
 			Destroy(gameObject);
 		}

@@ -54,19 +54,18 @@ public class inimigo : MonoBehaviour
 	}
 
 	public  void  Update (){
-		bool equal=true;
 		enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-		if(kunfuma==equal){
+		if(kunfuma==true){
 			animation.Play("ShurikenTrow");
 			moveSpeed=0.10f;
 		}
 		transform.rotation=Quaternion.LookRotation(rigidbody.velocity.normalized);
-		if(leghtchangeposition==equal){
+		if(leghtchangeposition==true){
 			rigidbody.velocity = (destinationPosition- transform.position).normalized * moveSpeed*1.5f;
 			ball=false;
 		}
 
-		if(atacando==equal)animation.Play("ComboK_001");
+		if(atacando==true)animation.Play("ComboK_001");
 		if (inimigovida==0){
 			Destroy(gameObject);
 		}
@@ -208,8 +207,7 @@ public class inimigo : MonoBehaviour
 		kunfuma=true;
 		leghtchangeposition = true;
 		yield return new WaitForSeconds(1);
-		GameObject clone;
-		clone = (GameObject)Instantiate(doton,target.transform.position, target.transform.rotation);
+		Instantiate(doton,target.transform.position, target.transform.rotation);
 		leghtchangeposition =false;
 		yield return new WaitForSeconds(0.5f);
 		kunfuma=false;
@@ -220,10 +218,8 @@ public class inimigo : MonoBehaviour
 	public void MenosVida(){
 		GameObject Drop;
 		Drop = EspCoinPrefabs[UnityEngine.Random.Range(0,EspCoinPrefabs.Length)];
-		GameObject Clones;
-		Clones=(GameObject)Instantiate(Drop,new Vector3(transform.position.x,7,transform.position.z), Quaternion.Euler(0,0,0));
-		GameObject esplosaoninja;
-		esplosaoninja = (GameObject)Instantiate(explosaoninja,new Vector3(transform.position.x,5,transform.position.z),transform.rotation);
+		Instantiate(Drop,new Vector3(transform.position.x,7,transform.position.z), Quaternion.Euler(0,0,0));
+		Instantiate(explosaoninja,new Vector3(transform.position.x,5,transform.position.z),transform.rotation);
 		enemiesmortos++;
 		PlayerPrefs.SetInt("inimigosmortos",enemiesmortos);
 	}

@@ -62,22 +62,21 @@ public class movementninjaWeapon : MonoBehaviour
 	}
 	// Update is called once per frame
 	public void Update () {
-		var isTrue = true;		
 		velo = rigidbody.velocity;
 		enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-		if(kunfuma == isTrue)						
+		if(kunfuma == true)						
 		{
 			animation.CrossFade("Jutsu");
 			moveSpeed = 0.1f;			
 			
 		}
-		if(leghtchangeposition == isTrue)
+		if(leghtchangeposition == true)
 		{			
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1.5f;	
 			ball = false;
 			
 		}
-		if(atacando == isTrue)
+		if(atacando == true)
 		{
 			animation.Play("ComboK_001");
 		}
@@ -301,8 +300,7 @@ public class movementninjaWeapon : MonoBehaviour
 				var i = default(int);
 				i = UnityEngine.Random.Range(0,3);
 				
-				GameObject clone;
-				clone = Instantiate(doton[i], target.transform.position, target.transform.rotation) as GameObject;
+				Instantiate(doton[i], target.transform.position, target.transform.rotation);
 			}
 			leghtchangeposition = false;
 			yield return new WaitForSeconds(0.3f);

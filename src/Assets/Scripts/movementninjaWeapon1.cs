@@ -59,8 +59,7 @@ public class movementninjaWeapon1 : MonoBehaviour
 		rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed;		
 	}
 	public void FixedUpdate () {
-		var isTrue = true;		
-		if(leghtchangeposition == isTrue)
+		if(leghtchangeposition == true)
 		{			
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1.5f;	
 			
@@ -81,21 +80,20 @@ public class movementninjaWeapon1 : MonoBehaviour
 	}
 	// Update is called once per frame
 	public void Update () {
-		var isTrue = true;		
 		velo = rigidbody.velocity;
 		enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-		if(kunfuma == isTrue)						
+		if(kunfuma == true)						
 		{
 			animation.CrossFade("Jut");				
 			moveSpeed = 0.1f;
 			
 		}
-		if(leghtchangeposition == isTrue)
+		if(leghtchangeposition == true)
 		{			
 			ball = false;
 			
 		}
-		if(atacando == isTrue)
+		if(atacando == true)
 		{
 			animation.Play("ComboK_001");  
 		}
@@ -306,8 +304,7 @@ public class movementninjaWeapon1 : MonoBehaviour
 				var i = default(int);
 				i = UnityEngine.Random.Range(0,3);
 				
-				GameObject clone;
-				clone = Instantiate(doton[i], target.transform.position, target.transform.rotation) as GameObject;
+				Instantiate(doton[i], target.transform.position, target.transform.rotation);
 			}
 			leghtchangeposition = false;
 			yield return new WaitForSeconds(0.3f);

@@ -43,18 +43,17 @@ public class movementninjarock : UnityEngine.MonoBehaviour {
     }
     public virtual void Start() => this.GetComponent<UnityEngine.Rigidbody>().velocity = (destinationPosition - this.transform.position).normalized * moveSpeed;
     public virtual void Update() {
-        bool by = true;
         velo = this.GetComponent<UnityEngine.Rigidbody>().velocity;
         enemiesmortos = UnityEngine.PlayerPrefs.GetInt("inimigosmortos");
-        if (kunfuma == by) {
+        if (kunfuma == true) {
             this.GetComponent<UnityEngine.Animation>().CrossFade("Jutsu");
             moveSpeed = 0.100000001f;
         }
-        if (leghtchangeposition == by) {
+        if (leghtchangeposition == true) {
             this.GetComponent<UnityEngine.Rigidbody>().velocity = (destinationPosition - this.transform.position).normalized * moveSpeed * 1.5f;
             ball = false;
         }
-        if (atacando == by)
+        if (atacando == true)
             this.GetComponent<UnityEngine.Animation>().Play("ComboK_001");
         if (confusion) {
             confusiontime -= UnityEngine.Time.deltaTime;
@@ -142,9 +141,9 @@ public class movementninjarock : UnityEngine.MonoBehaviour {
             Hit();
         }
         if (collision.gameObject.name == "Ground" && t == 0) {
-            float with = Player.transform.position.y;
+            float height = Player.transform.position.y;
             UnityEngine.Vector3 position = this.transform.position;
-            position.y = with;
+            position.y = height;
             this.transform.position = position;
             this.GetComponent<UnityEngine.Rigidbody>().constraints = UnityEngine.RigidbodyConstraints.FreezeRotationX | UnityEngine.RigidbodyConstraints.FreezeRotationY | UnityEngine.RigidbodyConstraints.FreezePositionY | UnityEngine.RigidbodyConstraints.FreezeRotationZ;
             t = 1;

@@ -134,9 +134,9 @@ public class movementninjarock1 : UnityEngine.MonoBehaviour {
             Hit();
         }
         if (collision.gameObject.name == "Ground" && t == 0) {
-            float with = Player.transform.position.y;
+            float height = Player.transform.position.y;
             UnityEngine.Vector3 position = this.transform.position;
-            position.y = with;
+            position.y = height;
             this.transform.position = position;
             this.GetComponent<UnityEngine.Rigidbody>().constraints = UnityEngine.RigidbodyConstraints.FreezeRotationX | UnityEngine.RigidbodyConstraints.FreezeRotationY | UnityEngine.RigidbodyConstraints.FreezePositionY | UnityEngine.RigidbodyConstraints.FreezeRotationZ;
             t = 1;
