@@ -40,9 +40,9 @@ public class SaveAllMission : MonoBehaviour
 	public virtual void CompleteMission()
 	{
 		CompleteMenu.active = true;
-		int num = SaveAllMissionNumber + 1;
-		Debug.Log(num);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition("SaveAllMissionNumber", num), 1);
+		int MissionNumber = SaveAllMissionNumber + 1;
+		Debug.Log(MissionNumber);
+		PlayerPrefs.SetInt(RuntimeServices.op_Addition("SaveAllMissionNumber", MissionNumber), 1);
 	}
 
 	public virtual void LooseMission()

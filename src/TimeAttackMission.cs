@@ -44,9 +44,9 @@ public class TimeAttackMission : MonoBehaviour
 	public virtual void CompleteMission()
 	{
 		CompleteMenu.active = true;
-		int num = TimeAttackMissionNumber + 1;
-		Debug.Log(num);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition("TimeAttackMissionNumber", num), 1);
+		int MissionNumber = TimeAttackMissionNumber + 1;
+		Debug.Log(MissionNumber);
+		PlayerPrefs.SetInt(RuntimeServices.op_Addition("TimeAttackMissionNumber", MissionNumber), 1);
 	}
 
 	public virtual void LooseMission()

@@ -24,7 +24,7 @@ if (Input.GetMouseButtonDown (0) && BotaoPause.HitTest (Input.mousePosition) && 
 	Pausedtext.active = true;
 	Menub.active = true;
 	Returnb.active = true;
-	StopAudio ();
+	PauseTime ();
 }
 else if (Input.GetMouseButtonDown (0) && BotaoPause.HitTest (Input.mousePosition) && paused == true) {
 	paused = false;
@@ -49,7 +49,7 @@ if (Input.GetMouseButtonDown (0) && Returnb.HitTest (Input.mousePosition) && pau
 
 }
 
-public void StopAudio(){
+public void PauseTime(){
 	Time.timeScale = 0;
 }
 }
