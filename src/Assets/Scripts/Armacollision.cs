@@ -14,7 +14,7 @@ public class Armacollision : UnityEngine.MonoBehaviour
     }
     public virtual void OnCollisionEnter(UnityEngine.Collision collision)
     {
-        if ((bool)collision.gameObject)
+        if (collision.gameObject)
         {
             UnityEngine.Object.Instantiate(this.collisioneffect, this.transform.position, this.transform.rotation);
         }

@@ -18,7 +18,7 @@ public class Explosion : UnityEngine.MonoBehaviour
             this.expobj[i].active = true;
             i++;
         }
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new UnityEngine.WaitForSeconds(1);
         for (int ii = 0;ii < this.limit;ii++)
         {
             this.expobj[ii].active = false;

@@ -16,7 +16,7 @@ public class Shuriken1 : UnityEngine.MonoBehaviour
         while (i < 1)
         {
             yield return new UnityEngine.WaitForSeconds(this.tim);
-            UnityEngine.GameObject shuri = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Shuriken, this.target[i].transform.position, this.target[i].transform.rotation);
+            UnityEngine.Object.Instantiate(this.Shuriken, this.target[i].transform.position, this.target[i].transform.rotation);
             i++;
         }
     }

@@ -15,7 +15,7 @@ public class SlashAppear : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Throw()
     {
         yield return new UnityEngine.WaitForSeconds(this.tim);
-        UnityEngine.GameObject shuri = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Shuriken, this.target.transform.position, this.target.transform.rotation);
+        UnityEngine.Object.Instantiate(this.Shuriken, this.target.transform.position, this.target.transform.rotation);
     }
     public virtual void Main()
     {
